@@ -1,0 +1,13 @@
+namespace QuateLor.Portable.Services.PushQuoteService
+{
+    /// <summary>
+    /// Live quote connection to the HSX hub; only this feed reports market status changes.
+    /// </summary>
+    public class HoQuoteService : QuoteService, IHoQuoteService
+    {
+        public HoQuoteService()
+            : base("https://gateway.example/hsx/signalr/hubs", "HubHSX2")
+        {
+        }
+    }
+}

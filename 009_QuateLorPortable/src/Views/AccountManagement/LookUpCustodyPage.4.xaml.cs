@@ -1,0 +1,53 @@
+using QuateLor.Portable.Controls;
+using QuateLor.Portable.Helpers;
+using QuateLor.Portable.Models;
+using QuateLor.Portable.Providers;
+using QuateLor.Portable.ViewModels.Authentication;
+using FFImageLoading.Svg.Forms;
+using Newtonsoft.Json;
+using Syncfusion.SfDataGrid.XForms;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuateLor.Portable.Views.AccountManagement
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LookUpCustodyPage : ContentPage
+    {
+        /// <summary>
+        /// Builds the grid cell template for the record date, whose text colour follows the
+        /// record's Status through the FeeHistoryConverter resource with parameter "1".
+        /// </summary>
+        private DataTemplate CreateStatusDateTemplate()
+        {
+            // The factory runs once per created cell, so each row gets its own Label and both
+            // resources are looked up again each time.
+            return new DataTemplate(() =>
+            {
+                var dateLabel = new Label();
+                dateLabel.SetBinding(Label.TextProperty, "Date");
+                dateLabel.FontSize = 13;
+                dateLabel.SetBinding(Label.TextColorProperty, new Binding("Status",
+                    converter: (IValueConverter)FindStaticResource("FeeHistoryConverter"),
+                    converterParameter: "1"));
+                dateLabel.VerticalTextAlignment = TextAlignment.Center;
+                dateLabel.HorizontalTextAlignment = TextAlignment.Center;
+                dateLabel.FontFamily = (string)FindStaticResource("FontLabelRegular");
+                return dateLabel;
+            });
+        }
+
+        /// <summary>
+        /// Checks page resources before application resources, so a page-level key overrides an
+        /// app-wide one; returns null when neither has the key.
+        /// </summary>
+        private object FindStaticResource(string key)
+        {
+            if (Resources != null && Resources.TryGetValue(key, out var value))
+                return value;
+            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
+                return value;
+            return null;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Syncfusion.XForms.TabView;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using SelectionChangedEventArgs = Syncfusion.XForms.TabView.SelectionChangedEventArgs;
+
+namespace QuateLor.Portable.Views.AdviserReport
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class AdviserReportView : ContentView
+    {
+        public AdviserReportView()
+        {
+            // Builds the XAML-declared controls; named elements stay null until this runs.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The alias makes e the Syncfusion tab-view args, not the Xamarin.Forms type.
+        /// </summary>
+        private void AdviserItem_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+        }
+
+        private void AdviserItem_SelectionChanging(object sender, SelectionChangingEventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using QuateLor.Portable.Helpers;
+using Syncfusion.ListView.XForms;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuateLor.Portable.Views.Indexes
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class IndexesPage : ContentPage
+    {
+    }
+}

@@ -1,0 +1,58 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuateLor.Portable.Views.Info.StockDetail
+{
+    [XamlCompilation (XamlCompilationOptions.Compile)]
+    public partial class FinancialFigContentView : ContentView
+    {
+        private object FindStaticResource(string key)
+        {
+            // Local resources take precedence over application-wide ones; a key found in neither
+            // returns null.
+            if (Resources != null && Resources.TryGetValue(key, out var value))
+                return value;
+            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
+                return value;
+            return null;
+        }
+
+        private DataTemplate CreateCol5Template()
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    FontFamily = (string)FindStaticResource("FontFamilyLight"),
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    HorizontalTextAlignment = TextAlignment.End,
+                    VerticalTextAlignment = TextAlignment.Center,
+                    FontSize = 12
+                };
+                label.SetBinding(Label.TextProperty,
+                    new Binding("col5", BindingMode.OneWay, (IValueConverter)FindStaticResource("StringToMoney"), "2"));
+                return label;
+            });
+        }
+
+        private DataTemplate CreateViewAllCol6Template()
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    FontFamily = (string)FindStaticResource("FontFamilyLight"),
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    HorizontalTextAlignment = TextAlignment.End,
+                    VerticalTextAlignment = TextAlignment.Center,
+                    FontSize = 13
+                };
+                label.SetBinding(Label.TextProperty,
+                    new Binding("BindingContext.Col6", source: FindByName("ViewAll")));
+                return label;
+            });
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System.Drawing;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using QuateLor.Portable.Models;
+using QuateLor.Portable.Controls.Models;
+using QuateLor.Portable.Services.Info.StockDetail.Financial;
+using QuateLor.Portable.Services.Lookup;
+using QuateLor.Portable.Processors;
+using QuateLor.Portable.Core.Models.Api.Response;
+using QuateLor.Portable.Core.Models.Api.Result;
+using Syncfusion.SfDataGrid.XForms.RowsGenerator;
+using Syncfusion.SfDataGrid.XForms;
+using Syncfusion.SfDataGrid.XForms.Renderers;
+
+namespace QuateLor.Portable.Views.Info.StockDetail
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class FinancialFigContentView : ContentView
+    {
+        public FinancialFigContentView ()
+		{
+			InitializeComponent ();
+		}
+
+        public void SetData(StockDetailDataEntity stockDetail)
+        {
+            // Replaces both grids' sources on every call. stockDetail must be non-null.
+            this.dgFinancialFig.ItemsSource = stockDetail.Fin;
+            this.dgFinancialRatio.ItemsSource = stockDetail.Ratio;
+        }
+
+        public void ViewAllCallback()
+        {
+        }
+
+        private object FindResource(string key)
+        {
+            if (this.Resources != null && this.Resources.TryGetValue(key, out var value))
+                return value;
+
+            // Fallback when the key is not in this view's own resources. The indexer on
+            // Application.Current.Resources throws KeyNotFoundException for an unknown key, so
+            // every key passed here must exist in one of the two dictionaries.
+            return Application.Current.Resources[key];
+        }
+
+        private DataTemplate CreateCol9CellTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    FontFamily = (string)FindResource("FontFamilyLight"),
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    HorizontalTextAlignment = TextAlignment.End,
+                    VerticalTextAlignment = TextAlignment.Center,
+                    FontSize = 12
+                };
+                // Binds the cell text to the row's col9 property through the StringToMoney
+                // converter, passing "2" as the converter parameter for two decimals. Missing
+                // resources make these casts fail when a cell is created.
+                label.SetBinding(Label.TextProperty, new Binding("col9", BindingMode.OneWay, (IValueConverter)FindResource("StringToMoney"), "2"));
+                return label;
+            });
+        }
+
+        private DataTemplate CreateCol10HeaderTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    FontFamily = (string)FindResource("FontFamilyLight"),
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    HorizontalTextAlignment = TextAlignment.End,
+                    VerticalTextAlignment = TextAlignment.Center,
+                    FontSize = 13
+                };
+                // Header text comes from the Col10 property of the BindingContext of the element
+                // named ViewAll. The lookup runs on each template creation, and FindByName returns
+                // null when no element has that name.
+                label.SetBinding(Label.TextProperty, new Binding("BindingContext.Col10", source: this.FindByName("ViewAll")));
+                return label;
+            });
+        }
+    }
+}

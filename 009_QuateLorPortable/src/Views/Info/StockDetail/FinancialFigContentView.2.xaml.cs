@@ -1,0 +1,202 @@
+using QuateLor.Portable.Controls;
+using QuateLor.Portable.Definitions.Items;
+using QuateLor.Portable.Helpers;
+using QuateLor.Portable.ViewModels;
+using Syncfusion.SfDataGrid.XForms;
+using Syncfusion.XForms.PopupLayout;
+using System.Linq;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuateLor.Portable.Views.Info.StockDetail
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class FinancialFigContentView : ContentView
+    {
+        private FinancialFigContentView view;
+        private SfPopupLayout PopupDateType;
+        private AbsoluteLayout ViewAll;
+        private SfDataGrid dataGrid;
+        private GridGroupSummaryRow groupSummarRow;
+
+        public FinancialFigContentView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Builds the whole view tree in code. The popup host wraps an absolute layout bound to
+        /// this view's DataSource. The loading overlay is added last so it draws above the grid.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            view = this;
+
+            var popupView = new PopupView
+            {
+                ShowFooter = false,
+                ShowHeader = false,
+                Margin = new Thickness(0),
+                AnimationMode = AnimationMode.SlideOnLeft,
+                PopupStyle = new PopupStyle
+                {
+                    BorderColor = Color.FromHex("#F2F2F2"),
+                    CornerRadius = 0,
+                    BorderThickness = 0
+                },
+                ContentTemplate = new DataTemplate(LoadPopupContentTemplate)
+            };
+
+            PopupDateType = new SfPopupLayout
+            {
+                PopupView = popupView
+            };
+
+            ViewAll = new AbsoluteLayout();
+            ViewAll.SetBinding(BindingContextProperty, new Binding("DataSource", source: view));
+
+            var contentLayout = new StackLayout
+            {
+                Orientation = StackOrientation.Vertical,
+                BackgroundColor = Color.FromHex("#F7F7F7"),
+                Padding = new Thickness(0),
+                Spacing = 0,
+                Margin = new Thickness(0)
+            };
+            AbsoluteLayout.SetLayoutFlags(contentLayout, AbsoluteLayoutFlags.All);
+            AbsoluteLayout.SetLayoutBounds(contentLayout, new Rectangle(0, 0, 1, 1));
+
+            var labelStyle = new Style(typeof(Label));
+            labelStyle.Setters.Add(new Setter
+            {
+                Property = Label.TextColorProperty,
+                Value = Application.Current.Resources["ColorWatchlistBg"]
+            });
+            contentLayout.Resources.Add(labelStyle);
+
+            dataGrid = new SfDataGrid
+            {
+                RowHeight = 35,
+                Padding = new Thickness(12, 0, 5, 0),
+                Margin = new Thickness(0),
+                AutoGenerateColumns = false,
+                AutoExpandGroups = false,
+                FrozenColumnsCount = 1,
+                VerticalOverScrollMode = VerticalOverScrollMode.None,
+                AllowGroupExpandCollapse = true,
+                ColumnSizer = ColumnSizer.Auto
+            };
+            dataGrid.SetValue(Grid.ColumnSpacingProperty, 0d);
+            dataGrid.SetValue(Grid.RowSpacingProperty, 0d);
+            dataGrid.SetBinding(SfDataGrid.ItemsSourceProperty, new Binding("FinancialFigData"));
+            dataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription { ColumnName = "parentCode" });
+
+            groupSummarRow = new GridGroupSummaryRow
+            {
+                ShowSummaryInRow = true
+            };
+            dataGrid.CaptionSummaryRow = groupSummarRow;
+
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "description",
+                MaximumWidth = 260,
+                HeaderTemplate = new DataTemplate(LoadDescriptionHeaderTemplate),
+                CellTemplate = new DataTemplate(LoadDescriptionCellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col1",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol1HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol1CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col2",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol2HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol2CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col3",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol3HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol3CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col4",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol4HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol4CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col5",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol5HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol5CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col6",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol6HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol6CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col7",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol7HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol7CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col8",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol8HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol8CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col9",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol9HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol9CellTemplate)
+            });
+            dataGrid.Columns.Add(new GridTemplateColumn
+            {
+                MappingName = "col10",
+                MinimumWidth = 120,
+                Padding = new Thickness(5, 0, 5, 0),
+                HeaderTemplate = new DataTemplate(LoadCol10HeaderTemplate),
+                CellTemplate = new DataTemplate(LoadCol10CellTemplate)
+            });
+
+            contentLayout.Children.Add(dataGrid);
+            ViewAll.Children.Add(contentLayout);
+
+            var loadView = new LoadView();
+            loadView.SetBinding(IsVisibleProperty, new Binding("BindingContext.IsProcess", source: ViewAll));
+            AbsoluteLayout.SetLayoutFlags(loadView, AbsoluteLayoutFlags.All);
+            AbsoluteLayout.SetLayoutBounds(loadView, new Rectangle(0, 0, 1, 1));
+            ViewAll.Children.Add(loadView);
+
+            PopupDateType.Content = ViewAll;
+            Content = PopupDateType;
+        }
+    }
+}

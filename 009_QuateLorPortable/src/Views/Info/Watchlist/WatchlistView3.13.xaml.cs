@@ -1,0 +1,42 @@
+namespace QuateLor.Portable.Views.Info.Watchlist
+{
+	using global::Xamarin.Forms;
+	
+	public partial class WatchlistView3 : global::Xamarin.Forms.ContentView
+	{
+		private object CreateSellPrice1Cell()
+		{
+			var label = new global::Xamarin.Forms.Label {
+				Margin = new global::Xamarin.Forms.Thickness(0),
+				Padding = new global::Xamarin.Forms.Thickness(0, 0, 3, 0),
+				HorizontalOptions = global::Xamarin.Forms.LayoutOptions.FillAndExpand,
+				HorizontalTextAlignment = global::Xamarin.Forms.TextAlignment.End,
+				MaxLines = 2,
+				VerticalOptions = global::Xamarin.Forms.LayoutOptions.FillAndExpand,
+				VerticalTextAlignment = global::Xamarin.Forms.TextAlignment.Center,
+			};
+			// The three bindings share one source path and differ only in converter and parameter,
+			// selecting background, text or text colour.
+			label.SetBinding(global::Xamarin.Forms.VisualElement.BackgroundColorProperty,
+				new global::Xamarin.Forms.Binding("Item.SellPrice1ColumnStr", converter: FindConverter("ColorBgWLtConverter"), converterParameter: "2"));
+			label.SetBinding(global::Xamarin.Forms.Label.TextProperty,
+				new global::Xamarin.Forms.Binding("Item.SellPrice1ColumnStr", converter: FindConverter("WatchListConverter"), converterParameter: "0"));
+			label.SetBinding(global::Xamarin.Forms.Label.TextColorProperty,
+				new global::Xamarin.Forms.Binding("Item.SellPrice1ColumnStr", converter: FindConverter("WatchListConverter"), converterParameter: "1"));
+			return label;
+		}
+
+		private global::Xamarin.Forms.IValueConverter FindConverter(string key)
+		{
+			if (Resources != null && Resources.TryGetValue(key, out var value))
+				return value as global::Xamarin.Forms.IValueConverter;
+			// Consulted only when the view's own resources lack the key, so a converter defined
+			// locally overrides one of the same key at application level.
+			if (global::Xamarin.Forms.Application.Current != null && global::Xamarin.Forms.Application.Current.Resources.TryGetValue(key, out value))
+				return value as global::Xamarin.Forms.IValueConverter;
+			// Null also comes back when the key exists but its value is not an IValueConverter;
+			// the binding then runs with no converter and passes the raw string through.
+			return null;
+		}
+	}
+}
