@@ -1,0 +1,72 @@
+// Stand-in for Xamarin.Forms.Platform.Android.FormsAppCompatActivity: the activity that hosts a Xamarin.Forms app.
+// LoadApplication makes the app current; the life cycle starts, puts to sleep and resumes it; back goes to the top
+// page (and closes a modal page), and only when no page takes it does the activity finish.
+using System;
+using Android.OS;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class FormsAppCompatActivity : global::Android.App.Activity
+    {
+        private Application _application;
+        private bool _started;
+        private bool _paused;
+
+        public static int TabLayoutResource { get; set; }
+
+        public static int ToolbarResource { get; set; }
+
+        protected void LoadApplication(Application application)
+        {
+            _application = application ?? throw new ArgumentNullException(nameof(application));
+            Application.SetCurrentApplication(application);
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            if (!_started && _application != null)
+            {
+                _started = true;
+                _application.SendStart();
+            }
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+            _paused = true;
+            _application?.SendSleep();
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            if (_paused)
+            {
+                _paused = false;
+                _application?.SendResume();
+            }
+        }
+
+        public override void OnBackPressed()
+        {
+            var main = _application?.MainPage;
+            if (main != null)
+            {
+                var modals = main.Navigation.ModalStack;
+                var top = modals.Count > 0 ? modals[modals.Count - 1] : main;
+                if (top.SendBackButtonPressed())
+                {
+                    return;
+                }
+                if (modals.Count > 0)
+                {
+                    main.Navigation.PopModalAsync();
+                    return;
+                }
+            }
+            base.OnBackPressed();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the system resources Xamarin.Forms.Platform.Android provides: the Device.Styles text styles.
+using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    internal sealed class ResourcesProvider : ISystemResourcesProvider
+    {
+        public IResourceDictionary GetSystemResources()
+        {
+            return new ResourceDictionary
+            {
+                [Device.Styles.TitleStyleKey] = LabelStyle(24),
+                [Device.Styles.SubtitleStyleKey] = LabelStyle(16),
+                [Device.Styles.BodyStyleKey] = LabelStyle(16),
+                [Device.Styles.CaptionStyleKey] = LabelStyle(12),
+                [Device.Styles.ListItemTextStyleKey] = LabelStyle(16),
+                [Device.Styles.ListItemDetailTextStyleKey] = LabelStyle(14)
+            };
+        }
+
+        private static Style LabelStyle(double fontSize)
+        {
+            return new Style(typeof(Label))
+            {
+                Setters = { new Setter { Property = Label.FontSizeProperty, Value = fontSize } }
+            };
+        }
+    }
+}
