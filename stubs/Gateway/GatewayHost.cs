@@ -71,6 +71,11 @@ namespace Gateway
             WatchlistEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
+            var hsx = new QuoteHub("HubHSX2", () => new[] { QuoteFeeds.MarketStatus(store.System.MarketStatus) });
+            var hnx = new QuoteHub("HubHNX2");
+            hsx.Map(app, "/hsx/signalr/hubs/signalr");
+            hnx.Map(app, "/hnx/signalr/hubs/signalr");
+            QuoteFeeds.Connect(store, hsx, hnx);
             return app;
         }
     }
