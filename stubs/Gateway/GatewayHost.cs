@@ -70,6 +70,7 @@ namespace Gateway
             AccountEndpoints.Map(sg, store, gate);
             WatchlistEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
+            NewsEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
             var hsx = new QuoteHub("HubHSX2", () => new[] { QuoteFeeds.MarketStatus(store.System.MarketStatus) });
             var hnx = new QuoteHub("HubHNX2");

@@ -21,6 +21,7 @@ namespace Gateway
         public List<Stock> Stocks { get; private set; }
         public List<MarketIndex> Indexes { get; private set; }
         public SystemState System { get; private set; }
+        public List<NewsItem> News { get; private set; }
         /// <summary>Error tables by kind: "0" trading, "1" account, "2" derivatives.</summary>
         public Dictionary<string, List<ErrorEntry>> Errors { get; private set; }
 
@@ -34,7 +35,8 @@ namespace Gateway
                 Stocks = Read<List<Stock>>("stocks"),
                 Indexes = Read<List<MarketIndex>>("indexes"),
                 System = Read<SystemState>("system"),
-                Errors = Read<Dictionary<string, List<ErrorEntry>>>("errors")
+                Errors = Read<Dictionary<string, List<ErrorEntry>>>("errors"),
+                News = Read<List<NewsItem>>("news")
             };
             foreach (var stock in store.Stocks)
             {
