@@ -54,7 +54,6 @@ namespace Gateway
             {
                 builder.WebHost.UseUrls(url ?? DefaultUrl);
             }
-            builder.WebHost.ConfigureKestrel(k => k.AllowSynchronousIO = false);
             var app = builder.Build();
             if (logRequests)
             {
