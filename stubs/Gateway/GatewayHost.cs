@@ -54,7 +54,6 @@ namespace Gateway
             {
                 builder.WebHost.UseUrls(url ?? DefaultUrl);
             }
-            builder.WebHost.ConfigureKestrel(k => k.AllowSynchronousIO = false);
             var app = builder.Build();
             if (logRequests)
             {
@@ -70,7 +69,13 @@ namespace Gateway
             AccountEndpoints.Map(sg, store, gate);
             WatchlistEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
+            NewsEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
+            var hsx = new QuoteHub("HubHSX2", () => new[] { QuoteFeeds.MarketStatus(store.System.MarketStatus) });
+            var hnx = new QuoteHub("HubHNX2");
+            hsx.Map(app, "/hsx/signalr/hubs/signalr");
+            hnx.Map(app, "/hnx/signalr/hubs/signalr");
+            QuoteFeeds.Connect(store, hsx, hnx);
             return app;
         }
     }
