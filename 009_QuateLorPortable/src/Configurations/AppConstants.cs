@@ -2,7 +2,7 @@ using Xamarin.Forms;
 
 namespace QuateLor.Portable.Configurations
 {
-    public static partial class AppConstants
+    namespace AppConstants
     {
         public static class ChangeApp
         {

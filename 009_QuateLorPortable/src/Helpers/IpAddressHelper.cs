@@ -1,4 +1,5 @@
 using RestSharp;
+using QuateLor.Portable.Configurations;
 using System;
 using System.Threading.Tasks;
 using QuateLor.Portable.Core;
@@ -36,7 +37,7 @@ namespace QuateLor.Portable.Helpers
             {
                 // Asks the public ipify service for the address; the response body is the bare IP
                 // text.
-                var client = new RestClient("https://api.ipify.org");
+                var client = new RestClient(AppSettings.ClientIpInfoUrl);
                 // Five-second timeout (milliseconds) so a slow network cannot hold the caller
                 // long.
                 var request = new RestRequest { Timeout = 5000 };
@@ -62,7 +63,7 @@ namespace QuateLor.Portable.Helpers
         {
             try
             {
-                var info = await (((App)Application.Current)?.Container.Resolve<IRestSharpProvider>()).Get<object>("http://203.0.113.10/api/ApiData/GetBrowserDetail");
+                var info = await (((App)Application.Current)?.Container.Resolve<IRestSharpProvider>()).Get<object>(AppSettings.IpBrowserDetail);
 
                 return info.ToString();
             }
@@ -80,7 +81,7 @@ namespace QuateLor.Portable.Helpers
         {
             try
             {
-                var info = await (((App)Application.Current)?.Container.Resolve<IRestSharpProvider>()).Get<object>("http://203.0.113.10/api/ApiData/GetBrowserDetail");
+                var info = await (((App)Application.Current)?.Container.Resolve<IRestSharpProvider>()).Get<object>(AppSettings.IpBrowserDetail);
 
                 return info.ToString();
             }

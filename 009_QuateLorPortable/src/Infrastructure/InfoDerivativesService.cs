@@ -1,4 +1,5 @@
 using QuateLor.Portable.Core;
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Models.Derivatives;
 using QuateLor.Portable.Models.Derivatves;
 using Newtonsoft.Json;
@@ -25,7 +26,7 @@ namespace QuateLor.Portable.Infrastructure
 
             try
             {
-                RestClient restClient = new RestClient("https://gateway.fennevo.com.vn/hnx/data.ashx");
+                RestClient restClient = new RestClient(AppSettings.InfoDerivativesServiceUrl);
                 RestRequest request = new RestRequest();
 
                 // With null or no parameters the request goes out with no query string.

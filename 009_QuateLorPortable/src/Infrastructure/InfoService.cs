@@ -27,7 +27,7 @@ namespace QuateLor.Portable.Infrastructure
         public InfoService(IRestSharpProvider apiService)
         {
             _apiService = apiService;
-            _client = new RestClient("https://gateway.example/g5gliveprice/");
+            _client = new RestClient(AppSettings.InfoServiceUrl);
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace QuateLor.Portable.Infrastructure
                     CrashesHelper.TrackError(new Exception($"Gateway response null"), param1);
 
                     // NEU THUC HIEN LAN DAU BI LOI, THI KHOI TAO LAI URL
-                    _client = new RestClient("https://gateway.example/g5gliveprice/");
+                    _client = new RestClient(AppSettings.InfoServiceUrl);
 
                     return null;
                 }
@@ -347,7 +347,7 @@ namespace QuateLor.Portable.Infrastructure
                 // A separate client fetches the data synchronously; the awaited call below repeats
                 // the same query and its result is discarded, so the returned value comes only
                 // from this first fetch.
-                var client = new RestClient("https://gateway.example/g5gliveprice/");
+                var client = new RestClient(AppSettings.InfoServiceUrl);
                 var request = new RestRequest();
                 request.AddQueryParameter("s", "world_indices");
                 var content = client.Execute(request).Content;
@@ -779,7 +779,7 @@ namespace QuateLor.Portable.Infrastructure
 
             try
             {
-                var client = new RestClient("https://news.example/api/gateway/v1/mobile/list");
+                var client = new RestClient(AppSettings.NewsServiceUrl);
                 var request = new RestRequest();
 
                 IRestResponse response = null;

@@ -1,4 +1,5 @@
 using Xamarin.Essentials;
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Exceptions;
 using RestSharp;
@@ -16,7 +17,7 @@ namespace QuateLor.Portable.Infrastructure
 
         public InfoServiceHO()
         {
-            _client = new RestClient("https://marketdata.example/hsx/data.ashx");
+            _client = new RestClient(AppSettings.InfoServiceHoUrl);
         }
 
         /// <summary>

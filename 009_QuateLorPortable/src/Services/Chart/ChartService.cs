@@ -1,4 +1,5 @@
 using QuateLor.Portable.Infrastructure;
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Models.StockGatewayModel.ReportModel;
 using Newtonsoft.Json;
 using RestSharp;
@@ -28,7 +29,7 @@ namespace QuateLor.Portable.Services.Chart
 
             try
             {
-                var client = new RestClient("https://history-gateway.example/GateWAYDEV/history/");
+                var client = new RestClient(AppSettings.ChartServiceUrl);
 
                 var request = new RestRequest();
                 if (parameters != null && parameters.Any())

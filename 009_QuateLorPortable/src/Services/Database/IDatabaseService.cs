@@ -8,7 +8,7 @@ using QuateLor.Portable.Models.StockGatewayModel.ReportModel;
 using Realms;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static QuateLor.Portable.Configurations.AppConstants;
+using QuateLor.Portable.Configurations.AppConstants;
 
 namespace QuateLor.Portable.Services.Database
 {

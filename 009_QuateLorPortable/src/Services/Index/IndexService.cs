@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using QuateLor.Portable.Configurations;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -34,7 +35,7 @@ namespace QuateLor.Portable.Services.Index
         {
             try
             {
-                IndexDto response = await GetDataIndex("https://gateway.fennevo.example/hnx/data.ashx?s=index");
+                IndexDto response = await GetDataIndex(AppSettings.IndexHnxUrl);
                 return response;
             }
             catch
@@ -47,7 +48,7 @@ namespace QuateLor.Portable.Services.Index
         {
             try
             {
-                IndexDto response = await GetDataIndex("https://gateway.fennevo.example/hsx/data.ashx?s=index");
+                IndexDto response = await GetDataIndex(AppSettings.IndexHsxUrl);
                 return response;
             }
             catch
@@ -117,7 +118,7 @@ namespace QuateLor.Portable.Services.Index
             try
             {
                 //Market status by HSX market
-                _restClient.BaseUrl = new Uri("https://gateway.fennevo.example/hsx/data.ashx?s=index");
+                _restClient.BaseUrl = new Uri(AppSettings.IndexHsxUrl);
                 // This reads the same HSX feed as GetIndexHsx, but parses it as flat string pairs.
                 var response = await _restClient.ExecuteAsync<object>(_restRequest);
 
@@ -204,7 +205,7 @@ namespace QuateLor.Portable.Services.Index
         {
             try
             {
-                _restClient.BaseUrl = new Uri("https://gateway.fennevo.example/hsx/data.ashx?s=index");
+                _restClient.BaseUrl = new Uri(AppSettings.IndexHsxUrl);
                 var response = await _restClient.ExecuteAsync<object>(_restRequest);
                 // Returns the raw parsed JSON with no typed model. Any failure returns null.
                 return response.StatusCode == HttpStatusCode.OK ? JsonConvert.DeserializeObject<object>(response.Content) : null;

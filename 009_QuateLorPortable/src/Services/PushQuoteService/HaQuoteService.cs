@@ -6,7 +6,7 @@ namespace QuateLor.Portable.Services.PushQuoteService
     public class HaQuoteService : QuoteService, IHaQuoteService
     {
         public HaQuoteService()
-            : base("https://gateway.example/hnx/signalr/hubs", "HubHNX2")
+            : base(AppSettings.SignalRHubHaUrl, "HubHNX2")
         {
         }
     }

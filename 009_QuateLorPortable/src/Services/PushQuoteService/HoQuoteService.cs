@@ -6,7 +6,7 @@ namespace QuateLor.Portable.Services.PushQuoteService
     public class HoQuoteService : QuoteService, IHoQuoteService
     {
         public HoQuoteService()
-            : base("https://gateway.example/hsx/signalr/hubs", "HubHSX2")
+            : base(AppSettings.SignalRHubHoUrl, "HubHSX2")
         {
         }
     }

@@ -1,4 +1,5 @@
 using QuateLor.Portable.Infrastructure;
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Models.StockDetail;
 using Newtonsoft.Json;
 using RestSharp;
@@ -26,7 +27,7 @@ namespace QuateLor.Portable.Services.PutThroughs
 
             try
             {
-                var client = new RestClient("https://gateway.example/hsx/data.ashx");
+                var client = new RestClient(AppSettings.PutThroughHsxUrl);
                 var requestHosePut = new RestRequest();
                 if (parameters != null && parameters.Any())
                 {
@@ -64,7 +65,7 @@ namespace QuateLor.Portable.Services.PutThroughs
             }
             try
             {
-                var client = new RestClient("https://gateway.example/hnx/data.ashx");
+                var client = new RestClient(AppSettings.PutThroughHnxUrl);
                 var requestHaPut = new RestRequest();
                 if (parameters != null && parameters.Any())
                 {

@@ -16,7 +16,7 @@ namespace QuateLor.Portable.ViewModels.Feedback
             base.OnNavigatedTo(parameters);
             // Runs the base navigation handling first, then opens the comment form in the web view
             // using the cookies kept under WebCookies.Comment.
-            OnNavigatedTo(AppSettings.WebCookies.Comment, "https://accounts.broker.example/Account/Comment?d=mobile");
+            OnNavigatedTo(AppSettings.WebCookies.Comment, AppSettings.FeedbackUrl);
         }
     }
 }

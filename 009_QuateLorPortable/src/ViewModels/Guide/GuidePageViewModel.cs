@@ -56,7 +56,7 @@ namespace QuateLor.Portable.ViewModels.Guide
             // A failed Add is ignored, so the page still loads, just without the language cookie.
             try
             {
-             Cookies.Add(new Uri("https://accounts.brokerage.example"), new Cookie("aspfpt_language", value));
+             Cookies.Add(new Uri(AppSettings.AccountsCookieUrl), new Cookie("aspfpt_language", value));
             }
             catch (Exception)
             {

@@ -1,4 +1,5 @@
 using QuateLor.Portable.Models;
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Resources;
 using Prism.Commands;
 using Prism.Navigation;
@@ -96,7 +97,7 @@ namespace QuateLor.Portable.ViewModels.Guide
 
         private async void NavigationGuide()
         {
-            await Xamarin.Essentials.Launcher.OpenAsync("http://www.broker.example/ho-tro-khach-hang/giao-dich-chung-khoan-co-so/huong-dan-su-dung-dich-vu/quatelor/");
+            await Xamarin.Essentials.Launcher.OpenAsync(AppSettings.HelpUrl);
         }
     }
 }

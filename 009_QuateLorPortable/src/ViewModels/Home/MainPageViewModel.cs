@@ -692,7 +692,7 @@ namespace QuateLor.Portable.ViewModels.Home
             {
                 if (group.PathNavigation.Equals("GuidePage"))
                 {
-                    Device.OpenUri(new Uri("http://www.broker.example/ho-tro-khach-hang/giao-dich-chung-khoan-co-so/huong-dan-su-dung-dich-vu/quatelor/"));
+                    Device.OpenUri(new Uri(AppSettings.HelpUrl));
                 }
                 else if (!group.PathNavigation.Equals("") && !string.IsNullOrEmpty(group.PathNavigation))
                 {

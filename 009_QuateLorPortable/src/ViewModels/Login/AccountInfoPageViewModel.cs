@@ -18,7 +18,7 @@ namespace QuateLor.Portable.ViewModels.Login
         {
             base.OnNavigatedTo(parameters);
             // Runs after the base navigation so the web page loads with the cookies chosen here.
-            OnNavigatedTo(AppSettings.WebCookies.Accounts, "https://accounts.broker.example/home?s=70&d=mobile");
+            OnNavigatedTo(AppSettings.WebCookies.Accounts, AppSettings.AccountInfoUrlMobile);
         }
     }
 

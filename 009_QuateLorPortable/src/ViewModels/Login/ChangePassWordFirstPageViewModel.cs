@@ -30,7 +30,7 @@ namespace QuateLor.Portable.ViewModels.Login
         {
             base.OnNavigatedTo(parameters);
             // Uses the ChangePassWordFirst cookie set, separate from the ones on the other pages.
-            OnNavigatedTo(AppSettings.WebCookies.ChangePassWordFirst, "https://accounts.broker.example/account/changePasswordOption?d=mobile");
+            OnNavigatedTo(AppSettings.WebCookies.ChangePassWordFirst, AppSettings.ChangePassWordAccountFirstUrl);
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace QuateLor.Portable.Core
+{
+    /// <summary>
+    /// Market status of the HOSE feed.
+    /// </summary>
+    public interface IInfoServiceHO
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace QuateLor.Portable.Core
+{
+    public interface IOrientationHandler
+    {
+        void ForceLandscape();
+        void ForcePortrait();
+    }
+}

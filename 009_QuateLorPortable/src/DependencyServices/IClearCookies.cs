@@ -1,0 +1,7 @@
+namespace QuateLor.Portable.DependencyServices
+{
+    public interface IClearCookies
+    {
+        void Clear();
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuateLor.Portable.DependencyServices
+{
+    public interface ICloseApplication
+    {
+        void CloseApp();
+    }
+}

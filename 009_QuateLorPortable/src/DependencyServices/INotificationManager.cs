@@ -1,0 +1,8 @@
+namespace QuateLor.Portable.DependencyServices
+{
+    public interface INotificationManager
+    {
+        void InitializeChannel();
+        int SendLocalNotification(string title, string message);
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuateLor.Portable.DependencyServices
+{
+    public interface ISettingsService
+    {
+        void OpenSettings();
+        bool GetApplicationPermissionNotifications();
+        bool GetApplicationSoundNotifications();
+    }
+}

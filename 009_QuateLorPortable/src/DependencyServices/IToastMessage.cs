@@ -1,0 +1,7 @@
+namespace QuateLor.Portable.DependencyServices
+{
+    public interface IToastMessage
+    {
+        void ToastMessage(string message);
+    }
+}
