@@ -28,9 +28,9 @@ namespace QuateLor.Portable.Configurations
         public static Language LanguageEN { get; } = new Language(2, "en-US", "English");
         public static List<Language> LanguageList { get; } = new List<Language> { LanguageVI, LanguageEN };
 
-        public static ProductType CashProductType { get; } = new ProductType("Cash", "0");
-        public static ProductType MarMorProductType { get; } = new ProductType("MarginMortgage", "1");
-        public static ProductType MarProProductType { get; } = new ProductType("MarPro", "2");
+        public static ProductType CashProductType { get; } = new ProductType("CASH", "0");
+        public static ProductType MarMorProductType { get; } = new ProductType("MARGINMORTGAGE", "1");
+        public static ProductType MarProProductType { get; } = new ProductType("MARPRO", "2");
         public static List<ProductType> ProductTypes { get; } = new List<ProductType> { CashProductType, MarMorProductType, MarProProductType };
 
         public static List<ContactCenter> ContactCenters { get; } = new List<ContactCenter>

@@ -9,6 +9,15 @@ namespace QuateLor.Portable.Views
 {
     public partial class LoginPage : ContentPage
     {
+        private StackLayout LayoutLogin;
+        private LoginEntry UserEntry;
+        private LoginEntry PasswordEntry;
+
+        public LoginPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Builds the page in code; iOS draws the background as an Image, Android uses
         /// BackgroundImage.

@@ -149,7 +149,7 @@ namespace QuateLor.Portable.ViewModels.Login
                 return;
             if (string.IsNullOrWhiteSpace(ClientCode) || string.IsNullOrWhiteSpace(Password))
             {
-                await _pageDialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.ENTERUSERNAMEPASSWORD, "OK");
+                await _pageDialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources._1111271, "OK");
                 return;
             }
 

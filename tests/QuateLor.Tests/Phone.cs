@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace QuateLor.Tests
+{
+    /// <summary>
+    /// A user with a phone: the gateway stand-in on a free loopback port and the app started from
+    /// MainActivity on the device stand-in (its own process), driven by typed commands.
+    /// </summary>
+    public sealed class Phone : IDisposable
+    {
+        private static readonly string DeviceDll = Path.Combine(AppContext.BaseDirectory, "AndroidDevice.dll");
+        private readonly Process _process;
+        private readonly List<string> _screens = new List<string>();
+        private readonly object _lock = new object();
+        private readonly IDisposable _gateway;
+        private string _current = "";
+
+        public Phone(Phone previous = null)
+        {
+            if (previous == null)
+            {
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                Server = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
+                _gateway = Gateway.GatewayHost.Start(Server);
+                DataFolder = Path.Combine(Path.GetTempPath(), "quatelor-" + Guid.NewGuid().ToString("N"));
+            }
+            else
+            {
+                Server = previous.Server;
+                DataFolder = previous.DataFolder;
+                _gateway = previous.TakeGateway();
+            }
+            var start = new ProcessStartInfo("dotnet", "\"" + DeviceDll + "\"")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false
+            };
+            start.Environment["QUATELOR_SERVER"] = Server;
+            start.Environment["XDG_DATA_HOME"] = DataFolder;
+            start.Environment["HOME"] = DataFolder;
+            _process = Process.Start(start);
+            _process.OutputDataReceived += (s, e) => Read(e.Data);
+            _process.ErrorDataReceived += (s, e) => { };
+            _process.BeginOutputReadLine();
+            _process.BeginErrorReadLine();
+        }
+
+        public string Server { get; }
+
+        public string DataFolder { get; }
+
+        /// <summary>The screen printed last.</summary>
+        public string Screen
+        {
+            get
+            {
+                lock (_lock)
+                {
+                    return _screens.Count == 0 ? "" : _screens[_screens.Count - 1];
+                }
+            }
+        }
+
+        /// <summary>Waits until the screen shows every text given, and returns it.</summary>
+        public string WaitFor(params string[] texts)
+        {
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            while (DateTime.UtcNow < deadline)
+            {
+                var screen = Screen;
+                if (Array.TrueForAll(texts, t => screen.Contains(t)))
+                {
+                    return screen;
+                }
+                Thread.Sleep(100);
+            }
+            Assert.Fail("The screen never showed " + string.Join(", ", texts) + ":\n" + Screen);
+            return null;
+        }
+
+        public void Do(string command)
+        {
+            _process.StandardInput.WriteLine(command);
+            _process.StandardInput.Flush();
+        }
+
+        public void Tap(string text) => Do("tap " + text);
+
+        public void Type(string field, string text) => Do("type \"" + field + "\" " + text);
+
+        /// <summary>Logs in with the seed client and waits for the main page's tabs.</summary>
+        public void LogIn(string client, string password)
+        {
+            WaitFor("Đăng nhập");
+            Type("Tên đăng nhập", client);
+            Type("Mật khẩu", password);
+            Tap("Đăng nhập");
+        }
+
+        private void Read(string line)
+        {
+            if (line == null)
+            {
+                return;
+            }
+            lock (_lock)
+            {
+                if (line == "=== screen ===")
+                {
+                    _current = "";
+                }
+                else if (line == "=== end ===")
+                {
+                    _screens.Add(_current);
+                }
+                else
+                {
+                    _current += line + "\n";
+                }
+            }
+        }
+
+        private IDisposable _taken;
+
+        private IDisposable TakeGateway()
+        {
+            _taken = _gateway;
+            return _gateway;
+        }
+
+        /// <summary>Quits the app; the gateway goes on when a later phone took it over.</summary>
+        public void Quit()
+        {
+            if (!_process.HasExited)
+            {
+                Do("quit");
+                if (!_process.WaitForExit(5000))
+                {
+                    _process.Kill(true);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Quit();
+            if (_taken == null)
+            {
+                _gateway.Dispose();
+                try
+                {
+                    Directory.Delete(DataFolder, true);
+                }
+                catch (IOException)
+                {
+                }
+            }
+        }
+    }
+}
