@@ -1,0 +1,9 @@
+// Stand-in for FFImageLoading.Svg.Forms.SvgCachedImage (not served): a CachedImage; nothing renders SVG here.
+using FFImageLoading.Forms;
+
+namespace FFImageLoading.Svg.Forms
+{
+    public class SvgCachedImage : CachedImage
+    {
+    }
+}
