@@ -143,6 +143,13 @@ namespace Syncfusion.SfDataGrid.XForms
             set => SetValue(FrozenColumnsCountProperty, value);
         }
 
+        /// <summary>The name ConditionalOrderBookView.xaml gives FrozenColumnsCount.</summary>
+        public int FrozenColumnCount
+        {
+            get => FrozenColumnsCount;
+            set => FrozenColumnsCount = value;
+        }
+
         public bool AutoGenerateColumns
         {
             get => (bool)GetValue(AutoGenerateColumnsProperty);
