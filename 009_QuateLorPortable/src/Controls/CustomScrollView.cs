@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace QuateLor.Portable.Controls
+{
+    /// <summary>
+    /// The app's scroll view; it scrolls as Xamarin.Forms' own does.
+    /// </summary>
+    public class CustomScrollView : ScrollView
+    {
+    }
+}
