@@ -14,10 +14,10 @@ namespace QuateLor.Portable.Animations
         {
             PositionIn = MoveAnimationOptions.Center;
             PositionOut = MoveAnimationOptions.Center;
-            ScaleIn = 1.2;
+            ScaleIn = 0.8;
             ScaleOut = 0.8;
             DurationIn = 200;
-            DurationOut = 150;
+            DurationOut = 200;
             EasingIn = Easing.SinOut;
             EasingOut = Easing.SinIn;
             HasBackgroundAnimation = true;
