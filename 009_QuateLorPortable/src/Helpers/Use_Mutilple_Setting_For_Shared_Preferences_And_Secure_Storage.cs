@@ -38,6 +38,11 @@ namespace QuateLor.Portable.Helpers
         }
 
         /// <summary>
+        /// A flag stored natively by the platform preferences (not as JSON).
+        /// </summary>
+        public static bool Get(string key, bool defaultValue) => Xamarin.Essentials.Preferences.Get(key, defaultValue);
+
+        /// <summary>
         /// A missing key yields T converted from an empty string, not default(T).
         /// </summary>
         public static T GetSet<T>(string key)
