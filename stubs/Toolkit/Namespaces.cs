@@ -43,12 +43,6 @@ namespace IntelliAbb.Xamarin.Controls.Tabbar
     }
 }
 
-namespace Realms
-{
-    internal static class Unused
-    {
-    }
-}
 
 namespace Xamarin.Toolkit.Effects
 {
