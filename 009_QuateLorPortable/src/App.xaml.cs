@@ -18,6 +18,8 @@ using QuateLor.Portable.Services.Cache;
 using QuateLor.Portable.Services.Database;
 using QuateLor.Portable.Services.DateTimes;
 using QuateLor.Portable.Services.Notification;
+using QuateLor.Portable.Services.Report;
+using QuateLor.Portable.Services.Transfer;
 using QuateLor.Portable.Services.RequestProvider;
 using QuateLor.Portable.Services.RestApiService;
 using QuateLor.Portable.Services.UpdateSystem;
@@ -100,6 +102,8 @@ namespace QuateLor.Portable
             containerRegistry.RegisterSingleton<IVersionService, VersionService>();
             containerRegistry.RegisterSingleton<IDateTimeService, DateTimeService>();
             containerRegistry.RegisterSingleton<IDatabaseService, DatabaseService>();
+            containerRegistry.RegisterSingleton<IReportService, ReportService>();
+            containerRegistry.RegisterSingleton<ITransferService, TransferService>();
             containerRegistry.RegisterInstance(DependencyService.Get<DependencyServices.ICredentialsService>());
 
             containerRegistry.RegisterForNavigation<NavigationPage>();
@@ -111,6 +115,26 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<NetworkErrorPopupPage, NetworkErrorPopupPageViewModel>();
             containerRegistry.RegisterForNavigation<MainPage, MainPageViewModel>();
             containerRegistry.RegisterForNavigation<MainContentPage, MainContentPageViewModel>();
+
+            // Menu, settings, guide and the account web pages
+
+            // Market overview, watchlists and stock search
+
+            // Stock detail, indexes and charts
+
+            // News, events, reports and notifications
+
+            // Orders
+
+            // Conditional orders and odd lots
+
+            // Money transfer
+
+            // Margin and MarPro
+
+            // Custody
+
+            // Account reports
         }
 
         private async void OnConnectivityChanged(object sender, Xamarin.Essentials.ConnectivityChangedEventArgs e)
