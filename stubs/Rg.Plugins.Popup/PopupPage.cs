@@ -32,6 +32,12 @@ namespace Rg.Plugins.Popup.Pages
         {
         }
 
+        /// <summary>A popup lets back close it unless a subclass handles back itself.</summary>
+        protected override bool OnBackButtonPressed()
+        {
+            return false;
+        }
+
         internal void Appear()
         {
             SendAppearing();

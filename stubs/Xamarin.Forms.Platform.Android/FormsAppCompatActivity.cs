@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android.FormsAppCompatActivity: the activity that hosts a Xamarin.Forms app.
-// LoadApplication makes the app current; the life cycle starts, puts to sleep and resumes it; back goes to the top
-// page (and closes a modal page), and only when no page takes it does the activity finish.
+// LoadApplication makes the app current; the life cycle starts, puts to sleep and resumes it; back closes an open
+// flyout menu, else goes to the top page (and closes a modal page), and only when no page takes it does the
+// activity finish.
 using System;
 using Android.OS;
 
@@ -56,6 +57,11 @@ namespace Xamarin.Forms.Platform.Android
             {
                 var modals = main.Navigation.ModalStack;
                 var top = modals.Count > 0 ? modals[modals.Count - 1] : main;
+                if (top is FlyoutPage flyout && flyout.IsPresented && !((IFlyoutPageController)flyout).ShouldShowSplitMode)
+                {
+                    flyout.IsPresented = false;
+                    return;
+                }
                 if (top.SendBackButtonPressed())
                 {
                     return;

@@ -1,0 +1,272 @@
+// Part of the device stand-in: what the user does on the phone, one command per line:
+//   tap <text or name>            a button, a tappable element (or its tappable ancestor), a list row, a tab, a
+//                                 toolbar item, a dialog button, a switch or checkbox (toggles)
+//   type <name or placeholder> <text>   sets an entry's text ("quote" a placeholder with spaces if needed)
+//   enter <name or placeholder>   the keyboard's done key (Completed)
+//   back | menu | screen | wait <ms> | quit
+//   intent key=value ...          the app is brought back by a notification carrying these string extras
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Android.Content;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace AndroidDevice
+{
+    internal sealed partial class Phone
+    {
+        private VisualElement _focused;
+
+        private void Run(string line)
+        {
+            var space = line.IndexOf(' ');
+            var verb = space < 0 ? line : line.Substring(0, space);
+            var rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+            switch (verb)
+            {
+                case "tap":
+                    Tap(rest);
+                    break;
+                case "type":
+                    Type(rest);
+                    break;
+                case "enter":
+                    Enter(rest);
+                    break;
+                case "back":
+                    Back();
+                    break;
+                case "menu":
+                    Menu();
+                    break;
+                case "intent":
+                    Deliver(rest);
+                    break;
+                case "screen":
+                    break;
+                default:
+                    throw new DeviceException("unknown command: " + verb);
+            }
+        }
+
+        private void Tap(string query)
+        {
+            var screen = Read();
+            var target = Find(screen.Targets, Unquote(query)) ?? throw new DeviceException("nothing on screen matches: " + query);
+            if (target.Tap != null)
+            {
+                target.Tap();
+                return;
+            }
+            for (var element = target.Element; element != null && !(element is Page); element = element.Parent)
+            {
+                if (element is VisualElement visual && !visual.IsEnabled)
+                {
+                    throw new DeviceException("disabled: " + query);
+                }
+                switch (element)
+                {
+                    case Button button:
+                        button.SendClicked();
+                        return;
+                    case ImageButton imageButton:
+                        imageButton.SendClicked();
+                        return;
+                    case Switch toggle:
+                        toggle.IsToggled = !toggle.IsToggled;
+                        return;
+                    case CheckBox check:
+                        check.IsChecked = !check.IsChecked;
+                        return;
+                    case RadioButton radio:
+                        radio.IsChecked = true;
+                        return;
+                    case InputView _:
+                        Focus((VisualElement)element);
+                        return;
+                    case Picker picker:
+                        var items = picker.Items.ToList();
+                        PopupManager.Show(new PopupDialog(picker.Title, null, items, choice => picker.SelectedIndex = items.IndexOf(choice)));
+                        return;
+                }
+                var taps = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+                if (taps?.Count > 0)
+                {
+                    foreach (var tap in taps)
+                    {
+                        tap.SendTapped((View)element);
+                    }
+                    return;
+                }
+                var rowTap = screen.RowTapOf(element);
+                if (rowTap != null)
+                {
+                    rowTap();
+                    return;
+                }
+            }
+            throw new DeviceException("nothing happens on tapping: " + query);
+        }
+
+        private void Type(string rest)
+        {
+            var inputs = Inputs();
+            string key;
+            string text;
+            Target target = null;
+            if (rest.StartsWith("\"", StringComparison.Ordinal) && rest.IndexOf('"', 1) > 0)
+            {
+                var end = rest.IndexOf('"', 1);
+                key = rest.Substring(1, end - 1);
+                text = rest.Substring(end + 1).TrimStart();
+                target = FindInput(inputs, key);
+            }
+            else
+            {
+                var words = rest.Split(' ');
+                key = words[0];
+                text = "";
+                for (var count = words.Length; count > 0 && target == null; count--)
+                {
+                    target = FindInput(inputs, string.Join(" ", words.Take(count)));
+                    text = string.Join(" ", words.Skip(count));
+                }
+            }
+            if (target == null)
+            {
+                throw new DeviceException("no input on screen named " + key);
+            }
+            var element = (VisualElement)target.Element;
+            if (!element.IsEnabled || element is InputView input && input.IsReadOnly)
+            {
+                throw new DeviceException("read-only: " + key);
+            }
+            Focus(element);
+            switch (element)
+            {
+                case InputView field:
+                    field.Text = text.Length > field.MaxLength ? text.Substring(0, field.MaxLength) : text;
+                    break;
+                case Picker picker:
+                    var index = picker.Items.ToList().FindIndex(i => string.Equals(i, text, StringComparison.OrdinalIgnoreCase));
+                    picker.SelectedIndex = index >= 0 ? index : throw new DeviceException("no item " + text + " in " + key);
+                    break;
+                case DatePicker date:
+                    date.Date = DateTime.Parse(text, CultureInfo.InvariantCulture);
+                    break;
+                case TimePicker time:
+                    time.Time = TimeSpan.Parse(text, CultureInfo.InvariantCulture);
+                    break;
+            }
+        }
+
+        private void Enter(string key)
+        {
+            var target = FindInput(Inputs(), Unquote(key)) ?? throw new DeviceException("no input on screen named " + key);
+            switch (target.Element)
+            {
+                case Entry entry:
+                    entry.SendCompleted();
+                    break;
+                case Editor editor:
+                    editor.SendCompleted();
+                    break;
+                case SearchBar search:
+                    search.OnSearchButtonPressed();
+                    break;
+            }
+        }
+
+        private void Back()
+        {
+            var dialogs = PopupManager.Dialogs;
+            if (dialogs.Count > 0)
+            {
+                dialogs[dialogs.Count - 1].Dismiss();
+                return;
+            }
+            _activity?.OnBackPressed();
+        }
+
+        private void Menu()
+        {
+            if (!(TopPage() is FlyoutPage flyout))
+            {
+                throw new DeviceException("no menu on this screen");
+            }
+            flyout.IsPresented = !flyout.IsPresented;
+        }
+
+        /// <summary>A notification tapped while the app runs: it pauses, gets the new intent, and resumes.</summary>
+        private void Deliver(string rest)
+        {
+            var intent = new Intent(Intent.ActionMain);
+            string key = null;
+            var extras = new List<KeyValuePair<string, string>>();
+            foreach (var word in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+            {
+                var equals = word.IndexOf('=');
+                if (equals > 0 && word.Take(equals).All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.'))
+                {
+                    key = word.Substring(0, equals);
+                    extras.Add(new KeyValuePair<string, string>(key, word.Substring(equals + 1)));
+                }
+                else if (key != null)
+                {
+                    extras[extras.Count - 1] = new KeyValuePair<string, string>(key, extras[extras.Count - 1].Value + " " + word);
+                }
+                else
+                {
+                    throw new DeviceException("intent extras are key=value: " + word);
+                }
+            }
+            foreach (var extra in extras)
+            {
+                intent.PutExtra(extra.Key, extra.Value);
+            }
+            _activity.PerformPause();
+            _activity.Intent = intent;
+            _activity.PerformResume();
+        }
+
+        private void Focus(VisualElement element)
+        {
+            if (_focused != null && _focused != element)
+            {
+                _focused.SetValue(VisualElement.IsFocusedPropertyKey, false);
+            }
+            _focused = element;
+            element.SetValue(VisualElement.IsFocusedPropertyKey, true);
+        }
+
+        private List<Target> Inputs()
+        {
+            return Read().Targets.Where(t => t.Element is InputView || t.Element is Picker
+                || t.Element is DatePicker || t.Element is TimePicker).ToList();
+        }
+
+        private static Target FindInput(List<Target> inputs, string key)
+        {
+            return inputs.FirstOrDefault(t => t.Name == key || t.Hint == key)
+                ?? inputs.FirstOrDefault(t => string.Equals(t.Name, key, StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(t.Hint, key, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>By name, then exact text, then text in any case, then text that contains the query.</summary>
+        private static Target Find(IReadOnlyList<Target> candidates, string query)
+        {
+            return candidates.FirstOrDefault(t => t.Name == query)
+                ?? candidates.FirstOrDefault(t => t.Text == query)
+                ?? candidates.FirstOrDefault(t => string.Equals(t.Text, query, StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(t.Name, query, StringComparison.OrdinalIgnoreCase))
+                ?? candidates.FirstOrDefault(t => t.Text != null && t.Text.IndexOf(query, StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        private static string Unquote(string text)
+        {
+            return text.Length > 1 && text[0] == '"' && text[text.Length - 1] == '"' ? text.Substring(1, text.Length - 2) : text;
+        }
+    }
+}
