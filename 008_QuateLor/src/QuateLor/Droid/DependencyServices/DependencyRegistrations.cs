@@ -1,0 +1,7 @@
+using QuateLor.Droid.DependencyServices;
+using Xamarin.Forms;
+
+// The Android services the shared code fetches through DependencyService; their own files carry no
+// [assembly: Dependency], so they are registered here.
+[assembly: Dependency(typeof(CredentialsService))]
+[assembly: Dependency(typeof(ToastMessage))]
