@@ -146,6 +146,18 @@ namespace AndroidDevice
             {
                 shown.IsPlatformEnabled = true;
             }
+            try
+            {
+                Read(element);
+            }
+            catch (Exception ex)
+            {
+                _lines.Add("(" + element.GetType().Name + " could not be shown: " + OneLine(ex.Message) + ")");
+            }
+        }
+
+        private void Read(Element element)
+        {
             Names(element);
             switch (element)
             {
