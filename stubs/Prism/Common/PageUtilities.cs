@@ -37,13 +37,18 @@ namespace Prism.Common
                 ?? (page.GetType() == typeof(NavigationPage) ? "NavigationPage" : PageRegistry.GetName(page.GetType()));
         }
 
-        /// <summary>The pages and their view models, each once (a child page shares its parent's inherited context).</summary>
+        /// <summary>The pages and their own view models, each once; a context inherited from the parent is not the page's.</summary>
         public static List<object> Targets(IEnumerable<Page> pages)
         {
             var targets = new List<object>();
             foreach (var page in pages.Where(p => p != null))
             {
-                foreach (var target in new[] { page, page.BindingContext })
+                var context = page.BindingContext;
+                if (context != null && page.Parent != null && ReferenceEquals(page.Parent.BindingContext, context))
+                {
+                    context = null;
+                }
+                foreach (var target in new[] { page, context })
                 {
                     if (target != null && !targets.Contains(target))
                     {
@@ -275,7 +280,7 @@ namespace Prism.Common
             {
                 pages.Add(navigation.CurrentPage);
             }
-            foreach (var target in Targets(pages).Where(t => t != tabbed.BindingContext).OfType<IActiveAware>())
+            foreach (var target in Targets(pages).OfType<IActiveAware>())
             {
                 target.IsActive = isActive;
             }

@@ -34,7 +34,22 @@ namespace Prism.Navigation
         /// <summary>The page this service belongs to (null for the app's own service or a view not yet on a page).</summary>
         internal Page Page => PageUtilities.GetPageOf(_element);
 
-        public async Task<INavigationResult> NavigateAsync(string name, INavigationParameters parameters = null, bool? useModalNavigation = null, bool animated = true)
+        /// <summary>Pages change on the main thread only; a call from another thread is moved there.</summary>
+        public Task<INavigationResult> NavigateAsync(string name, INavigationParameters parameters = null, bool? useModalNavigation = null, bool animated = true)
+        {
+            return Device.IsInvokeRequired
+                ? Device.InvokeOnMainThreadAsync(() => NavigateCoreAsync(name, parameters, useModalNavigation, animated))
+                : NavigateCoreAsync(name, parameters, useModalNavigation, animated);
+        }
+
+        public Task<INavigationResult> GoBackAsync(INavigationParameters parameters = null)
+        {
+            return Device.IsInvokeRequired
+                ? Device.InvokeOnMainThreadAsync(() => GoBackCoreAsync(parameters))
+                : GoBackCoreAsync(parameters);
+        }
+
+        private async Task<INavigationResult> NavigateCoreAsync(string name, INavigationParameters parameters, bool? useModalNavigation, bool animated)
         {
             try
             {
@@ -56,7 +71,7 @@ namespace Prism.Navigation
             }
         }
 
-        public async Task<INavigationResult> GoBackAsync(INavigationParameters parameters = null)
+        private async Task<INavigationResult> GoBackCoreAsync(INavigationParameters parameters)
         {
             try
             {
@@ -256,8 +271,8 @@ namespace Prism.Navigation
             var initialized = new List<Page> { page };
             if (page is TabbedPage tabbed)
             {
-                PageUtilities.Hook(tabbed);
                 SelectTab(tabbed, segment.Parameters);
+                PageUtilities.Hook(tabbed);
                 initialized.AddRange(tabbed.Children.Select(t => t is NavigationPage n ? n.RootPage : t));
             }
             PageUtilities.Invoke<IInitialize>(initialized, i => i.Initialize(segment.Parameters));
@@ -312,11 +327,16 @@ namespace Prism.Navigation
             return page is NavigationPage || page is FlyoutPage || page is TabbedPage;
         }
 
-        /// <summary>Removes the page (a popup, a pushed page, or the modal it is in); returns what was removed, or null.</summary>
+        /// <summary>
+        /// Removes the top popup if there is one (whoever asks), else the page (pushed on a navigation page, or the
+        /// modal it is in); returns what was removed, or null.
+        /// </summary>
         private static async Task<Page> RemoveAsync(Page page)
         {
-            if (page is PopupPage popup && PopupNavigation.Instance.PopupStack.Contains(popup))
+            var popups = PopupNavigation.Instance.PopupStack;
+            if (popups.Count > 0)
             {
+                var popup = popups[popups.Count - 1];
                 await RemovePopupAsync(popup);
                 return popup;
             }
