@@ -226,6 +226,7 @@ namespace Prism.Common
                 if (child is NavigationPage navigation)
                 {
                     navigation.Popped += (s, e) => OnSystemRemoved(e.Page);
+                    navigation.PoppedToRoot += (s, e) => Destroy((e as PoppedToRootEventArgs)?.PoppedPages ?? Enumerable.Empty<Page>());
                 }
                 else if (child is PopupPage popup)
                 {

@@ -186,17 +186,9 @@ namespace Prism.Navigation
             if (flyout != null && useModalNavigation != true)
             {
                 replaced = PageUtilities.GetTree(flyout.Detail);
-                foreach (var old in replaced)
-                {
-                    PageUtilities.BeginRemoving(old);
-                }
                 await FillAsync(page, rest, created, modals);
                 flyout.Detail = page;
                 flyout.IsPresented = false;
-                foreach (var old in replaced)
-                {
-                    PageUtilities.EndRemoving(old);
-                }
             }
             else if (useModalNavigation == true || inNavigation == null || IsContainer(page))
             {

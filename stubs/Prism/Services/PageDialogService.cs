@@ -1,5 +1,6 @@
 // Stand-in for Prism (not served here): shows alerts with Page.DisplayAlert on the topmost page (popups first),
-// so the platform answers them through Xamarin.Forms' alert message.
+// on the main thread, so the platform answers them through Xamarin.Forms' alert message.
+using System;
 using System.Threading.Tasks;
 using Prism.Common;
 using Xamarin.Forms;
@@ -10,17 +11,18 @@ namespace Prism.Services
     {
         public Task DisplayAlertAsync(string title, string message, string cancelButton)
         {
-            return GetPage().DisplayAlert(title, message, cancelButton);
+            return OnMainThread(page => page.DisplayAlert(title, message, cancelButton).ContinueWith(t => true));
         }
 
         public Task<bool> DisplayAlertAsync(string title, string message, string acceptButton, string cancelButton)
         {
-            return GetPage().DisplayAlert(title, message, acceptButton, cancelButton);
+            return OnMainThread(page => page.DisplayAlert(title, message, acceptButton, cancelButton));
         }
 
-        private static Page GetPage()
+        private static Task<bool> OnMainThread(Func<Page, Task<bool>> show)
         {
-            return PageUtilities.GetTopPage() ?? new ContentPage();
+            Func<Task<bool>> run = () => show(PageUtilities.GetTopPage() ?? new ContentPage());
+            return Device.IsInvokeRequired ? Device.InvokeOnMainThreadAsync(run) : run();
         }
     }
 }
