@@ -50,7 +50,7 @@ namespace Prism.Common
                 }
                 foreach (var target in new[] { page, context })
                 {
-                    if (target != null && !targets.Contains(target))
+                    if (target != null && !targets.Any(t => ReferenceEquals(t, target)))
                     {
                         targets.Add(target);
                     }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Prism.Ioc;
 using Prism.Navigation;
 using Xamarin.Forms;
@@ -68,8 +69,20 @@ namespace Prism.Mvvm
                     return exact;
                 }
             }
-            var candidates = view.Assembly.GetTypes().Where(t => t.Name == names[0] && !t.IsAbstract).ToList();
+            var candidates = GetTypes(view.Assembly).Where(t => t != null && t.Name == names[0] && !t.IsAbstract).ToList();
             return candidates.Count == 1 ? candidates[0] : null;
+        }
+
+        private static Type[] GetTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types;
+            }
         }
     }
 }
