@@ -37,15 +37,20 @@ namespace Prism.Common
                 ?? (page.GetType() == typeof(NavigationPage) ? "NavigationPage" : PageRegistry.GetName(page.GetType()));
         }
 
-        /// <summary>The pages and their view models, each once (a child page shares its parent's inherited context).</summary>
+        /// <summary>The pages and their own view models, each once; a context inherited from the parent is not the page's.</summary>
         public static List<object> Targets(IEnumerable<Page> pages)
         {
             var targets = new List<object>();
             foreach (var page in pages.Where(p => p != null))
             {
-                foreach (var target in new[] { page, page.BindingContext })
+                var context = page.BindingContext;
+                if (context != null && page.Parent != null && ReferenceEquals(page.Parent.BindingContext, context))
                 {
-                    if (target != null && !targets.Contains(target))
+                    context = null;
+                }
+                foreach (var target in new[] { page, context })
+                {
+                    if (target != null && !targets.Any(t => ReferenceEquals(t, target)))
                     {
                         targets.Add(target);
                     }
@@ -221,6 +226,7 @@ namespace Prism.Common
                 if (child is NavigationPage navigation)
                 {
                     navigation.Popped += (s, e) => OnSystemRemoved(e.Page);
+                    navigation.PoppedToRoot += (s, e) => Destroy((e as PoppedToRootEventArgs)?.PoppedPages ?? Enumerable.Empty<Page>());
                 }
                 else if (child is PopupPage popup)
                 {
@@ -275,7 +281,7 @@ namespace Prism.Common
             {
                 pages.Add(navigation.CurrentPage);
             }
-            foreach (var target in Targets(pages).Where(t => t != tabbed.BindingContext).OfType<IActiveAware>())
+            foreach (var target in Targets(pages).OfType<IActiveAware>())
             {
                 target.IsActive = isActive;
             }
