@@ -1,5 +1,6 @@
-// Stand-in for FFImageLoading.Forms.CachedImage (not served): a plain Xamarin.Forms Image; a
-// "resource://Name" source is turned into the embedded resource of that name.
+// Stand-in for FFImageLoading.Forms.CachedImage (not served): a plain Xamarin.Forms Image. Its own Source
+// property reads XAML strings with FFImageLoading's converter ("resource://Name" is the embedded resource
+// Name) and passes the image on to Image.Source.
 using FFImageLoading.Cache;
 using Xamarin.Forms;
 
@@ -7,15 +8,27 @@ namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
+        public static new readonly BindableProperty SourceProperty =
+            BindableProperty.Create(nameof(Source), typeof(ImageSource), typeof(CachedImage), null,
+                propertyChanged: (b, o, n) => ((CachedImage)b).OnSourceSet((ImageSource)n));
+
+        [TypeConverter(typeof(ImageSourceConverter))]
+        public new ImageSource Source
+        {
+            get => (ImageSource)GetValue(SourceProperty);
+            set => SetValue(SourceProperty, value);
+        }
+
         public CacheType? CacheType { get; set; }
 
-        protected override void OnPropertyChanged(string propertyName = null)
+        private void OnSourceSet(ImageSource source)
         {
-            base.OnPropertyChanged(propertyName);
-            if (propertyName == SourceProperty.PropertyName && Source is UriImageSource uri && uri.Uri.Scheme == "resource")
+            if (source is UriImageSource uri && uri.Uri.Scheme == "resource")
             {
                 Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString(uri.Uri.OriginalString);
+                return;
             }
+            base.Source = source;
         }
     }
 }
