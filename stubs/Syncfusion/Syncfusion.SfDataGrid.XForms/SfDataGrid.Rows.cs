@@ -24,9 +24,9 @@ namespace Syncfusion.SfDataGrid.XForms
             base.OnParentSet();
             if (Parent != null && !_loaded)
             {
+                // Raised once the view is up, when the page has hooked GridLoaded.
                 _loaded = true;
-                Refresh();
-                GridLoaded?.Invoke(this, new GridLoadedEventArgs());
+                Device.BeginInvokeOnMainThread(() => GridLoaded?.Invoke(this, new GridLoadedEventArgs()));
             }
         }
 
