@@ -47,7 +47,7 @@ namespace Lottie.Forms
 
         public float Speed { get; set; } = 1;
 
-        public void SendClicked()
+        private void SendClicked()
         {
             Clicked?.Invoke(this, EventArgs.Empty);
             if (Command != null && Command.CanExecute(null))

@@ -244,8 +244,7 @@ namespace Syncfusion.SfDataGrid.XForms
             }
         }
 
-        /// <summary>What tapping the row at rowIndex (0 = header) does.</summary>
-        public void SendRowTapped(int rowIndex)
+        private void SendRowTapped(int rowIndex)
         {
             var item = rowIndex >= 0 && rowIndex < _rowItems.Count ? _rowItems[rowIndex] : null;
             if (item is GroupRow group)
@@ -304,11 +303,16 @@ namespace Syncfusion.SfDataGrid.XForms
                 _observed.CollectionChanged += OnCollectionChanged;
             }
             _toggledGroups.Clear();
-            Refresh();
+            RefreshOnMainThread();
             ItemsSourceChanged?.Invoke(this, new GridItemsSourceChangedEventArgs { OldItemSource = oldValue, NewItemSource = newValue });
         }
 
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            RefreshOnMainThread();
+        }
+
+        private void RefreshOnMainThread()
         {
             if (Device.IsInvokeRequired)
             {

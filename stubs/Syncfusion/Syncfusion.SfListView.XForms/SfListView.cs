@@ -123,8 +123,7 @@ namespace Syncfusion.ListView.XForms
             Refresh();
         }
 
-        /// <summary>What tapping the row of item does.</summary>
-        public void SendItemTapped(object item)
+        private void SendItemTapped(object item)
         {
             var args = new ItemTappedEventArgs(item);
             ItemTapped?.Invoke(this, args);
@@ -139,8 +138,7 @@ namespace Syncfusion.ListView.XForms
             }
         }
 
-        /// <summary>What tapping "Load more" does: runs LoadMoreCommand when it can execute.</summary>
-        public void SendLoadMore()
+        private void SendLoadMore()
         {
             var command = LoadMoreCommand;
             var parameter = LoadMoreCommandParameter;
@@ -173,10 +171,15 @@ namespace Syncfusion.ListView.XForms
             {
                 list._observed.CollectionChanged += list.OnCollectionChanged;
             }
-            list.Refresh();
+            list.RefreshOnMainThread();
         }
 
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            RefreshOnMainThread();
+        }
+
+        private void RefreshOnMainThread()
         {
             if (Device.IsInvokeRequired)
             {
