@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace QuateLor.Portable.Models.Configurations
+{
+    /// <summary>
+    /// Data of the derivatives error-code table reply.
+    /// </summary>
+    public class ErrorCodeDataFuture
+    {
+        public IEnumerable<ErrorCodeInfoFuture> Table { get; set; }
+    }
+}
