@@ -1,0 +1,9 @@
+namespace QuateLor.Portable.Models.StockGatewayModel
+{
+    /// <summary>
+    /// Data of the margin-product rate reply for one stock.
+    /// </summary>
+    public class MarProStockRateInfo
+    {
+    }
+}

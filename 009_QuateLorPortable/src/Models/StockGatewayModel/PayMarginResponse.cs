@@ -1,0 +1,9 @@
+namespace QuateLor.Portable.Models.StockGatewayModel
+{
+    /// <summary>
+    /// Data of a margin debt payment reply.
+    /// </summary>
+    public class PayMarginResponse
+    {
+    }
+}
