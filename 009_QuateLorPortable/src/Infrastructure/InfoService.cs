@@ -13,7 +13,6 @@ using QuateLor.Portable.Models;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models.StockDetail;
 using System.Diagnostics;
-using QuateLor.Portable.Model;
 using QuateLor.Portable.Models.StockGatewayModel;
 
 namespace QuateLor.Portable.Infrastructure

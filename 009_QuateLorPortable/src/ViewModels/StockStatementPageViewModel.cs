@@ -11,7 +11,6 @@ using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models.AccountManagement;
 using QuateLor.Portable.Resources;
 using QuateLor.Portable.Services.AccountManagement;
-using QuateLor.Portable.ViewModels.AccountManagement;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.ViewModels

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Configurations.AppConstants;
-using QuateLor.Portable.Configurations.AppSettings;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Helpers.Appcenter;

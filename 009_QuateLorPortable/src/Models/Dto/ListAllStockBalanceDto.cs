@@ -1,10 +1,7 @@
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Constants;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models.StockGatewayModel;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Mapper;
-using QuateLor.Portable.Realms;
 using QuateLor.Portable.Resources;
 using Prism.Mvvm;
 using Realms;

@@ -1,7 +1,4 @@
-using QuateLor.Portable.Constants;
 using QuateLor.Portable.Core;
-using QuateLor.Portable.Mapper;
-using QuateLor.Portable.Realms;
 using Prism.Ioc;
 using Realms;
 using Xamarin.Forms;

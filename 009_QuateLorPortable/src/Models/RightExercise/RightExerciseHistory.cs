@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Enums;
 
 namespace QuateLor.Portable.Models.RightExercise
 {

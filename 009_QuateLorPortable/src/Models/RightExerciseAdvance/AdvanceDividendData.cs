@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Prism.Mvvm;
 using QuateLor.Portable.Helpers;
 using System.Collections.Generic;
-using QuateLor.Portable.Enums;
 
 namespace QuateLor.Portable.Models.RightExerciseAdvance
 {

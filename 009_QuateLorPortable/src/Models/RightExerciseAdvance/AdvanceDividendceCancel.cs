@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Enums;
 
 namespace QuateLor.Portable.Models.RightExerciseAdvance
 {

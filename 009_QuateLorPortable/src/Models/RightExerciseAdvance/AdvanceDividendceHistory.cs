@@ -3,7 +3,6 @@ using Prism.Mvvm;
 using QuateLor.Portable.Helpers;
 using System;
 using System.Collections.Generic;
-using QuateLor.Portable.Enums;
 
 namespace QuateLor.Portable.Models.RightExerciseAdvance
 {

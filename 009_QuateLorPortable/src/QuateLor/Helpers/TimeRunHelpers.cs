@@ -1,9 +1,7 @@
 using System;
 using AutoMapper;
-using QuateLor.Portable.CrashLog;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Infrastructure;
-using QuateLor.Portable.Interfaces;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

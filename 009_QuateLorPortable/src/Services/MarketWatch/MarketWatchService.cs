@@ -12,7 +12,6 @@ using Xamarin.Essentials;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.ViewModels;
-using QuateLor.Portable.Services.APIService;
 using System.Dynamic;
 using AutoMapper;
 using QuateLor.Portable.Core;

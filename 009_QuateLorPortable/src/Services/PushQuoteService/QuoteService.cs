@@ -1,6 +1,4 @@
-using QuateLor.Portable.Common;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Extensions;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Services.RestApiService;
 using Microsoft.AspNet.SignalR.Client;

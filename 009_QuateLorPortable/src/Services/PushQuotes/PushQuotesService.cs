@@ -1,4 +1,3 @@
-using QuateLor.Portable.Commands;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Helpers.Realms;
 using QuateLor.Portable.Helpers.WatchLists;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Configurations.AppConstants;
-using QuateLor.Portable.Configurations.Permissions;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models;

@@ -1,9 +1,6 @@
 using AutoMapper;
 using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Core;
-using QuateLor.Portable.Core.Rest;
-using QuateLor.Portable.Core.Service;
-using QuateLor.Portable.Core.Views;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models.Dto;
 using Prism.Commands;

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Core.Rest;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Resources;
 using Prism.Commands;

@@ -4,7 +4,6 @@ using QuateLor.Portable.Core;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Models.Enums;
 using Xamarin.Forms;
-using QuateLor.Portable.Views.Home.Main.Tabs;
 
 namespace QuateLor.Portable.ViewModels.Home
 {

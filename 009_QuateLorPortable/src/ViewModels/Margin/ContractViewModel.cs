@@ -1,4 +1,3 @@
-using QuateLor.Portable.Helper;
 using QuateLor.Portable.Models.Dto;
 using QuateLor.Portable.Services.Margin;
 using QuateLor.Portable.ViewModels;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Helpers;

@@ -1,5 +1,4 @@
 using AutoMapper;
-using QuateLor.Portable.Enum;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Helpers.Constants;
 using QuateLor.Portable.Models.Dto;

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.CommunityToolkit.Extensions;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.ViewModels.AccountManagement;
 using QuateLor.Portable.Views.MoneyTransfer.History;
 
 namespace QuateLor.Portable.Views.AccountManagement

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Models;
-using QuateLor.Portable.ResourceFiles;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Views.AccountManagement

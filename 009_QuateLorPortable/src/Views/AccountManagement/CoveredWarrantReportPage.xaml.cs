@@ -7,11 +7,8 @@ using DevExpress.XamarinForms.Grid.Editors;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Services;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Constants;
-using QuateLor.Portable.StreamingDataModels;
 using Prism.Navigation;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Services.Trading;
 using Xamarin.Forms;
 using QuateLor.Portable.Helpers;
 

@@ -1,8 +1,6 @@
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Providers;
-using QuateLor.Portable.ViewModels.Authentication;
 using FFImageLoading.Svg.Forms;
 using Newtonsoft.Json;
 using Syncfusion.SfDataGrid.XForms;

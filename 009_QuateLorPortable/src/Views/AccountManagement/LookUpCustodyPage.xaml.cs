@@ -1,5 +1,3 @@
-using QuateLor.Portable.Constants;
-using QuateLor.Portable.ViewModels.AccountManagement;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

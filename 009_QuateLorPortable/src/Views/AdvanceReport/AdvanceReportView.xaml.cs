@@ -1,7 +1,5 @@
 using System;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.ViewModels.AdvanceReport;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

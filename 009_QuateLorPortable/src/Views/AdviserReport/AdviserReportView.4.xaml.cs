@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Prism.Ioc;
 using Prism.Services;
-using QuateLor.Portable.Views.Friend;
 using Syncfusion.ListView.XForms;
 using Xamarin.Essentials;
 using QuateLor.Portable.Controls;

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.Models.Dto;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;

@@ -1,4 +1,3 @@
-using QuateLor.Portable.Converters;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using QuateLor.Portable.Messages;
 using Prism;
 using Prism.Events;
 using System;

@@ -1,7 +1,5 @@
 using Syncfusion.ListView.XForms;
 using Syncfusion.ListView.XForms.Control;
-using QuateLor.Portable.Constants;
-using QuateLor.Portable.Ultility;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

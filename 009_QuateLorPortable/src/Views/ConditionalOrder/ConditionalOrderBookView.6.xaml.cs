@@ -1,6 +1,3 @@
-using QuateLor.ExternalServices.API;
-using QuateLor.ExternalServices.Extentions;
-using QuateLor.ExternalServices.VOs;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

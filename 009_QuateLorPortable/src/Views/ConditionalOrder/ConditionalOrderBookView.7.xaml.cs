@@ -1,12 +1,10 @@
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Extensions;
 using Xamarin.Forms;
 using QuateLor.Portable.ViewModels.ConditionalOrder;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.Data;
 using Syncfusion.Data.Extensions;
 using Xamarin.Forms.Internals;
-using QuateLor.Portable.EventHandling;
 using System.ComponentModel;
 
 namespace QuateLor.Portable.Views.ConditionalOrder

@@ -1,13 +1,10 @@
 using System;
 using System.Net.WebSockets;
 using System.Timers;
-using QuateLor.Portable.Classes;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Interfaces;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Models.ConditionalOrder;
-using QuateLor.Portable.ViewModels.OrderBook.StmOrderBook;
 using Prism;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Contracts;

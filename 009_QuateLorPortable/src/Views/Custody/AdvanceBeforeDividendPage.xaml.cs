@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.Models.RightExerciseAdvance;
 
 namespace QuateLor.Portable.Views.Custody

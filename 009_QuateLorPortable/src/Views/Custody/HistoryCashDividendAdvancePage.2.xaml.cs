@@ -1,5 +1,3 @@
-using QuateLor.Portable.ViewModels.Custodys;
-using QuateLor.Portable.ViewModels.MoneyTransfers;
 using QuateLor.Portable.Views.MoneyTransfer.History;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;

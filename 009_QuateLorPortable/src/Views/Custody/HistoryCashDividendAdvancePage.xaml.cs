@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using QuateLor.Portable.Converters;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

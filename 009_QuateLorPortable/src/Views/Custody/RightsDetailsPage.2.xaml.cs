@@ -1,4 +1,3 @@
-using QuateLor.Portable.PageModels.Custody;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

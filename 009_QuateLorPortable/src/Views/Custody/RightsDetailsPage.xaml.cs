@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
-using QuateLor.Portable.Models.Custody;
 
 namespace QuateLor.Portable.Views.Custody
 {

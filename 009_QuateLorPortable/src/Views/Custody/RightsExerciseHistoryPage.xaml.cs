@@ -1,4 +1,3 @@
-using QuateLor.Portable.Converters;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

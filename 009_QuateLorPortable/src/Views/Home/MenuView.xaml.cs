@@ -1,6 +1,5 @@
 using DevExpress.XamarinForms.Core;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Views.Home.ViewModel;
 using Rg.Plugins.Popup.Extensions;
 using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;

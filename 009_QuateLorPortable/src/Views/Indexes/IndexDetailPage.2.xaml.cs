@@ -7,10 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
-using QuateLor.Portable.Base;
 using QuateLor.Portable.Persistences;
 using QuateLor.Portable.Framework;
-using QuateLor.Portable.ViewModels.Indexes;
 using FFImageLoading.Forms;
 
 namespace QuateLor.Portable.Views.Indexes

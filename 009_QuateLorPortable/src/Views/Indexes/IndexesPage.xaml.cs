@@ -2,8 +2,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
-using QuateLor.Portable.Events;
-using QuateLor.Portable.FormConstants;
 using QuateLor.Portable.Helpers;
 using Prism.Common;
 using Syncfusion.ListView.XForms;

@@ -1,7 +1,5 @@
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Resx;
-using QuateLor.Portable.Wrappers;
 using FFImageLoading;
 using FFImageLoading.Cache;
 using Rg.Plugins.Popup.Contracts;

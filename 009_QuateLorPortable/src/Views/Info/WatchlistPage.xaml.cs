@@ -3,7 +3,6 @@ using QuateLor.Portable.Core;
 using QuateLor.Portable.Infrastructure;
 using QuateLor.Portable.ViewModels;
 using QuateLor.Portable.ViewModels.Info;
-using QuateLor.Portable.Views.Bases;
 using Syncfusion.ListView.XForms;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;

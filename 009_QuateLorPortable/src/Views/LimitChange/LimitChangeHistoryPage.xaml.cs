@@ -1,4 +1,3 @@
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

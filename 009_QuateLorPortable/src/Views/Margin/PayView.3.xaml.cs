@@ -1,7 +1,5 @@
 using QuateLor.Portable.Controls;
-using QuateLor.Portable.Definitions.DataDefinition;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Models.FormBuildBox.Models;
 using QuateLor.Portable.Models;
 using Prism.Navigation;
 using Syncfusion.SfGridConverter.XForms;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuateLor.Portable.Controls;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.ViewModels;
 using Syncfusion.SfDataGrid.XForms;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.DependencyServices;
 using Prism.AppModel;
 using Syncfusion.SfDataGrid.XForms;

@@ -1,11 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.ViewModels.News;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Common;
 using QuateLor.Portable.Controls;
-using QuateLor.Portable.ViewModels.MainAndDrawerMenu;
 using FFImageLoading.Svg.Forms;
 
 namespace QuateLor.Portable.Views.News

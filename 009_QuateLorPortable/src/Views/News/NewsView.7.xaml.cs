@@ -1,8 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using QuateLor.Portable.Controls.EZFilter;
-using QuateLor.Portable.ModelViews;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Views.WebView;
 using FFImageLoading.Svg.Forms;
 using Syncfusion.ListView.XForms;
 using Xamarin.Forms;

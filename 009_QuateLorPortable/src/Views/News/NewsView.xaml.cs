@@ -1,6 +1,5 @@
 using System;
 using QuateLor.Portable.Controls;
-using QuateLor.Portable.Helpers.Commons;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.ViewModels.Info;
 using Syncfusion.XForms.TabView;

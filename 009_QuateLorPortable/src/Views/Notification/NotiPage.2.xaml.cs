@@ -1,4 +1,3 @@
-using QuateLor.Portable.Constants;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.ViewModels.Notification;

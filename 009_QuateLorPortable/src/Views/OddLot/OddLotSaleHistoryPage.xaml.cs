@@ -1,7 +1,6 @@
 using System;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.ViewModels.OddLot;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;

@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syncfusion.SfDataGrid.XForms;
 using QuateLor.Portable.Views.Home;
-using QuateLor.Portable.Views.Popup;
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
 

@@ -1,8 +1,6 @@
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Interfaces;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.ViewModels;
-using QuateLor.Portable.Views.Popups;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Prism.Events;

@@ -3,8 +3,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syncfusion.SfDataGrid.XForms;
-using QuateLor.Portable.Config;
-using QuateLor.Portable.Model;
 using QuateLor.Portable.Helpers;
 using Syncfusion.SfDataGrid.XForms.Renderers;
 using QuateLor.Portable.Views.Assets;
@@ -12,7 +10,6 @@ using QuateLor.Portable.Views.Order;
 using FFImageLoading.Svg.Forms;
 using System.Globalization;
 using QuateLor.Portable.Controls;
-using QuateLor.Portable.Views.WatchList;
 
 namespace QuateLor.Portable.Views.OddLot
 {

@@ -1,7 +1,5 @@
-using QuateLor.Portable.Algorithms;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Prism;
 using QuateLor.Portable.ViewModels.OddLot;
 using Prism.Navigation;
 using Syncfusion.SfDataGrid.XForms;

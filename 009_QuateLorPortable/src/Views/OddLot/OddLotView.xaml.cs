@@ -1,7 +1,3 @@
-using QuateLor.Portable.Converters;
-using QuateLor.Portable.Model;
-using QuateLor.Portable.ViewModels.OddLots;
-using QuateLor.Portable.Views.Base;
 using System;
 using System.Threading.Tasks;
 using Xamarin.CommunityToolkit.Extensions;

@@ -1,17 +1,5 @@
 using QuateLor.Portable.Configurations.AppConstants;
-using QuateLor.Portable.Configurations.Culture;
 using QuateLor.Portable.Controls;
-using QuateLor.Portable.Events.Order;
-using QuateLor.Portable.Events.Page;
-using QuateLor.Portable.Events.Trading;
-using QuateLor.Portable.Events.Trading.Dto;
-using QuateLor.Portable.Events.Watchlist.Dto;
-using QuateLor.Portable.Events.Watchlist.Queries.StockList;
-using QuateLor.Portable.Modules.Orders.Features.Abstracts;
-using QuateLor.Portable.Modules.Orders.Features.Abstracts.SharedModels.Activity.Queries.GetLastedEnablePage;
-using QuateLor.Portable.Modules.Orders.Features.Abstracts.SharedModels.Queries.GetMaxQuantity;
-using QuateLor.Portable.Modules.Orders.Features.Abstracts.SharedModels.Queries.GetOrderInfomation;
-using QuateLor.Portable.Utilities;
 using QuateLor.Portable.ViewModels.Order;
 using System;
 using System.Reflection.Emit;

@@ -13,7 +13,6 @@ using Prism.Plugin.Popups;
 using QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.DependencyServices;
-using QuateLor.Portable.Services.Message;
 using QuateLor.Portable.Models.Notification;
 using System.Diagnostics;
 using QuateLor.Portable.Core;

@@ -6,7 +6,6 @@ using QuateLor.Portable.Models.Enums;
 using QuateLor.Portable.Resources;
 using QuateLor.Portable.Services.Database;
 using QuateLor.Portable.Views.Info;
-using QuateLor.Portable.Views.WatchList;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;

@@ -10,7 +10,6 @@ using Syncfusion.Data.Extensions;
 using System.Threading.Tasks;
 using AutoMapper;
 using QuateLor.Portable.Models.StockDetail;
-using QuateLor.Portable.Constants;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Resources;
 using QuateLor.Portable.Helpers.Appcenter;

@@ -1,6 +1,5 @@
 using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Core;
-using QuateLor.Portable.Enums;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Services.Chart;
@@ -16,7 +15,6 @@ using System.Threading.Tasks;
 using QuateLor.Portable.Services.PutThroughs;
 using Xamarin.Forms;
 using Prism.Commands;
-using QuateLor.Portable.Helpers.Notification;
 
 namespace QuateLor.Portable.ViewModels.Info.StockDetail
 {

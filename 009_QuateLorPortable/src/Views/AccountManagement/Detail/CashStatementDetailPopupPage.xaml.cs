@@ -1,5 +1,4 @@
 using System;
-using QuateLor.Portable.Converters;
 using QuateLor.Portable.Core;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Core;
-using QuateLor.Portable.Converters;
 using Syncfusion.SfDataGrid.XForms;
 using System;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.ViewModels.Custody.RightExercise;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Essentials;
 using Xamarin.Forms;

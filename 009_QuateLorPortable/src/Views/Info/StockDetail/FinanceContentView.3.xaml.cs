@@ -6,7 +6,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuateLor.Portable.ViewModels.Info.StockDetail;
-using QuateLor.Portable.Helper;
 
 #endregion
 

@@ -4,11 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration.WindowsSpecific;
 using Xamarin.Essentials;
-using QuateLor.Portable.Modules;
 using QuateLor.Portable.ViewModels.Info.StockDetail;
-using QuateLor.Portable.Models.Infos;
 using Syncfusion.SfDataGrid.XForms;
-using QuateLor.Portable.Models.SyncfusionModels;
 using QuateLor.Portable.ViewModels.Info;
 
 namespace QuateLor.Portable.Views.Info.StockDetail

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Controls;
-using QuateLor.Portable.Definitions.Items;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.ViewModels;
 using Syncfusion.SfDataGrid.XForms;

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using Prism.Navigation;
 using FFImageLoading.Svg.Forms;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Stocks.ViewModels;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {

@@ -1,5 +1,4 @@
 using Prism.Ioc;
-using QuateLor.Portable.Contracts.Services;
 using QuateLor.Portable.ViewModels.Info.StockDetail;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;

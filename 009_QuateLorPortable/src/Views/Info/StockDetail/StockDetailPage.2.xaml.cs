@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using QuateLor.Portable.ViewModels;
-using QuateLor.Portable.NavigationControls;
 using QuateLor.Portable.Helpers;
 
 namespace QuateLor.Portable.Views.Info.StockDetail

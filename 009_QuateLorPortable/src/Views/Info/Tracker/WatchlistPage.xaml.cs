@@ -1,11 +1,5 @@
-using QuateLor.Portable.Common;
-using QuateLor.Portable.Common.Enums;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Interfaces;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Models.MessageTypes;
-using QuateLor.Portable.ViewModels.Info.Tracker;
-using QuateLor.Portable.Views.Transactions;
 using Prism.Events;
 using Syncfusion.SfListView.XForms;
 using Xamarin.Forms;

@@ -1,4 +1,3 @@
-using QuateLor.Portable.Common;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.ViewModels;
 using QuateLor.Portable.ViewModels.Info;

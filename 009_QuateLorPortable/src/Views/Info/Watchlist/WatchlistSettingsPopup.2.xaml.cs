@@ -1,6 +1,4 @@
-using QuateLor.Portable.Commons;
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.ViewModels.InfoVMs.Watchlist;
 using FFImageLoading.Svg.Forms;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;

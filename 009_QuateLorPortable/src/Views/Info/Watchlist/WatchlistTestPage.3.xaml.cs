@@ -1,6 +1,4 @@
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Services.Watchlist;
-using QuateLor.Portable.ViewModels.Watchlist;
 using Prism.Ioc;
 using Syncfusion.DataSource;
 using System;

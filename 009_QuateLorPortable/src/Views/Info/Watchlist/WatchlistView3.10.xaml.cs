@@ -1,6 +1,5 @@
 using System;
 using Xamarin.Forms;
-using Data.Portable.Realtime;
 using QuateLor.Portable.ViewModels.Info;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.DataSource;
@@ -14,8 +13,6 @@ using Xamarin.Essentials;
 using Application = Xamarin.Forms.Application;
 using Color = Xamarin.Forms.Color;
 using DevExpress.Core.Native;
-using Data.Portable.Models;
-using QuateLor.Portable.Resources.Values;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {

@@ -1,18 +1,10 @@
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-    using QuateLor.Portable.Resources.Fonts;
     using Prism.Navigation;
     using Syncfusion.ListView.XForms;
-    using QuateLor.Portable.Commands;
-    using QuateLor.Portable.Constants;
-    using QuateLor.Portable.Events;
     using QuateLor.Portable.Models;
     using QuateLor.Portable.Services;
-    using DeviceServiceInterface;
-    using ViewInterface;
     using Xamarin.Essentials;
-    using QuateLor.Portable.ViewModels.Common;
-    using QuateLor.Portable.Data.Entities;
     using Xamarin.Forms;
     using QuateLor.Portable.ViewModels.Info;
     using QuateLor.Portable.StyleGridData;

@@ -1,12 +1,9 @@
 using Syncfusion.Data.Extensions;
 using Syncfusion.Data;
-using QuateLor.Portable.Common;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Resources.Fonts;
 using QuateLor.Portable.StyleGridData;
 using QuateLor.Portable.ViewModels.Info.Watchlist;
-using QuateLor.Portable.Views.Trading.Order;
 using Syncfusion.ListView.XForms;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,4 +1,3 @@
-using QuateLor.Portable.Views.Shared.Popups;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;

@@ -1,7 +1,5 @@
 using QuateLor.Portable.ViewModels;
 using QuateLor.Portable.Views.Info.Watchlist;
-using QuateLor.Portable.Views.Trading.MyPortfolios;
-using QuateLor.Portable.Views.Trading.NewBuySell;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,7 +1,6 @@
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Shared.Models;
 using QuateLor.Portable.ViewModels.Margin;
 using Prism.Behaviors;
 using Xamarin.Forms;

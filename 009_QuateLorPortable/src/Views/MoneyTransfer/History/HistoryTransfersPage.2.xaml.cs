@@ -1,6 +1,4 @@
 using QuateLor.Portable.Helpers;
-using QuateLor.Portable.Helpers.Base;
-using QuateLor.Portable.Themes;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

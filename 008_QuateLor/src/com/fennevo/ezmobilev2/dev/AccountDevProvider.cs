@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Database;
 using Android.Net;
-using QuateLor.Droid.Providers.Database;
 using Java.Lang;
 using Org.Json;
 
