@@ -2,6 +2,7 @@ using Android.Content;
 using Android.Database;
 using Android.Net;
 using com.fennevo.ezmobilev2;
+using QuateLor.Droid.Providers.Database;
 using Java.Lang;
 using Org.Json;
 

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Database;
 using Android.Net;
+using QuateLor.Droid.Providers.Database;
 using Java.Lang;
 using Org.Json;
 
