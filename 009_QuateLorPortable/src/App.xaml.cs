@@ -55,7 +55,7 @@ namespace QuateLor.Portable
         /// <summary>OneSignal player id, sent in the user agent at log-in.</summary>
         public static string DeviceIdPlayer;
 
-        public static CookieContainer CookieCollection;
+        public static CookieCollection CookieCollection;
 
         public static string AppVersion => Xamarin.Essentials.AppInfo.VersionString;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Models.StockDetail;
+using QuateLor.Portable.Models.StockGatewayModel;
 
 namespace QuateLor.Portable.Core
 {

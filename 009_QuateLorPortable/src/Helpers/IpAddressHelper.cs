@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using QuateLor.Portable.Core;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static QuateLor.Portable.Configurations.Constants;
 using QuateLor.Portable.Services.Database;
 using Prism.Ioc;
 using QuateLor.Portable.Services.RestApiService;
