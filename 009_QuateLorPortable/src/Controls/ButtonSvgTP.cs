@@ -1,10 +1,11 @@
 using System.Windows.Input;
+using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Controls
 {
     /// <summary>
-    /// Icon button: an image in a bordered frame whose tap runs Command. IsClickable is kept for
+    /// Icon button: an SVG image in a bordered frame whose tap runs Command. IsClickable is kept for
     /// the platform's pressed look; the tap runs the command either way.
     /// </summary>
     public class ButtonSvgTP : ContentView
@@ -23,8 +24,8 @@ namespace QuateLor.Portable.Controls
 
         public ButtonSvgTP()
         {
-            var image = new Image { Aspect = Aspect.AspectFit };
-            image.SetBinding(Image.SourceProperty, new Binding(nameof(Source), source: this));
+            var image = new SvgCachedImage { Aspect = Aspect.AspectFit };
+            image.SetBinding(SvgCachedImage.SourceProperty, new Binding(nameof(Source), source: this));
             var tap = new TapGestureRecognizer();
             tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(Command), source: this));
             image.GestureRecognizers.Add(tap);
@@ -40,6 +41,7 @@ namespace QuateLor.Portable.Controls
             Content = frame;
         }
 
+        [TypeConverter(typeof(FFImageLoading.Forms.ImageSourceConverter))]
         public ImageSource Source
         {
             get { return (ImageSource)GetValue(SourceProperty); }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Configurations.AppConstants;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Controls
@@ -78,7 +79,7 @@ namespace QuateLor.Portable.Controls
                 Source = null;
                 return;
             }
-            var page = ChartType == "Normal" ? AppConstants.ChartConstants.ChartWhite : AppConstants.ChartConstants.ChartDetailWhite;
+            var page = ChartType == "Normal" ? ChartConstants.ChartWhite : ChartConstants.ChartDetailWhite;
             var query = string.Join("&", new[]
             {
                 "symbol=" + Uri.EscapeDataString(Symbol),

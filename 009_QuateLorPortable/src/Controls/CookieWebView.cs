@@ -1,6 +1,6 @@
 using System;
 using System.Net;
-using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Configurations.AppConstants;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Controls
@@ -15,10 +15,10 @@ namespace QuateLor.Portable.Controls
     {
         public CookieWebView()
         {
-            Navigating += (sender, e) => Send(app => MessagingCenter.Send(app, AppConstants.TradingConstants.SessionLost, e.Url));
+            Navigating += (sender, e) => Send(app => MessagingCenter.Send(app, TradingConstants.SessionLost, e.Url));
             Navigated += (sender, e) => Send(app =>
             {
-                MessagingCenter.Send(app, AppConstants.TradingConstants.LoadingWebview);
+                MessagingCenter.Send(app, TradingConstants.LoadingWebview);
                 MessagingCenter.Send(app, "LoadWeb");
             });
         }

@@ -1,11 +1,11 @@
-using Xamarin.Forms;
+using FFImageLoading.Svg.Forms;
 
 namespace QuateLor.Portable.Controls
 {
     /// <summary>
-    /// Icon image of the watchlist header; the page adds its tap.
+    /// SVG icon of the watchlist header; the page adds its tap.
     /// </summary>
-    public class ImageSvgTP : Image
+    public class ImageSvgTP : SvgCachedImage
     {
     }
 }

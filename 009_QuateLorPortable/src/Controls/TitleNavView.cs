@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Controls
@@ -27,8 +28,8 @@ namespace QuateLor.Portable.Controls
         public static readonly BindableProperty Source3CommandProperty = BindableProperty.Create(
             nameof(Source3Command), typeof(ICommand), typeof(TitleNavView), null);
 
-        private readonly Image _icon2;
-        private readonly Image _icon3;
+        private readonly SvgCachedImage _icon2;
+        private readonly SvgCachedImage _icon3;
 
         public TitleNavView()
         {
@@ -101,9 +102,9 @@ namespace QuateLor.Portable.Controls
             set { SetValue(Source3CommandProperty, value); }
         }
 
-        private static Image NewIcon()
+        private static SvgCachedImage NewIcon()
         {
-            return new Image
+            return new SvgCachedImage
             {
                 WidthRequest = 22,
                 HeightRequest = 22,
@@ -118,8 +119,8 @@ namespace QuateLor.Portable.Controls
 
         private void UpdateIcons()
         {
-            // Icons are "resource://…" addresses or file names; an icon without one stays hidden.
-            var converter = new ImageSourceConverter();
+            // Icons are "resource://…" names of embedded SVGs; an icon without one stays hidden.
+            var converter = new FFImageLoading.Forms.ImageSourceConverter();
             _icon2.Source = string.IsNullOrEmpty(Source2) ? null : (ImageSource)converter.ConvertFromInvariantString(Source2);
             _icon2.IsVisible = IsVisibleSource2 && _icon2.Source != null;
             _icon3.Source = string.IsNullOrEmpty(Source3) ? null : (ImageSource)converter.ConvertFromInvariantString(Source3);
