@@ -121,9 +121,9 @@ namespace QuateLor.Portable.Controls
         {
             // Icons are "resource://…" names of embedded SVGs; an icon without one stays hidden.
             var converter = new FFImageLoading.Forms.ImageSourceConverter();
-            _icon2.Source = string.IsNullOrEmpty(Source2) ? null : (ImageSource)converter.ConvertFromInvariantString(Source2);
+            _icon2.Source = (ImageSource)converter.ConvertFromInvariantString(Source2);
             _icon2.IsVisible = IsVisibleSource2 && _icon2.Source != null;
-            _icon3.Source = string.IsNullOrEmpty(Source3) ? null : (ImageSource)converter.ConvertFromInvariantString(Source3);
+            _icon3.Source = (ImageSource)converter.ConvertFromInvariantString(Source3);
             _icon3.IsVisible = _icon3.Source != null;
         }
     }
