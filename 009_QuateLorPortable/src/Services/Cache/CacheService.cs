@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuateLor.Portable.Services.RequestProvider;
 using RequestParameter = QuateLor.Portable.Models.StockGatewayModel.RequestParameter;
-using QuateLor.Portable.Models.Configurations;
 using QuateLor.Portable.Models.StockGatewayModel;
 
 namespace QuateLor.Portable.Services.Cache

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Models.Configurations;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 namespace QuateLor.Portable.Services.Cache

@@ -2,7 +2,6 @@ using QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Models.Configurations;
 using QuateLor.Portable.Models.Notification;
 using QuateLor.Portable.Models.StockGatewayModel.ReportModel;
 using QuateLor.Portable.Services.Cache;

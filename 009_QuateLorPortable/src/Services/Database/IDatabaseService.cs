@@ -1,7 +1,6 @@
 using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Models.ConditionalOrder;
-using QuateLor.Portable.Models.Configurations;
 using QuateLor.Portable.Models.Dto;
 using QuateLor.Portable.Models.Notification;
 using QuateLor.Portable.Models.StockGatewayModel.ReportModel;

@@ -1,4 +1,4 @@
-namespace QuateLor.Portable.Models.Configurations
+namespace QuateLor.Portable.Models
 {
     /// <summary>
     /// An account (log-in, password) error code with its message in Vietnamese and English (cache error_code table 1).

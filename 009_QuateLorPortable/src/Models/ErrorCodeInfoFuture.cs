@@ -1,4 +1,4 @@
-namespace QuateLor.Portable.Models.Configurations
+namespace QuateLor.Portable.Models
 {
     /// <summary>
     /// A derivatives-gateway error code with its message in Vietnamese and English (cache error_code table 2).

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace QuateLor.Portable.Models.Configurations
+namespace QuateLor.Portable.Models
 {
     /// <summary>
     /// Data of the trading error-code table reply.

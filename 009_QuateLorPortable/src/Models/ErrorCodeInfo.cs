@@ -1,4 +1,4 @@
-namespace QuateLor.Portable.Models.Configurations
+namespace QuateLor.Portable.Models
 {
     /// <summary>
     /// A trading-gateway error code with its message in Vietnamese and English (cache error_code table 0; account codes, table 1, are kept with them).
