@@ -2,7 +2,7 @@ using Xamarin.Forms;
 
 namespace QuateLor.Portable.Configurations
 {
-    namespace AppConstants
+    public static partial class AppConstants
     {
         public static class ChangeApp
         {

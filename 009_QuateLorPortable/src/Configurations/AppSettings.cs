@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using Xamarin.Forms;
 using Urls = QuateLor.Portable.Configurations.AppConstants.UrlConstants_Production;
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Controls

@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Models.Dto;
 using Prism.Navigation;
 

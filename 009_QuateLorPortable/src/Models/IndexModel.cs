@@ -1,5 +1,5 @@
 using Prism.Mvvm;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers;
 using Xamarin.Forms;
 

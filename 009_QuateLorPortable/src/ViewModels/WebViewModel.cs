@@ -1,4 +1,6 @@
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
+using QuateLor.Portable.Configurations;
+using static QuateLor.Portable.Configurations.AppSettings;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Helpers.Appcenter;

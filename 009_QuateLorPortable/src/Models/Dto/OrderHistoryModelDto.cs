@@ -1,7 +1,7 @@
 using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Constants;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models.StockDetail;
-using QuateLor.Portable.Models.StockGatewayModel;
 using Prism.Ioc;
 using Realms;
 using System;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models.Enums;
 using QuateLor.Portable.Resources;

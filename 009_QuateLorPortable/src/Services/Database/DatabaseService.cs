@@ -1,5 +1,6 @@
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
+using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Models.Notification;
@@ -147,7 +148,7 @@ namespace QuateLor.Portable.Services.Database
             try
             {
                 var kept = Realm.GetInstance().All<NotiModelExtension>().ToList();
-                var newest = kept.Any() ? kept.Max(n => n.ScheduleDate) : 0;
+                var newest = kept.Any() ? kept.Max(n => DateHelper.ConvertStringToEpochTime(n.ScheduleDate)) : 0;
                 var fresh = await _notificationService.GetNotiList(newest);
                 if (fresh == null)
                     return false;

@@ -7,7 +7,7 @@ using QuateLor.Portable.Models.StockGatewayModel.ReportModel;
 using Realms;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 
 namespace QuateLor.Portable.Services.Database
 {

@@ -1,3 +1,5 @@
+using QuateLor.Portable.Configurations;
+
 namespace QuateLor.Portable.Services.PushQuoteService
 {
     /// <summary>

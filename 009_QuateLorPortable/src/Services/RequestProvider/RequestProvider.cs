@@ -1,5 +1,5 @@
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models.Dto;
 using QuateLor.Portable.Models.StockGatewayModel;

@@ -1,5 +1,5 @@
 using AutoMapper;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Helpers.Appcenter;

@@ -10,8 +10,6 @@ using QuateLor.Portable.Services.Notification;
 using QuateLor.Portable.ViewModels.Guide;
 using QuateLor.Portable.Views;
 using QuateLor.Portable.Views.Home;
-using QuateLor.Portable.Views.News;
-using QuateLor.Portable.Views.Notification;
 using QuateLor.Portable.Views.Order;
 using Prism;
 using Prism.Commands;
@@ -145,7 +143,7 @@ namespace QuateLor.Portable.ViewModels.Home
                     var guideTopUp = GroupItemMenusList.FindLast(x => x.IdItem == 19);
                     // Falls back to "2" when the "countSeenGuide" preference has never been
                     // written.
-                    string count = Preferences.Get("countSeenGuide", "2");
+                    string count = Xamarin.Essentials.Preferences.Get("countSeenGuide", "2");
 
                     guideTopUp.CountNoti = new CountNotiModel()
                     {

@@ -1,5 +1,5 @@
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Helpers;

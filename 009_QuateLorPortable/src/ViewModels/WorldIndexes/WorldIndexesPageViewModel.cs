@@ -1,4 +1,4 @@
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Infrastructure;

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Home
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MenuView : ContentView
 	{
 		private DataTemplate LoadDataTemplate()

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MenuView : ContentView
     {
         public MenuView()

@@ -1,4 +1,3 @@
-using DevExpress.XamarinForms.Core;
 using QuateLor.Portable.Helpers;
 using Rg.Plugins.Popup.Extensions;
 using Syncfusion.XForms.PopupLayout;

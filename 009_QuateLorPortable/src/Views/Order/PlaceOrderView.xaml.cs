@@ -1,4 +1,4 @@
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.ViewModels.Order;
 using System;

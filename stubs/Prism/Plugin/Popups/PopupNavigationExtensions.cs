@@ -13,7 +13,13 @@ namespace Prism.Plugin.Popups
         {
             return containerRegistry;
         }
+    }
+}
 
+namespace Prism.Navigation
+{
+    public static class PopupNavigationServiceExtensions
+    {
         public static Task ClearPopupStackAsync(this INavigationService navigationService, INavigationParameters parameters = null)
         {
             return navigationService is PageNavigationService pages

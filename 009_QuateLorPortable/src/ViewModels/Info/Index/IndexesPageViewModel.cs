@@ -13,7 +13,7 @@ using QuateLor.Portable.Models;
 using QuateLor.Portable.Services.Index;
 using QuateLor.Portable.Services.PushQuoteService;
 using Xamarin.Forms;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 
 namespace QuateLor.Portable.ViewModels.Info.Index
 {

@@ -10,7 +10,7 @@ using Xamarin.Essentials;
 using Prism.Navigation;
 using Prism.Commands;
 using Prism.Plugin.Popups;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Models.Notification;

@@ -1,5 +1,5 @@
 using System;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.ViewModels.Order.ModifyOrder;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;

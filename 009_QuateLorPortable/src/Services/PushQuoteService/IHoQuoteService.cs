@@ -1,0 +1,9 @@
+namespace QuateLor.Portable.Services.PushQuoteService
+{
+    /// <summary>
+    /// The quote connection to the HOSE hub; registered as its own singleton.
+    /// </summary>
+    public interface IHoQuoteService : IQuoteService
+    {
+    }
+}
