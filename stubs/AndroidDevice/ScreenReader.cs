@@ -213,6 +213,10 @@ namespace AndroidDevice
                     return;
                 case WebView web:
                     Show("web", web, web.Source is UrlWebViewSource url ? url.Url : web.Source != null ? "(html)" : null);
+                    foreach (var line in WebPages.Lines(web))
+                    {
+                        Add("  " + line);
+                    }
                     return;
                 case ListView list:
                     ListView(list);

@@ -71,6 +71,7 @@ namespace Gateway
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
+            WebPageEndpoints.Map(app, store);
             var hsx = new QuoteHub("HubHSX2", () => new[] { QuoteFeeds.MarketStatus(store.System.MarketStatus) });
             var hnx = new QuoteHub("HubHNX2");
             hsx.Map(app, "/hsx/signalr/hubs/signalr");

@@ -5,3 +5,7 @@ using Xamarin.Forms;
 // [assembly: Dependency], so they are registered here.
 [assembly: Dependency(typeof(CredentialsService))]
 [assembly: Dependency(typeof(ToastMessage))]
+[assembly: Dependency(typeof(AppHandler))]
+[assembly: Dependency(typeof(HandleRateApp))]
+[assembly: Dependency(typeof(HandleLastestVersion))]
+[assembly: Dependency(typeof(ClearCookies))]
