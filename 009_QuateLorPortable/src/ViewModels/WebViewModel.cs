@@ -1,3 +1,4 @@
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.DependencyServices;
@@ -13,6 +14,7 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using PrismApplication = Prism.PrismApplicationBase;
+using static QuateLor.Portable.Configurations.AppSettings;
 
 namespace QuateLor.Portable.ViewModels
 {
@@ -256,8 +258,9 @@ namespace QuateLor.Portable.ViewModels
                     // Old cookies are cleared first so that a stale session token is not sent
                     // alongside the new one.
                     DependencyService.Get<IClearCookies>().Clear();
+                    var domain = new Uri(AppSettings.AccountsCookieUrl).Host;
                     var cookieContainer = new CookieCollection {
-                        new Cookie("aspfpt_sessiontoken", _token, "/", ".broker.example")
+                        new Cookie("aspfpt_sessiontoken", _token, "/", domain)
                     };
                     var language = "EN";
                     // An empty value or "1" selects VN. Anything else selects EN.
@@ -265,7 +268,7 @@ namespace QuateLor.Portable.ViewModels
                     {
                         language = "VN";
                     }
-                    cookieContainer.Add(new Cookie("aspfpt_language", language, "/", ".broker.example"));
+                    cookieContainer.Add(new Cookie("aspfpt_language", language, "/", domain));
 
                     App.CookieCollection = cookieContainer;
 

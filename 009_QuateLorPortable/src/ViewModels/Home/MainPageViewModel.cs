@@ -10,8 +10,6 @@ using QuateLor.Portable.Services.Notification;
 using QuateLor.Portable.ViewModels.Guide;
 using QuateLor.Portable.Views;
 using QuateLor.Portable.Views.Home;
-using QuateLor.Portable.Views.News;
-using QuateLor.Portable.Views.Notification;
 using QuateLor.Portable.Views.Order;
 using Prism;
 using Prism.Commands;

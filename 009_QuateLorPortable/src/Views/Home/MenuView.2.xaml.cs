@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Home
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MenuView : ContentView
 	{
 		private DataTemplate LoadDataTemplate()
@@ -44,6 +43,19 @@ namespace QuateLor.Portable.Views.Home
 				};
 				titleLayout.Children.Add(icon);
 				titleLayout.Children.Add(title);
+
+				// The unread-notifications badge of the entry that carries one (CountNoti).
+				var badge = new Label
+				{
+					Margin = new Thickness(5d, 0d, 0d, 0d),
+					FontSize = 12d,
+					TextColor = Color.White,
+					BackgroundColor = Color.Red,
+					VerticalOptions = LayoutOptions.CenterAndExpand
+				};
+				badge.SetBinding(Label.TextProperty, "CountNoti.CountNotification");
+				badge.SetBinding(VisualElement.IsVisibleProperty, "CountNoti.IsCheckCount");
+				titleLayout.Children.Add(badge);
 
 				// The right margin keeps the state icon off the screen edge: 17 on iOS, 16 on
 				// Android, zero on any other platform.

@@ -3,12 +3,15 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MenuView : ContentView
     {
         public MenuView()
         {
             InitializeComponent();
+            // The rows and the hotline popup's content are built in code (LoadDataTemplate,
+            // CreateContactCenterTemplate), for the view model's MenuItem rows.
+            ListMenu.ItemTemplate = LoadDataTemplate();
+            popup.PopupView.ContentTemplate = CreateContactCenterTemplate();
         }
 
         /// <summary>

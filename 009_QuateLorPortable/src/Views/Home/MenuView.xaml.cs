@@ -1,9 +1,7 @@
-using DevExpress.XamarinForms.Core;
 using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.ViewModels.Home;
 using Rg.Plugins.Popup.Extensions;
-using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -40,7 +38,7 @@ namespace QuateLor.Portable.Views.Home
         /// otherwise an entry with sub-entries opens or closes them, the contact entry opens the
         /// hotline popup, the futures entry switches app, and any other entry opens its page.
         /// </summary>
-        private void GroupView_OnItemTapped(object sender, ItemTappedEventArgs e)
+        private void GroupView_OnItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
             var viewModel = ViewModel;
             if (viewModel == null || !(e.ItemData is MainPageViewModel.MenuItem item) || !item.IsShow)
