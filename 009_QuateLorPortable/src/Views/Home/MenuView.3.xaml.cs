@@ -8,6 +8,10 @@ namespace QuateLor.Portable.Views.Home
         public MenuView()
         {
             InitializeComponent();
+            // The rows and the hotline popup's content are built in code (LoadDataTemplate,
+            // CreateContactCenterTemplate), for the view model's MenuItem rows.
+            ListMenu.ItemTemplate = LoadDataTemplate();
+            popup.PopupView.ContentTemplate = CreateContactCenterTemplate();
         }
 
         /// <summary>

@@ -1,17 +1,20 @@
 using System;
 using System.Threading.Tasks;
-using QuateLor.Portable;
+using Android.App;
+using Android.Content;
+using Prism;
+using Prism.Ioc;
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Services.Version;
-using Prism.Ioc;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static QuateLor.Portable.Configurations.AppConstants;
 
 namespace QuateLor.Droid.DependencyServices
 {
     /// <summary>
-    /// The installed version (the package's versionName) against the one the gateway publishes.
+    /// The installed version against the one the broker publishes (the gateway's version check),
+    /// and the store page to update from.
     /// </summary>
     public class HandleLastestVersion : IHandleLastestVersion
     {
@@ -20,23 +23,33 @@ namespace QuateLor.Droid.DependencyServices
             return AppInfo.VersionString;
         }
 
-        /// <summary>True when the installed version is the published one or newer.</summary>
+        /// <summary>True when the installed version is the given one or newer.</summary>
         public bool CompareVersionNumber(string version)
         {
-            return !Version.TryParse(version, out var published)
-                || !Version.TryParse(GetInstalledVersionNumber(), out var installed)
-                || installed >= published;
+            if (!Version.TryParse(version, out var published) || !Version.TryParse(GetInstalledVersionNumber(), out var installed))
+            {
+                return true;
+            }
+            return installed >= published;
         }
 
         public async Task<bool> IsUsingLatestVersion()
         {
-            var versionService = (Xamarin.Forms.Application.Current as App).Container.Resolve<IVersionService>();
-            return CompareVersionNumber(await versionService.GetVersion(Device.RuntimePlatform));
+            var container = PrismApplicationBase.Current?.Container;
+            if (container == null)
+            {
+                return true;
+            }
+            var version = await container.Resolve<IVersionService>().GetVersion(Device.RuntimePlatform);
+            return string.IsNullOrEmpty(version) || version == "0" || CompareVersionNumber(version);
         }
 
         public Task OpenAppInStore()
         {
-            return Launcher.OpenAsync(TradingConstants.UrlStore);
+            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("market://details?id=" + AppSettings.TradingPackageName));
+            intent.AddFlags(ActivityFlags.NewTask);
+            Android.App.Application.Context.StartActivity(intent);
+            return Task.CompletedTask;
         }
     }
 }
