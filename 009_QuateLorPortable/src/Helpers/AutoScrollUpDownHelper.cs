@@ -1,3 +1,5 @@
+using System.Linq;
+using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Helpers
@@ -46,6 +48,61 @@ namespace QuateLor.Portable.Helpers
                 ViewTop.TranslateTo(0, 0, time, Easing.CubicOut);
             }
             return scrollUp;
+        }
+
+        /// <summary>
+        /// Hides the filter header while the user scrolls a long grid down and shows it again when
+        /// scrolling up or back at the top. A drag records where it started (location, -1 when no
+        /// drag is under way); when the grid comes to rest the header follows the direction
+        /// moved. A grid whose rows (minThresold high) fit shows the header. Returns the header's
+        /// new shown state and the location to pass next time.
+        /// </summary>
+        public static (bool, double) ScrollStateUpDown(double minThresold, object sender, double location, bool isScrollUp,
+            VisualElement viewTopEnable, VisualElement gridContent, VisualElement viewHeader, uint timeout, ScrollStateChangedEventArgs e)
+        {
+            var grid = sender as VisualElement;
+            var offset = (grid as Element)?.Descendants().OfType<ScrollView>().FirstOrDefault()?.ScrollY ?? 0;
+            if (grid != null && grid.Height > 0 && minThresold <= grid.Height + viewHeader.Height)
+            {
+                return (ShowHeader(isScrollUp, viewTopEnable, gridContent, viewHeader, timeout), -1);
+            }
+            if (e.ScrollState == ScrollState.Dragging)
+            {
+                return (isScrollUp, location < 0 ? offset : location);
+            }
+            if (e.ScrollState != ScrollState.Idle || location < 0)
+            {
+                return (isScrollUp, location);
+            }
+            if (offset > location)
+            {
+                isScrollUp = HideHeader(isScrollUp, viewTopEnable, gridContent, viewHeader, timeout);
+            }
+            else if (offset < location || offset <= 0)
+            {
+                isScrollUp = ShowHeader(isScrollUp, viewTopEnable, gridContent, viewHeader, timeout);
+            }
+            return (isScrollUp, -1);
+        }
+
+        private static bool HideHeader(bool shown, VisualElement placeholder, VisualElement owner, VisualElement header, uint time)
+        {
+            if (shown)
+            {
+                new Animation(d => placeholder.HeightRequest = d, header.Height, 0, Easing.CubicOut).Commit(owner, "BarGraph", length: time);
+                header.TranslateTo(0, -header.Height, time, Easing.CubicOut);
+            }
+            return false;
+        }
+
+        private static bool ShowHeader(bool shown, VisualElement placeholder, VisualElement owner, VisualElement header, uint time)
+        {
+            if (!shown)
+            {
+                new Animation(d => placeholder.HeightRequest = d, 0, header.Height, Easing.CubicOut).Commit(owner, "BarGraph", length: time);
+                header.TranslateTo(0, 0, time, Easing.CubicOut);
+            }
+            return true;
         }
     }
 }
