@@ -1,19 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.AppCenter.Crashes;
 
 namespace QuateLor.Portable.Helpers.Appcenter
 {
     /// <summary>
     /// Reports handled errors, network failures and failed calls (an address with its status) to
-    /// the error log, with optional key/value properties. It never throws, so callers may use it
-    /// inside catch blocks.
+    /// crash reporting, with optional key/value properties written to the error log beside them.
+    /// It never throws, so callers may use it inside catch blocks.
     /// </summary>
     public static class CrashesHelper
     {
-        private const string Category = "Crashes";
-        private const string NetworkCategory = "Crashes.Network";
-
         /// <summary>
         /// Reports a handled exception; also callable as e.TrackError().
         /// </summary>
@@ -24,7 +22,7 @@ namespace QuateLor.Portable.Helpers.Appcenter
 
         public static void TrackError(Exception exception, Dictionary<string, string> properties)
         {
-            Write(Category, exception?.ToString() ?? "(null exception)", properties);
+            Report(exception ?? new Exception("(null exception)"), properties);
         }
 
         /// <summary>
@@ -32,39 +30,39 @@ namespace QuateLor.Portable.Helpers.Appcenter
         /// </summary>
         public static void TrackError(string url, string statusCode)
         {
-            Write(Category, "Request failed: " + url, new Dictionary<string, string> { { "statuscode", statusCode } });
+            Report(new Exception("Request failed: " + url), new Dictionary<string, string> { { "statuscode", statusCode } });
         }
 
         public static void TrackErrorNetwork(Exception exception)
         {
-            Write(NetworkCategory, exception?.ToString() ?? "(null exception)", null);
+            Report(exception ?? new Exception("(null exception)"), null);
         }
 
         public static void TrackErrorNetwork(Exception exception, string detail)
         {
-            Write(NetworkCategory, exception?.Message + Environment.NewLine + detail, null);
+            Report(exception ?? new Exception("(null exception)"), new Dictionary<string, string> { { "detail", detail } });
         }
 
         public static void TrackErrorNetwork(string message, Dictionary<string, string> properties)
         {
-            Write(NetworkCategory, message, properties);
+            Report(new Exception(message), properties);
         }
 
-        private static void Write(string category, string message, Dictionary<string, string> properties)
+        private static void Report(Exception exception, Dictionary<string, string> properties)
         {
             try
             {
-                var text = $"[{category}] {DateTime.Now:yyyy-MM-dd HH:mm:ss} {message}";
+                Crashes.TrackError(exception);
                 if (properties != null && properties.Count > 0)
                 {
-                    text += Environment.NewLine + "  " + string.Join(", ", properties.Select(p => p.Key + "=" + p.Value));
+                    var text = "  " + string.Join(", ", properties.Select(p => p.Key + "=" + p.Value));
+                    System.Diagnostics.Debug.WriteLine(text);
+                    Console.Error.WriteLine(text);
                 }
-                System.Diagnostics.Debug.WriteLine(text);
-                Console.Error.WriteLine(text);
             }
             catch
             {
-                // Logging must never break the caller.
+                // Reporting must never break the caller.
             }
         }
     }
