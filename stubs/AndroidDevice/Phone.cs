@@ -1,7 +1,8 @@
 // Part of the device stand-in: the phone. It starts the app's activity the way Android does (Attach, OnCreate,
-// OnStart, OnResume) on the main thread, lays the shown pages out on a 360 x 640 dp screen, tells pages when they
-// appear and disappear, and prints the screen after each command and whenever it changes (once it has been still
-// for 200 ms), between "=== screen ===" and "=== end ===".
+// OnStart, OnResume) on the main thread, lays the shown pages out on a 360 x 640 dp screen (640 x 360, and a line
+// "(landscape)", when the app asks for landscape), tells pages when they appear and disappear, and prints the screen
+// after each command and whenever it changes (once it has been still for 200 ms), between "=== screen ===" and
+// "=== end ===".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,6 +10,7 @@ using System.Text;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Content.PM;
 using Android.OS;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
@@ -19,7 +21,8 @@ namespace AndroidDevice
 {
     internal sealed partial class Phone
     {
-        private static readonly Rectangle s_screen = new Rectangle(0, 0, 360, 640);
+        private static readonly Rectangle s_portrait = new Rectangle(0, 0, 360, 640);
+        private static readonly Rectangle s_landscape = new Rectangle(0, 0, 640, 360);
         private readonly Type _activityType;
         private readonly Handler _handler = new Handler(Looper.MainLooper);
         private readonly ItemViews _itemViews = new ItemViews();
@@ -189,8 +192,13 @@ namespace AndroidDevice
                 screen.Add("(blank)");
                 return screen;
             }
+            var landscape = _activity?.RequestedOrientation == ScreenOrientation.Landscape;
+            if (landscape)
+            {
+                screen.Add("(landscape)");
+            }
             screen.Page(page);
-            Show(page);
+            Show(page, landscape ? s_landscape : s_portrait);
             if (page is FlyoutPage flyout && flyout.IsPresented)
             {
                 screen.Layer("--- menu ---");
@@ -200,7 +208,7 @@ namespace AndroidDevice
             if (popups.Count > 0)
             {
                 var popup = popups[popups.Count - 1];
-                LayOut(popup);
+                LayOut(popup, landscape ? s_landscape : s_portrait);
                 screen.Layer("--- popup ---");
                 screen.Page(popup);
             }
@@ -223,9 +231,9 @@ namespace AndroidDevice
         }
 
         /// <summary>Lays the page out on the screen and sends Appearing / Disappearing as pages come and go.</summary>
-        private void Show(Page page)
+        private void Show(Page page, Rectangle bounds)
         {
-            LayOut(page);
+            LayOut(page, bounds);
             var visible = new List<Page>();
             Visible(page, visible);
             foreach (var gone in _appeared.Where(p => !visible.Contains(p)).ToList())
@@ -264,20 +272,20 @@ namespace AndroidDevice
             }
         }
 
-        private static void LayOut(Page page)
+        private static void LayOut(Page page, Rectangle bounds)
         {
             if (page is FlyoutPage flyout)
             {
                 var controller = (IFlyoutPageController)flyout;
-                if (controller.DetailBounds != s_screen)
+                if (controller.DetailBounds != bounds)
                 {
-                    controller.DetailBounds = s_screen;
-                    controller.FlyoutBounds = new Rectangle(0, 0, s_screen.Width * 0.8, s_screen.Height);
+                    controller.DetailBounds = bounds;
+                    controller.FlyoutBounds = new Rectangle(0, 0, bounds.Width * 0.8, bounds.Height);
                 }
             }
-            if (page.Bounds != s_screen)
+            if (page.Bounds != bounds)
             {
-                page.Layout(s_screen);
+                page.Layout(bounds);
             }
         }
 
