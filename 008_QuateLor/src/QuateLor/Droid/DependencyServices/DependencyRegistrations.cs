@@ -5,3 +5,4 @@ using Xamarin.Forms;
 // [assembly: Dependency], so they are registered here.
 [assembly: Dependency(typeof(CredentialsService))]
 [assembly: Dependency(typeof(ToastMessage))]
+[assembly: Dependency(typeof(SettingsService))]
