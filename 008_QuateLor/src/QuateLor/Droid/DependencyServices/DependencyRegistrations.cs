@@ -9,3 +9,4 @@ using Xamarin.Forms;
 [assembly: Dependency(typeof(HandleRateApp))]
 [assembly: Dependency(typeof(HandleLastestVersion))]
 [assembly: Dependency(typeof(ClearCookies))]
+[assembly: Dependency(typeof(SettingsService))]
