@@ -6,6 +6,8 @@ namespace DevExpress.XamarinForms.Editors {
         Start,
         Top,
         End,
-        Bottom
+        Bottom,
+        Left,
+        Right
     }
 }

@@ -5,6 +5,7 @@ namespace DevExpress.XamarinForms.Editors {
     public enum FilterMode {
         StartsWith,
         EndsWith,
-        Contains
+        Contains,
+        Default
     }
 }
