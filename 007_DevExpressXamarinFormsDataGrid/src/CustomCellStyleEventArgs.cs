@@ -1,5 +1,4 @@
 using System;
-using DevExpress.XamarinForms.DataGrid.Themes;
 using Xamarin.Forms;
 
 namespace DevExpress.XamarinForms.DataGrid {

@@ -13,10 +13,8 @@ namespace DevExpress.XamarinForms.DataGrid {
     using global::System.Windows.Input;
     using global::System.Linq.Expressions;
     using DevExpress.Utils.Serializing;
-    using DevExpress.Utils.Serializing.Helpers;
     using DevExpress.XamarinForms.Core;
     using DevExpress.XamarinForms.Core.Filtering;
-    using DevExpress.XamarinForms.Core.Filtering.Helpers;
     using DevExpress.XamarinForms.Core.Internal;
     using DevExpress.XamarinForms.DataGrid.Internal;
     using DevExpress.XamarinForms.Editors.Internal;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using DevExpress.Utils;
 using DevExpress.Utils.Serializing;
-using DevExpress.Utils.Serializing.Helpers;
 using DevExpress.XamarinForms.Core;
 using DevExpress.XamarinForms.Core.Internal;
 using DevExpress.XamarinForms.Core.Themes;

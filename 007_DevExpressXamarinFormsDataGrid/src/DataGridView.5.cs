@@ -3,12 +3,9 @@ using System.ComponentModel;
 using DevExpress.XamarinForms.Core;
 using DevExpress.XamarinForms.Core.Internal;
 using DevExpress.XamarinForms.DataGrid.Internal;
-using DevExpress.XamarinForms.DataGrid.Themes;
 using Xamarin.Forms;
 using DevExpress.Utils.Serializing;
-using DevExpress.Utils.Serializing.Helpers;
 using DevExpress.Utils;
-using DevExpress.Data.Filtering.Exceptions;
 
 namespace DevExpress.XamarinForms.DataGrid {
 	public partial class DataGridView : View, ICustomCellTextProvider, IGridDataProvider, ICellDataProvider, IXtraSerializableLayoutEx, IXtraSupportDeserializeCollection, IStyledElement {

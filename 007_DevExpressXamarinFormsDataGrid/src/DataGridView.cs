@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using DevExpress.Core;
 using DevExpress.Data;
-using DevExpress.Mobile.DataGrid.Layout;
 using DevExpress.XamarinForms.Core;
 using DevExpress.XamarinForms.Core.Internal;
 using DevExpress.XamarinForms.DataGrid.Internal;
-using DevExpress.XamarinForms.DataGrid.Themes;
-using DevExpress.XamarinForms.Editors.Resources;
 using Xamarin.Forms;
-using DevExpress.Utils.DataAccess;
 using DevExpress.Utils.Serializing;
-using DevExpress.Utils.Serializing.Helpers;
 using DevExpress.XamarinForms.Editors;
 using System.IO;
 

@@ -1,5 +1,4 @@
 using DevExpress.Data;
-using DevExpress.Editors.Filtering;
 using DevExpress.XamarinForms.Core.Internal;
 using DevExpress.XamarinForms.Editors;
 using DevExpress.XamarinForms.Editors.Internal;

@@ -22,14 +22,6 @@ namespace DevExpress.Data
     }
 }
 
-namespace DevExpress.Data.Filtering
-{
-}
-
 namespace DevExpress.Data.Filtering.Exceptions
-{
-}
-
-namespace DevExpress.Data.Helpers
 {
 }

@@ -185,7 +185,3 @@ namespace DevExpress.XamarinForms.Core.Filtering
         }
     }
 }
-
-namespace DevExpress.XamarinForms.Core.Filtering.Helpers
-{
-}

@@ -12,10 +12,6 @@ namespace DevExpress.Utils
     }
 }
 
-namespace DevExpress.Utils.DataAccess
-{
-}
-
 namespace DevExpress.Utils.Serializing
 {
     public enum XtraSerializationVisibility
@@ -78,8 +74,4 @@ namespace DevExpress.Utils.Serializing
     {
         public XtraPropertyInfo Item { get; set; }
     }
-}
-
-namespace DevExpress.Utils.Serializing.Helpers
-{
 }

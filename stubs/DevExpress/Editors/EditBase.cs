@@ -306,7 +306,3 @@ namespace DevExpress.XamarinForms.Editors.Themes
         }
     }
 }
-
-namespace DevExpress.XamarinForms.Editors.Resources
-{
-}
