@@ -7,6 +7,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -16,6 +17,7 @@ namespace AndroidDevice
     internal sealed class ScreenReader
     {
         private static readonly ConcurrentDictionary<Type, FieldInfo[]> s_fields = new ConcurrentDictionary<Type, FieldInfo[]>();
+        private static readonly ConditionalWeakTable<View, View> s_drawn = new ConditionalWeakTable<View, View>();
         private readonly List<string> _lines = new List<string>();
         private readonly Dictionary<Element, string> _names = new Dictionary<Element, string>(ReferenceEqualityComparer.Instance);
         private readonly Dictionary<Element, Action> _rowTaps = new Dictionary<Element, Action>(ReferenceEqualityComparer.Instance);
@@ -221,6 +223,12 @@ namespace AndroidDevice
                     ItemsView(items);
                     return;
             }
+            var drawn = Drawn(element);
+            if (drawn != null)
+            {
+                Element(drawn);
+                return;
+            }
             var source = element is Layout layout ? BindableLayout.GetItemsSource(layout) : null;
             if (source == null && element.GetType().Assembly != typeof(View).Assembly)
             {
@@ -235,6 +243,24 @@ namespace AndroidDevice
             {
                 Element(child);
             }
+        }
+
+        /// <summary>
+        /// A view of a component suite that its own renderer draws (registered with Xamarin.Forms' Registrar, as
+        /// renderers are): the renderer, a view made for it once, stands for it on screen.
+        /// </summary>
+        private static View Drawn(Element element)
+        {
+            if (!(element is View view) || element.GetType().Assembly == typeof(View).Assembly)
+            {
+                return null;
+            }
+            var handler = Registrar.Registered.GetHandlerTypeForObject(view);
+            if (handler == null || !typeof(View).IsAssignableFrom(handler) || handler.GetConstructor(new[] { view.GetType() }) == null)
+            {
+                return null;
+            }
+            return s_drawn.GetValue(view, v => (View)Activator.CreateInstance(handler, v));
         }
 
         private void Show(string kind, Element element, string text, string hint = null, string extra = null)

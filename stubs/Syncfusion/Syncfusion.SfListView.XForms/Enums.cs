@@ -41,6 +41,13 @@ namespace Syncfusion.ListView.XForms
         OnHold
     }
 
+    public enum DragAction
+    {
+        Start,
+        Dragging,
+        Drop
+    }
+
     public enum ListViewCachingStrategy
     {
         RecycleTemplate,

@@ -16,5 +16,20 @@ namespace Syncfusion.ListView.XForms
     public class ItemDraggingEventArgs : EventArgs
     {
         public object ItemData { get; internal set; }
+
+        public DragAction Action { get; internal set; }
+
+        public int OldIndex { get; internal set; }
+
+        public int NewIndex { get; internal set; }
+
+        /// <summary>Set by a handler to cancel the drop.</summary>
+        public bool Cancel { get; set; }
+    }
+
+    /// <summary>How a dragged row is dropped: UpdateSource moves the item in the list's ItemsSource.</summary>
+    public class DragDropController
+    {
+        public bool UpdateSource { get; set; }
     }
 }

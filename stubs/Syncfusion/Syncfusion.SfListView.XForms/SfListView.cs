@@ -2,6 +2,9 @@
 // Its content is a StackLayout: the header, then one row per item (a ContentView holding ItemTemplate's view,
 // BindingContext = the item, with a tap that raises ItemTapped / TapCommand and selects), a "Load more" button
 // when LoadMoreOption is on, then the footer. Rows are rebuilt when ItemsSource, the template or the collection change.
+// With swiping allowed a row also shows its RightSwipeTemplate (what a swipe reveals); with a drag start mode it
+// shows a "▲" that drags the row onto the one above (ItemDragging Start and Drop; the item moves in ItemsSource when
+// DragDropController.UpdateSource is set).
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -106,6 +109,8 @@ namespace Syncfusion.ListView.XForms
         public ListViewCachingStrategy ListViewCachingStrategy { get => (ListViewCachingStrategy)GetValue(ListViewCachingStrategyProperty); set => SetValue(ListViewCachingStrategyProperty, value); }
 
         public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
+
+        public DragDropController DragDropController { get; set; } = new DragDropController();
 
         public double HeaderSize { get; set; }
 
@@ -217,9 +222,11 @@ namespace Syncfusion.ListView.XForms
             _rows.Orientation = Orientation == Orientation.Horizontal ? StackOrientation.Horizontal : StackOrientation.Vertical;
             AddTemplated(HeaderTemplate, null);
             var template = ItemTemplate;
-            foreach (var item in ItemsSource?.Cast<object>().ToList() ?? Enumerable.Empty<object>())
+            var items = ItemsSource?.Cast<object>().ToList() ?? new System.Collections.Generic.List<object>();
+            for (var index = 0; index < items.Count; index++)
             {
-                var row = new ContentView { BindingContext = item, Padding = ItemSpacing, Content = Inflate(template, item) };
+                var item = items[index];
+                var row = new ContentView { BindingContext = item, Padding = ItemSpacing, Content = RowContent(template, item, index) };
                 var tap = new TapGestureRecognizer();
                 tap.Tapped += (s, e) => SendItemTapped(item);
                 row.GestureRecognizers.Add(tap);
@@ -237,6 +244,54 @@ namespace Syncfusion.ListView.XForms
                 UpdateLoadMore();
             }
             AddTemplated(FooterTemplate, null);
+        }
+
+        /// <summary>The item's view, with what a swipe reveals and the drag handle beside it when they are on.</summary>
+        private View RowContent(DataTemplate template, object item, int index)
+        {
+            var content = Inflate(template, item);
+            var swipe = AllowSwiping && RightSwipeTemplate != null ? Inflate(RightSwipeTemplate, item) : null;
+            var drag = DragStartMode != DragStartMode.None && index > 0;
+            if (swipe == null && !drag)
+            {
+                return content;
+            }
+            var layout = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 0 };
+            layout.Children.Add(content);
+            if (swipe != null)
+            {
+                layout.Children.Add(swipe);
+            }
+            if (drag)
+            {
+                var up = new Label { Text = "▲" };
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += (s, e) => DragUp(item, index);
+                up.GestureRecognizers.Add(tap);
+                layout.Children.Add(up);
+            }
+            return layout;
+        }
+
+        /// <summary>What a hold-and-drag of the row onto the row above does.</summary>
+        private void DragUp(object item, int index)
+        {
+            ItemDragging?.Invoke(this, new ItemDraggingEventArgs { ItemData = item, Action = DragAction.Start, OldIndex = index, NewIndex = index });
+            var drop = new ItemDraggingEventArgs { ItemData = item, Action = DragAction.Drop, OldIndex = index, NewIndex = index - 1 };
+            ItemDragging?.Invoke(this, drop);
+            if (!drop.Cancel && DragDropController?.UpdateSource == true && ItemsSource is IList list)
+            {
+                var move = list.GetType().GetMethod("Move", new[] { typeof(int), typeof(int) });
+                if (move != null)
+                {
+                    move.Invoke(list, new object[] { index, index - 1 });
+                }
+                else
+                {
+                    list.RemoveAt(index);
+                    list.Insert(index - 1, item);
+                }
+            }
         }
 
         private void OnCanLoadMoreChanged(object sender, EventArgs e)
