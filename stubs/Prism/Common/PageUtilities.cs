@@ -227,6 +227,7 @@ namespace Prism.Common
                 {
                     navigation.Popped += (s, e) => OnSystemRemoved(e.Page);
                     navigation.PoppedToRoot += (s, e) => Destroy((e as PoppedToRootEventArgs)?.PoppedPages ?? Enumerable.Empty<Page>());
+                    HookActiveAware(navigation);
                 }
                 else if (child is PopupPage popup)
                 {
@@ -247,6 +248,33 @@ namespace Prism.Common
                     tabbed.SetValue(ActiveTabProperty, tabbed.CurrentPage);
                     tabbed.CurrentPageChanged += (s, e) => Activate(tabbed);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The page a navigation page shows is the active one while the navigation page is shown: IActiveAware.IsActive
+        /// follows its current page (a tab's first page is activated with the tab, by Activate).
+        /// </summary>
+        private static void HookActiveAware(NavigationPage navigation)
+        {
+            bool IsShown() => !(navigation.Parent is TabbedPage tabs) || tabs.CurrentPage == navigation;
+            navigation.PropertyChanging += (s, e) =>
+            {
+                if (e.PropertyName == nameof(NavigationPage.CurrentPage) && navigation.CurrentPage != null && IsShown())
+                {
+                    Invoke<IActiveAware>(new[] { navigation.CurrentPage }, a => a.IsActive = false);
+                }
+            };
+            navigation.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(NavigationPage.CurrentPage) && navigation.CurrentPage != null && IsShown())
+                {
+                    Invoke<IActiveAware>(new[] { navigation.CurrentPage }, a => a.IsActive = true);
+                }
+            };
+            if (!(navigation.Parent is TabbedPage) && navigation.CurrentPage != null)
+            {
+                Invoke<IActiveAware>(new[] { navigation.CurrentPage }, a => a.IsActive = true);
             }
         }
 
