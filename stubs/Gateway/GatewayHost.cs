@@ -68,6 +68,8 @@ namespace Gateway
             var sg = app.MapGroup("/sg/api/gateway/v1");
             AccountEndpoints.Map(sg, store, gate);
             WatchlistEndpoints.Map(sg, store, gate);
+            TradeEndpoints.Map(sg, store, gate);
+            ReportEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
