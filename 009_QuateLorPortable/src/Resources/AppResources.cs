@@ -36,6 +36,71 @@ namespace QuateLor.Portable.Resources
         /// </summary>
         public static CultureInfo Culture { get; set; }
 
+        public static string BUY
+        {
+            get { return ResourceManager.GetString("BUY", Culture); }
+        }
+
+        public static string SELL
+        {
+            get { return ResourceManager.GetString("SELL", Culture); }
+        }
+
+        public static string PLACEORDERS
+        {
+            get { return ResourceManager.GetString("PLACEORDERS", Culture); }
+        }
+
+        public static string PRICE
+        {
+            get { return ResourceManager.GetString("PRICE", Culture); }
+        }
+
+        public static string CONFIRMORDER
+        {
+            get { return ResourceManager.GetString("CONFIRMORDER", Culture); }
+        }
+
+        public static string CONFIRM
+        {
+            get { return ResourceManager.GetString("CONFIRM", Culture); }
+        }
+
+        public static string PLEASEINPUTSTOCKCODE
+        {
+            get { return ResourceManager.GetString("PLEASEINPUTSTOCKCODE", Culture); }
+        }
+
+        public static string INVALIDSTOCKCODE
+        {
+            get { return ResourceManager.GetString("INVALIDSTOCKCODE", Culture); }
+        }
+
+        public static string PLEASEINPUTQUANTITY
+        {
+            get { return ResourceManager.GetString("PLEASEINPUTQUANTITY", Culture); }
+        }
+
+        public static string INVALIDQUANTITY
+        {
+            get { return ResourceManager.GetString("INVALIDQUANTITY", Culture); }
+        }
+
+        public static string PLEASEINPUTPRICE
+        {
+            get { return ResourceManager.GetString("PLEASEINPUTPRICE", Culture); }
+        }
+
+        public static string INVALIDPRICE
+        {
+            get { return ResourceManager.GetString("INVALIDPRICE", Culture); }
+        }
+
+        public static string PLEASEINPUTTRADINGPASSWORD
+        {
+            get { return ResourceManager.GetString("PLEASEINPUTTRADINGPASSWORD", Culture); }
+        }
+
         public static string ALL
         {
             get { return ResourceManager.GetString("ALL", Culture); }

@@ -5,5 +5,10 @@ namespace QuateLor.Portable.Models.StockGatewayModel
     /// </summary>
     public class MarProStockRateInfo
     {
+        public string Symbol { get; set; }
+        /// <summary>
+        /// Lending rate in percent.
+        /// </summary>
+        public double Rate { get; set; }
     }
 }
