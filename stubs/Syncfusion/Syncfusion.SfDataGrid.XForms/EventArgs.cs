@@ -40,6 +40,16 @@ namespace Syncfusion.SfDataGrid.XForms
         public int RowIndex { get; internal set; }
 
         public object RowData { get; internal set; }
+
+        /// <summary>Text colour of the row's cells, applied when Handled is set.</summary>
+        public RowStyle Style { get; } = new RowStyle();
+
+        public bool Handled { get; set; }
+    }
+
+    public class RowStyle
+    {
+        public Xamarin.Forms.Color ForegroundColor { get; set; } = Xamarin.Forms.Color.Default;
     }
 
     public class GridSelectionChangedEventArgs : EventArgs

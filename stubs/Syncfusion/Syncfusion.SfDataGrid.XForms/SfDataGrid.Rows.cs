@@ -94,8 +94,14 @@ namespace Syncfusion.SfDataGrid.XForms
             var args = new QueryRowHeightEventArgs { RowIndex = _rowItems.Count, Height = RowHeight };
             args.DataRow = new DataRowBase { RowIndex = args.RowIndex, RowData = item };
             QueryRowHeight?.Invoke(this, args);
-            QueryRowStyle?.Invoke(this, new QueryRowStyleEventArgs { RowIndex = args.RowIndex, RowData = item });
-            AddRow(item, columns.Select(c => CreateCell(c, item)), args.Handled ? args.Height : RowHeight);
+            var style = new QueryRowStyleEventArgs { RowIndex = args.RowIndex, RowData = item };
+            QueryRowStyle?.Invoke(this, style);
+            var cells = columns.Select(c => CreateCell(c, item)).ToList();
+            foreach (var label in cells.OfType<Label>().Where(l => style.Handled && style.Style.ForegroundColor != Color.Default))
+            {
+                label.TextColor = style.Style.ForegroundColor;
+            }
+            AddRow(item, cells, args.Handled ? args.Height : RowHeight);
         }
 
         private void AddRow(object rowItem, IEnumerable<View> cells, double height)

@@ -42,6 +42,9 @@ namespace QuateLor.Portable.ViewModels.Login
         private bool _isShowLogin = true;
         private bool _isRunningActivity;
 
+        /// <summary>True while the log-in page is shown; other pages then hold back their error alerts.</summary>
+        public static bool IsAppearingLogin { get; set; }
+
         public string ClientCode
         {
             get => _clientCode;
@@ -119,6 +122,7 @@ namespace QuateLor.Portable.ViewModels.Login
         public override async void OnNavigatedTo(INavigationParameters parameters)
         {
             base.OnNavigatedTo(parameters);
+            IsAppearingLogin = true;
             Language = (_propertyService.Exists(AccountConstants.Language)
                 ? _propertyService.GetValueAsync<int>(AccountConstants.Language)
                 : AppSettings.LanguageVI.Id).ToString();
@@ -132,6 +136,12 @@ namespace QuateLor.Portable.ViewModels.Login
             await CheckVersionHelper.CheckVersion(_versionService, NavigationService);
             var shovel = await _cacheUpdateSystemService.GetCacheShovel();
             await UpdateSystemHelper.DisplayPopupShovel(NavigationService, shovel);
+        }
+
+        public override void OnNavigatedFrom(INavigationParameters parameters)
+        {
+            base.OnNavigatedFrom(parameters);
+            IsAppearingLogin = false;
         }
 
         private async Task ChangeLanguage(string language)

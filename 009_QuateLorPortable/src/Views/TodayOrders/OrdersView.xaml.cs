@@ -2,6 +2,7 @@ using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Helpers;
+using QuateLor.Portable.Models.StockGatewayModel.ReportModel;
 using FFImageLoading.Svg.Forms;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
@@ -15,6 +16,28 @@ namespace QuateLor.Portable.Views.TodayOrders
     [XamlFilePath("Views/TodayOrders/OrdersView.xaml")]
     public partial class OrdersView : ContentView
     {
+        /// <summary>
+        /// The grid of today's orders (the page's BindingContext, TodayOrdersPageViewModel, feeds it).
+        /// </summary>
+        public SfDataGrid DataGrid { get; private set; }
+
+        public OrdersView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Buy rows in blue, sell rows in red (ClientActivityModel.TextColorItem).
+        /// </summary>
+        private void ColorTextColumn(object sender, QueryRowStyleEventArgs e)
+        {
+            if (e.RowData is ClientActivityModel order)
+            {
+                e.Style.ForegroundColor = order.TextColorItem;
+                e.Handled = true;
+            }
+        }
+
         /// <summary>
         /// Builds the view in code: a 1-unit separator in row 0 and the grid filling row 1, with
         /// the loading overlay spanning both rows and added last so it draws on top.
