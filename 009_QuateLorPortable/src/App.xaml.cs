@@ -125,6 +125,17 @@ namespace QuateLor.Portable
             // News, events, reports and notifications
 
             // Orders
+            containerRegistry.RegisterSingleton<Services.Trade.ITradeService, Services.Trade.TradeService>();
+            containerRegistry.RegisterSingleton<Services.Margin.IMarginService, Services.Margin.MarginService>();
+            containerRegistry.RegisterSingleton<Services.MarPro.IMarProService, Services.MarPro.MarProService>();
+            containerRegistry.RegisterForNavigation<Views.Order.PlaceOrderPage, ViewModels.Order.PlaceOrderPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.PlaceOrderSettingsPopup, ViewModels.Order.PlaceOrderSettingsPopupViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.AvailableStockPopupPage, ViewModels.Order.AvailableStockPopupPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.ModifyOrder.ModifyOrderPage, ViewModels.Order.ModifyOrder.ModifyOrderPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.ModifyOrder.DetailOrderPage, ViewModels.Order.ModifyOrder.DetailOrderPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.TodayOrders.TodayOrdersPage, ViewModels.TodayOrders.TodayOrdersPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.OrderHistoryPage, ViewModels.Order.OrderHistoryPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.MoneyTransfer.History.CalendarPage, ViewModels.MoneyTransfer.CalendarPageViewModel>();
 
             // Conditional orders and odd lots
 

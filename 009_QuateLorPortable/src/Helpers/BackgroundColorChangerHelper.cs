@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers.Appcenter;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
@@ -76,10 +77,10 @@ namespace QuateLor.Portable.Helpers
                 if (parent != null)
                 {
                     // Dark screens use the watchlist change color, light screens a light gray.
-                    parent.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBgChange : AppConstants.ColorConstants.ColorFENNEVOLightGray;
+                    parent.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBgChange : ColorConstants.ColorFENNEVOLightGray;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        parent.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg;
+                        parent.BackgroundColor = ColorConstants.ColorWatchlistBg;
                         parent = null;
                         return false;
                     });
@@ -91,12 +92,12 @@ namespace QuateLor.Portable.Helpers
 
                 if (sender is Label label)
                 {
-                    label.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBgChange : AppConstants.ColorConstants.ColorFENNEVOLightGray;
+                    label.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBgChange : ColorConstants.ColorFENNEVOLightGray;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
                         // On dark screens the label returns to the watchlist background rather
                         // than transparent, matching the dark row color.
-                        label.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBg : Color.Transparent;
+                        label.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBg : Color.Transparent;
                         label = null;
                         return false;
                     });
@@ -108,10 +109,10 @@ namespace QuateLor.Portable.Helpers
 
                 else if (sender is Span span)
                 {
-                    span.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBgChange : AppConstants.ColorConstants.ColorFENNEVOLightGray;
+                    span.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBgChange : ColorConstants.ColorFENNEVOLightGray;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        span.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBg : Color.Transparent;
+                        span.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBg : Color.Transparent;
                         span = null;
                         return false;
                     });
@@ -139,10 +140,10 @@ namespace QuateLor.Portable.Helpers
 
                 if (parent != null)
                 {
-                    parent.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBgChange;
+                    parent.BackgroundColor = ColorConstants.ColorWatchlistBgChange;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        parent.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg1;
+                        parent.BackgroundColor = ColorConstants.ColorWatchlistBg1;
                         parent = null;
                         return false;
                     });
@@ -154,10 +155,10 @@ namespace QuateLor.Portable.Helpers
 
                 if (sender is Label label)
                 {
-                    label.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBgChange;
+                    label.BackgroundColor = ColorConstants.ColorWatchlistBgChange;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        label.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg1;
+                        label.BackgroundColor = ColorConstants.ColorWatchlistBg1;
                         label = null;
                         return false;
                     });
@@ -169,10 +170,10 @@ namespace QuateLor.Portable.Helpers
 
                 else if (sender is Span span)
                 {
-                    span.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBgChange;
+                    span.BackgroundColor = ColorConstants.ColorWatchlistBgChange;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        span.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg1;
+                        span.BackgroundColor = ColorConstants.ColorWatchlistBg1;
                         span = null;
                         return false;
                     });

@@ -101,6 +101,31 @@ namespace QuateLor.Portable.Resources
             get { return ResourceManager.GetString("PLEASEINPUTTRADINGPASSWORD", Culture); }
         }
 
+        public static string MODIFYORDER
+        {
+            get { return ResourceManager.GetString("MODIFYORDER", Culture); }
+        }
+
+        public static string MODIFYORDERSUCCESS
+        {
+            get { return ResourceManager.GetString("MODIFYORDERSUCCESS", Culture); }
+        }
+
+        public static string CANCELORDERQUESTION
+        {
+            get { return ResourceManager.GetString("CANCELORDERQUESTION", Culture); }
+        }
+
+        public static string DELETEORDER
+        {
+            get { return ResourceManager.GetString("DELETEORDER", Culture); }
+        }
+
+        public static string _1111202
+        {
+            get { return ResourceManager.GetString("1111202", Culture); }
+        }
+
         public static string ALL
         {
             get { return ResourceManager.GetString("ALL", Culture); }

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Configurations.AppConstants;
 using Microsoft.AppCenter.Crashes;
 using Xamarin.Forms;
 
@@ -93,16 +94,16 @@ namespace QuateLor.Portable.Models.Dto
                 // overdue colour.
                 if (!string.IsNullOrEmpty(LevelTextEN) && LevelTextEN == "Process")
                 {
-                    return Color.FromHex(AppConstants.StockStatus.ColorProcess);
+                    return Color.FromHex(StockStatus.ColorProcess);
                 }
 
                 if (IsExpire == true)
                 {
-                    return Color.FromHex(AppConstants.StockStatus.ColorOverDate);
+                    return Color.FromHex(StockStatus.ColorOverDate);
                 }
                 else
                 {
-                    return Color.FromHex(AppConstants.StockStatus.ColorBackgroud);
+                    return Color.FromHex(StockStatus.ColorBackgroud);
                 }
             }
         }

@@ -1,6 +1,7 @@
 using System.Drawing;
 
 using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Configurations.AppConstants;
 
 using Newtonsoft.Json;
 
@@ -106,7 +107,7 @@ namespace QuateLor.Portable.Models.StockGatewayModel
                     return AppSettings.ColorFENNEVOSellRed;
                 }
 
-                return AppConstants.ColorConstants.ColorPriceDown;
+                return ColorConstants.ColorPriceDown;
             }
         }
 

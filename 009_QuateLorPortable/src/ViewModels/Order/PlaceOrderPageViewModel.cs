@@ -8,6 +8,7 @@ using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
 using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Helpers.Appcenter;
@@ -471,7 +472,7 @@ namespace QuateLor.Portable.ViewModels.Order
             IsBusy = true;
             try
             {
-                var clientCode = _propertyService.GetValueAsync<string>(AppConstants.AccountConstants.Clientcode);
+                var clientCode = _propertyService.GetValueAsync<string>(AccountConstants.Clientcode);
                 if (!IsPasswordSaved)
                 {
                     var check = await _accountService.GetDataCheckPasswordTransaction(clientCode, password);
@@ -482,7 +483,7 @@ namespace QuateLor.Portable.ViewModels.Order
                     }
                     if (IsSavePassword)
                     {
-                        await _accountService.UpdateTradingPassOne(_propertyService.GetValueAsync<string>(AppConstants.AccountConstants.SessionToken));
+                        await _accountService.UpdateTradingPassOne(_propertyService.GetValueAsync<string>(AccountConstants.SessionToken));
                         _savedPassword = password;
                         IsPasswordSaved = true;
                     }

@@ -2,7 +2,6 @@ using QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.ViewModels.Order;
 using System;
-using System.Reflection.Emit;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,4 +1,5 @@
 using QuateLor.Portable.Configurations;
+using QuateLor.Portable.Configurations.AppConstants;
 using Newtonsoft.Json;
 using System.Drawing;
 
@@ -137,7 +138,7 @@ namespace QuateLor.Portable.Models.StockGatewayModel.ReportModel
                     return AppSettings.ColorFENNEVOSellRed;
                 }
 
-                return AppConstants.ColorConstants.ColorPriceDown;
+                return ColorConstants.ColorPriceDown;
             }
         }
     }
