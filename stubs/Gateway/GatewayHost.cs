@@ -68,6 +68,7 @@ namespace Gateway
             var sg = app.MapGroup("/sg/api/gateway/v1");
             AccountEndpoints.Map(sg, store, gate);
             WatchlistEndpoints.Map(sg, store, gate);
+            TransferEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
