@@ -70,6 +70,7 @@ namespace Gateway
             WatchlistEndpoints.Map(sg, store, gate);
             TradeEndpoints.Map(sg, store, gate);
             ReportEndpoints.Map(sg, store, gate);
+            TransferEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
