@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Converters

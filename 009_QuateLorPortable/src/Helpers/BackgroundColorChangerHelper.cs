@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers.Appcenter;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;

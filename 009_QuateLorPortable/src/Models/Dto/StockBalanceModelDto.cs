@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using Microsoft.AppCenter.Crashes;
 using Xamarin.Forms;
 

@@ -1,7 +1,7 @@
 using System.Drawing;
 
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 
 using Newtonsoft.Json;
 

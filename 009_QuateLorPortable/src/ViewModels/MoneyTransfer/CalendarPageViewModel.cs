@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers.Appcenter;
 using Prism.Commands;
 using Prism.Navigation;

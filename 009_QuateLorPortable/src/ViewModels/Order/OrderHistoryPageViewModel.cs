@@ -6,7 +6,7 @@ using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models.StockGatewayModel;

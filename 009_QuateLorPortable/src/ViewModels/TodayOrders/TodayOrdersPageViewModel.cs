@@ -10,7 +10,7 @@ using QuateLor.Portable.Models.StockGatewayModel.ReportModel;
 using QuateLor.Portable.Services.Report;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Resources;
 using QuateLor.Portable.Helpers;
 using Prism.Services;

@@ -1,5 +1,5 @@
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
 using Newtonsoft.Json;
 using System.Drawing;
 
