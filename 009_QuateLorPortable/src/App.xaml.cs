@@ -117,51 +117,16 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<MainPage, MainPageViewModel>();
             containerRegistry.RegisterForNavigation<MainContentPage, MainContentPageViewModel>();
 
-            // Menu, settings, guide and the account web pages
-            containerRegistry.RegisterSingleton<Services.InvestmentAdvisory.IInvestmentAdvisoryService, Services.InvestmentAdvisory.InvestmentAdvisoryService>();
-            containerRegistry.RegisterForNavigation<Views.Home.ContactPopupPage, ViewModels.Home.ContactPopupPageViewModel>("ContactPopupPage");
-            containerRegistry.RegisterForNavigation<Views.Home.SettingPage, ViewModels.Home.SettingPageViewModel>("SettingPage");
-            containerRegistry.RegisterForNavigation<Views.Guide.TutorialPage, ViewModels.Guide.TutorialPageViewModel>("TutorialPage");
-            containerRegistry.RegisterForNavigation<Views.Guide.GuidePoup, ViewModels.Guide.GuidePoupViewModel>("GuidePoup");
-            containerRegistry.RegisterForNavigation<Views.Guide.GuidePage, ViewModels.Guide.GuidePageViewModel>("GuidePage");
-            containerRegistry.RegisterForNavigation<Views.Login.AccountInfoPage, ViewModels.Login.AccountInfoPageViewModel>("AccountInfoPage");
-            containerRegistry.RegisterForNavigation<Views.Login.ChangePassPage, ViewModels.Login.ChangePassPageViewModel>("ChangePassPage");
-            containerRegistry.RegisterForNavigation<Views.PassWord.ChangePasswordPage, ViewModels.PassWord.ChangePasswordViewModel>("ChangePasswordPage");
-            containerRegistry.RegisterForNavigation<Views.PassWord.OptionsPasswordPage, ViewModels.PassWord.OptionsPasswordViewModel>("OptionsPasswordPage");
-            containerRegistry.RegisterForNavigation<Views.PassWord.AdminTokenPage, ViewModels.PassWord.AdminTokenPageViewModel>("AdminTokenPage");
-            containerRegistry.RegisterForNavigation<Views.Feedback.FeedbackPage, ViewModels.Feedback.FeedbackPageViewModel>("FeedbackPage");
-            containerRegistry.RegisterForNavigation<Views.MarginTransaction.MyAdvisorPage, ViewModels.MarginTransaction.MyAdvisorViewModel>("MyAdvisorPage");
-            containerRegistry.RegisterForNavigation<Views.MarginTransaction.RatingBrokerPage, ViewModels.MarginTransaction.RatingBrokerViewModel>("RatingBrokerPage");
-            containerRegistry.RegisterForNavigation<Views.MarginTransaction.InvestmentReportPage, ViewModels.MarginTransaction.InvestmentReportViewModel>("InvestmentReportPage");
-
-            // Market overview, watchlists and stock search
-
-            // Stock detail, indexes and charts
-
-            // News, events, reports and notifications
-
-            // Orders
-            containerRegistry.RegisterSingleton<Services.Trade.ITradeService, Services.Trade.TradeService>();
-            containerRegistry.RegisterSingleton<Services.Margin.IMarginService, Services.Margin.MarginService>();
-            containerRegistry.RegisterSingleton<Services.MarPro.IMarProService, Services.MarPro.MarProService>();
-            containerRegistry.RegisterForNavigation<Views.Order.PlaceOrderPage, ViewModels.Order.PlaceOrderPageViewModel>();
-            containerRegistry.RegisterForNavigation<Views.Order.PlaceOrderSettingsPopup, ViewModels.Order.PlaceOrderSettingsPopupViewModel>();
-            containerRegistry.RegisterForNavigation<Views.Order.AvailableStockPopupPage, ViewModels.Order.AvailableStockPopupPageViewModel>();
-            containerRegistry.RegisterForNavigation<Views.Order.ModifyOrder.ModifyOrderPage, ViewModels.Order.ModifyOrder.ModifyOrderPageViewModel>();
-            containerRegistry.RegisterForNavigation<Views.Order.ModifyOrder.DetailOrderPage, ViewModels.Order.ModifyOrder.DetailOrderPageViewModel>();
-            containerRegistry.RegisterForNavigation<Views.TodayOrders.TodayOrdersPage, ViewModels.TodayOrders.TodayOrdersPageViewModel>();
-            containerRegistry.RegisterForNavigation<Views.Order.OrderHistoryPage, ViewModels.Order.OrderHistoryPageViewModel>();
-            containerRegistry.RegisterForNavigation<Views.MoneyTransfer.History.CalendarPage, ViewModels.MoneyTransfer.CalendarPageViewModel>();
-
-            // Conditional orders and odd lots
-
-            // Money transfer
-
-            // Margin and MarPro
-
-            // Custody
-
-            // Account reports
+            RegisterMenu(containerRegistry);
+            RegisterMarket(containerRegistry);
+            RegisterStockDetail(containerRegistry);
+            RegisterNews(containerRegistry);
+            RegisterOrders(containerRegistry);
+            RegisterConditionalOrders(containerRegistry);
+            RegisterTransfer(containerRegistry);
+            RegisterMargin(containerRegistry);
+            RegisterCustody(containerRegistry);
+            RegisterReports(containerRegistry);
         }
 
         private async void OnConnectivityChanged(object sender, Xamarin.Essentials.ConnectivityChangedEventArgs e)
@@ -171,6 +136,18 @@ namespace QuateLor.Portable
             else
                 await NavigationService.NavigateAsync("NetworkErrorPopupPage");
         }
+
+        // Each area's pages are registered in a file of its own (App.<Area>.cs).
+        partial void RegisterMenu(IContainerRegistry containerRegistry);
+        partial void RegisterMarket(IContainerRegistry containerRegistry);
+        partial void RegisterStockDetail(IContainerRegistry containerRegistry);
+        partial void RegisterNews(IContainerRegistry containerRegistry);
+        partial void RegisterOrders(IContainerRegistry containerRegistry);
+        partial void RegisterConditionalOrders(IContainerRegistry containerRegistry);
+        partial void RegisterTransfer(IContainerRegistry containerRegistry);
+        partial void RegisterMargin(IContainerRegistry containerRegistry);
+        partial void RegisterCustody(IContainerRegistry containerRegistry);
+        partial void RegisterReports(IContainerRegistry containerRegistry);
 
         protected override void OnSleep()
         {

@@ -1,0 +1,13 @@
+using Prism.Ioc;
+
+namespace QuateLor.Portable
+{
+    public partial class App
+    {
+        /// <summary>Custody.</summary>
+        partial void RegisterCustody(IContainerRegistry containerRegistry)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Prism.Ioc;
+
+namespace QuateLor.Portable
+{
+    public partial class App
+    {
+        /// <summary>Margin and MarPro.</summary>
+        partial void RegisterMargin(IContainerRegistry containerRegistry)
+        {
+
+        }
+    }
+}

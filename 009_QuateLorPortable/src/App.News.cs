@@ -1,0 +1,13 @@
+using Prism.Ioc;
+
+namespace QuateLor.Portable
+{
+    public partial class App
+    {
+        /// <summary>News, events, reports and notifications.</summary>
+        partial void RegisterNews(IContainerRegistry containerRegistry)
+        {
+
+        }
+    }
+}
