@@ -11,7 +11,7 @@ namespace QuateLor.Portable.Views.Info.Overview
         /// recognizers. Its bindings resolve against whatever BindingContext the returned grid
         /// inherits, which must expose ChangeTabCommand, ChangeIsVisible and ChangePctIsVisible.
         /// </summary>
-        public Grid LoadDataTemplate
+        public Grid LoadHeaderTemplate
         {
             get
             {

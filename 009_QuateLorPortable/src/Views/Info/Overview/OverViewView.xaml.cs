@@ -223,7 +223,7 @@ namespace QuateLor.Portable.Views.Info.Overview {
                 WatchlistListView.SetValue(global::Syncfusion.ListView.XForms.SfListView.HeaderTemplateProperty, headerTemplate);
 
                 var itemTemplate = new global::Xamarin.Forms.DataTemplate();
-                ((global::Xamarin.Forms.Internals.IDataTemplate)itemTemplate).LoadTemplate = new WatchlistItemTemplateLoader {
+                ((global::Xamarin.Forms.Internals.IDataTemplate)itemTemplate).LoadTemplate = new WatchlistItemTemplate {
                     parentValues = new object[] { itemTemplate, WatchlistListView, refreshView, container, this },
                     root = this,
                 }.LoadDataTemplate;

@@ -30,7 +30,7 @@ namespace QuateLor.Portable.Views.Info.Overview {
                 HeightRequest = 50,
                 BackgroundColor = Color.White
             };
-            RightSwipeTemplate = new DataTemplate(CreateRightSwipeContent);
+            RightSwipeTemplate = new DataTemplate(LoadDeleteTemplate);
 
             var root = new Grid {
                 Padding = new Thickness(12, 4, 4, 0),

@@ -8,16 +8,12 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class WatchlistSettingsPopup : PopupPage
 	{
 		private const string CheckedIcon = "resource://QuateLor.Portable.Resources.Svg.icon_cycle_check_green.svg";
 		private const string UncheckedIcon = "resource://QuateLor.Portable.Resources.Svg.icon_cycle_uncheck.svg";
 
-		public WatchlistSettingsPopup()
-		{
-			InitializeComponent();
-		}
+		private StackLayout Popup;
 
 		/// <summary>
 		/// This is read on every call, so the "FontFamilyLight" key must exist in the application

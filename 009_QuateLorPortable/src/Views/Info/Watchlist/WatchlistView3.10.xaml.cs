@@ -16,15 +16,9 @@ using DevExpress.Core.Native;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class WatchlistView3 : ContentView
     {
 		public static WatchlistView3 CurrentView;
-
-		public WatchlistView3()
-        {
-			InitializeComponent();
-		}
 
 		private void PageView_SizeChanged(object sender, EventArgs e)
 		{

@@ -37,17 +37,5 @@ namespace QuateLor.Portable.Views.Info.Watchlist
 			return label;
 		}
 
-		/// <summary>
-		/// Looks in this view's own resources first, then falls back to the application's; a key
-		/// missing from both makes the application indexer throw rather than return null.
-		/// </summary>
-		private object FindStaticResource(string key)
-		{
-			if (Resources != null && Resources.TryGetValue(key, out object value))
-			{
-				return value;
-			}
-			return Application.Current.Resources[key];
-		}
 	}
 }

@@ -26,17 +26,5 @@ namespace QuateLor.Portable.Views.Info.Watchlist
 			return label;
 		}
 
-		private global::Xamarin.Forms.IValueConverter FindConverter(string key)
-		{
-			if (Resources != null && Resources.TryGetValue(key, out var value))
-				return value as global::Xamarin.Forms.IValueConverter;
-			// Consulted only when the view's own resources lack the key, so a converter defined
-			// locally overrides one of the same key at application level.
-			if (global::Xamarin.Forms.Application.Current != null && global::Xamarin.Forms.Application.Current.Resources.TryGetValue(key, out value))
-				return value as global::Xamarin.Forms.IValueConverter;
-			// Null also comes back when the key exists but its value is not an IValueConverter;
-			// the binding then runs with no converter and passes the raw string through.
-			return null;
-		}
 	}
 }

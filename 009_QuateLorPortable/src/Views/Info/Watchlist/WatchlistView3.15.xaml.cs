@@ -11,7 +11,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class WatchlistView3 : ContentView
 	{
 		private DataTemplate CreateSellPrice3CellTemplate()

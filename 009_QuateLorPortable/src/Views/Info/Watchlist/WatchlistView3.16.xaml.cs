@@ -5,13 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistView3 : ContentView
     {
-        public WatchlistView3()
-        {
-            InitializeComponent();
-        }
 
         private DataTemplate CreateTotalQuantityCellTemplate()
         {

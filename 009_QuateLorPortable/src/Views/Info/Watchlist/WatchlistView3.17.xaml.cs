@@ -38,17 +38,5 @@ namespace QuateLor.Portable.Views.Info.Watchlist
             return label;
         }
 
-        private IValueConverter FindConverter(string key)
-        {
-            // The view's own resources are checked before the application's, so a converter with
-            // the same key defined here overrides the shared one. A resource found under the key
-            // that is not an IValueConverter yields null.
-            if (Resources != null && Resources.TryGetValue(key, out var local))
-                return local as IValueConverter;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var shared))
-                return shared as IValueConverter;
-            // With no match, the binding runs without a converter and uses the raw string.
-            return null;
-        }
     }
 }

@@ -58,14 +58,5 @@ namespace QuateLor.Portable.Views.Info.Watchlist
 			return label;
 		}
 
-		/// <summary>
-		/// Resources local to this view win over the application's; a key missing from both throws.
-		/// </summary>
-		private object FindStaticResource(string key)
-		{
-			if (Resources != null && Resources.TryGetValue(key, out var value))
-				return value;
-			return Application.Current.Resources[key];
-		}
 	}
 }

@@ -2,11 +2,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist {
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class WatchlistView3 : ContentView {
-        public WatchlistView3 () {
-            InitializeComponent ();
-        }
 
         /// <summary>
         /// Looks in this view's own resources first, then the application's. The fallback uses the

@@ -6,11 +6,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistView3 : ContentView {
-        public WatchlistView3() {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// The factory runs for every cell the list creates, so each cell gets its own spans and

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistView3 : ContentView
     {
         /// <summary>

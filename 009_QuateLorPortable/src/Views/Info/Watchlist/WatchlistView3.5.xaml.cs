@@ -4,14 +4,9 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("Views/Info/Watchlist/WatchlistView3.xaml")]
     public partial class WatchlistView3 : ContentView
     {
-        public WatchlistView3()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds one stock cell: the symbol and the secondary figure sit side by side, and the

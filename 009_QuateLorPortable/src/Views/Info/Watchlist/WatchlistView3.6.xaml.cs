@@ -4,7 +4,6 @@ namespace QuateLor.Portable.Views.Info.Watchlist
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistView3 : ContentView
     {
         private DataTemplate CreateRefPriceCellTemplate()

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistView3 : ContentView
     {
         private DataTemplate CreateBuyPrice3CellTemplate()
@@ -46,19 +45,5 @@ namespace QuateLor.Portable.Views.Info.Watchlist
             });
         }
 
-        private IValueConverter FindConverter(string key)
-        {
-            // The view's own resources are checked first, so a converter defined here under the
-            // same key overrides the application-wide one.
-            if (Resources != null && Resources.TryGetValue(key, out var local))
-                return local as IValueConverter;
-
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out var shared))
-                return shared as IValueConverter;
-
-            // Returns null when neither dictionary has the key or the entry is not a converter;
-            // the bindings then pass the raw string through unconverted.
-            return null;
-        }
     }
 }

@@ -24,15 +24,5 @@ namespace QuateLor.Portable.Views.Info.Watchlist {
 			});
 		}
 
-		private IValueConverter FindConverter (string key)
-		{
-			// The view's own resources are searched before the application's, so a converter with
-			// the same key defined here overrides the shared one.
-			if (Resources != null && Resources.TryGetValue (key, out var local))
-				return local as IValueConverter;
-			if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue (key, out var global))
-				return global as IValueConverter;
-			return null;
-		}
 	}
 }
