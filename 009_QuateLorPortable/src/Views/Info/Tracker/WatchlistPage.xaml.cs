@@ -1,5 +1,6 @@
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models;
+using QuateLor.Portable.Resources;
 using Prism.Events;
 using Syncfusion.SfListView.XForms;
 using Xamarin.Forms;
