@@ -127,6 +127,64 @@ namespace QuateLor.Portable
             RegisterMargin(containerRegistry);
             RegisterCustody(containerRegistry);
             RegisterReports(containerRegistry);
+            // Menu, settings, guide and the account web pages
+            containerRegistry.RegisterSingleton<Services.InvestmentAdvisory.IInvestmentAdvisoryService, Services.InvestmentAdvisory.InvestmentAdvisoryService>();
+            containerRegistry.RegisterForNavigation<Views.Home.ContactPopupPage, ViewModels.Home.ContactPopupPageViewModel>("ContactPopupPage");
+            containerRegistry.RegisterForNavigation<Views.Home.SettingPage, ViewModels.Home.SettingPageViewModel>("SettingPage");
+            containerRegistry.RegisterForNavigation<Views.Guide.TutorialPage, ViewModels.Guide.TutorialPageViewModel>("TutorialPage");
+            containerRegistry.RegisterForNavigation<Views.Guide.GuidePoup, ViewModels.Guide.GuidePoupViewModel>("GuidePoup");
+            containerRegistry.RegisterForNavigation<Views.Guide.GuidePage, ViewModels.Guide.GuidePageViewModel>("GuidePage");
+            containerRegistry.RegisterForNavigation<Views.Login.AccountInfoPage, ViewModels.Login.AccountInfoPageViewModel>("AccountInfoPage");
+            containerRegistry.RegisterForNavigation<Views.Login.ChangePassPage, ViewModels.Login.ChangePassPageViewModel>("ChangePassPage");
+            containerRegistry.RegisterForNavigation<Views.PassWord.ChangePasswordPage, ViewModels.PassWord.ChangePasswordViewModel>("ChangePasswordPage");
+            containerRegistry.RegisterForNavigation<Views.PassWord.OptionsPasswordPage, ViewModels.PassWord.OptionsPasswordViewModel>("OptionsPasswordPage");
+            containerRegistry.RegisterForNavigation<Views.PassWord.AdminTokenPage, ViewModels.PassWord.AdminTokenPageViewModel>("AdminTokenPage");
+            containerRegistry.RegisterForNavigation<Views.Feedback.FeedbackPage, ViewModels.Feedback.FeedbackPageViewModel>("FeedbackPage");
+            containerRegistry.RegisterForNavigation<Views.MarginTransaction.MyAdvisorPage, ViewModels.MarginTransaction.MyAdvisorViewModel>("MyAdvisorPage");
+            containerRegistry.RegisterForNavigation<Views.MarginTransaction.RatingBrokerPage, ViewModels.MarginTransaction.RatingBrokerViewModel>("RatingBrokerPage");
+            containerRegistry.RegisterForNavigation<Views.MarginTransaction.InvestmentReportPage, ViewModels.MarginTransaction.InvestmentReportViewModel>("InvestmentReportPage");
+
+            // Market overview, watchlists and stock search
+            containerRegistry.RegisterSingleton<Services.MarketWatch.IMarketWatchService, Services.MarketWatch.MarketWatchService>();
+            containerRegistry.RegisterSingleton<Services.Index.IIndexService, Services.Index.IndexService>();
+            containerRegistry.RegisterSingleton<Services.PushQuoteService.IHoQuoteService, Services.PushQuoteService.HoQuoteService>();
+            containerRegistry.RegisterSingleton<Services.PushQuoteService.IHaQuoteService, Services.PushQuoteService.HaQuoteService>();
+            containerRegistry.RegisterSingleton<Services.PushQuotes.IPushQuotesService, Services.PushQuotes.PushQuotesService>();
+            containerRegistry.RegisterSingleton<Services.PushQuoteService.IMarketStatusService, Services.PushQuoteService.MarketStatusService>();
+            containerRegistry.RegisterSingleton<IInfoServiceHO, InfoServiceHO>();
+            containerRegistry.RegisterForNavigation<Views.Info.Overview.OverviewPage, ViewModels.Info.Overview.OverviewPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Info.StockSearchPage, ViewModels.Info.Overview.StockSearchPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Info.CategoryPopup, ViewModels.Info.CategoryPopupViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Info.Manage.ManageStockCodePage, ViewModels.Info.Manage.ManageStockCodePageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Info.Watchlist.WatchlistPage3, ViewModels.Info.Watchlist.WatchlistPage3ViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Info.Watchlist.WatchlistSettingsPopup, ViewModels.Info.Watchlist.WatchlistSettingsPopupViewModel>();
+
+            // Stock detail, indexes and charts
+
+            // News, events, reports and notifications
+
+            // Orders
+            containerRegistry.RegisterSingleton<Services.Trade.ITradeService, Services.Trade.TradeService>();
+            containerRegistry.RegisterSingleton<Services.Margin.IMarginService, Services.Margin.MarginService>();
+            containerRegistry.RegisterSingleton<Services.MarPro.IMarProService, Services.MarPro.MarProService>();
+            containerRegistry.RegisterForNavigation<Views.Order.PlaceOrderPage, ViewModels.Order.PlaceOrderPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.PlaceOrderSettingsPopup, ViewModels.Order.PlaceOrderSettingsPopupViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.AvailableStockPopupPage, ViewModels.Order.AvailableStockPopupPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.ModifyOrder.ModifyOrderPage, ViewModels.Order.ModifyOrder.ModifyOrderPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.ModifyOrder.DetailOrderPage, ViewModels.Order.ModifyOrder.DetailOrderPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.TodayOrders.TodayOrdersPage, ViewModels.TodayOrders.TodayOrdersPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Order.OrderHistoryPage, ViewModels.Order.OrderHistoryPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.MoneyTransfer.History.CalendarPage, ViewModels.MoneyTransfer.CalendarPageViewModel>();
+
+            // Conditional orders and odd lots
+
+            // Money transfer
+
+            // Margin and MarPro
+
+            // Custody
+
+            // Account reports
         }
 
         private async void OnConnectivityChanged(object sender, Xamarin.Essentials.ConnectivityChangedEventArgs e)
