@@ -168,6 +168,12 @@ namespace AndroidDevice
             switch (target.Element)
             {
                 case Entry entry:
+                    // The keyboard's Done action: the entry loses focus, then completes (as Android's entry does).
+                    if (_focused == entry)
+                    {
+                        entry.SetValue(VisualElement.IsFocusedPropertyKey, false);
+                        _focused = null;
+                    }
                     entry.SendCompleted();
                     break;
                 case Editor editor:

@@ -25,7 +25,6 @@ namespace Gateway
         public string MarginContractNo { get; set; }
         public string PlacedBy { get; set; }
         public bool Cancelled { get; set; }
-        /// <summary>Vietnam time (UTC+7), as the gateway reports it.</summary>
         public DateTime PlacedAt { get; set; }
         public List<Fill> Fills { get; } = new List<Fill>();
 

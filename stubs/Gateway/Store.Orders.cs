@@ -32,8 +32,8 @@ namespace Gateway
         private readonly List<Order> _orders = new List<Order>();
         private long _nextTranId = 1000001;
 
-        /// <summary>The gateway's clock: Vietnam time.</summary>
-        public static DateTime Now => DateTime.UtcNow.AddHours(7);
+        /// <summary>Order times: the machine's local time, the clock the phone's date pickers read too.</summary>
+        public static DateTime Now => DateTime.Now;
 
         /// <summary>The client's orders, oldest first; read them under Lock.</summary>
         public IEnumerable<Order> OrdersOf(Client client)
