@@ -70,9 +70,11 @@ namespace Gateway
             WatchlistEndpoints.Map(sg, store, gate);
             TradeEndpoints.Map(sg, store, gate);
             ReportEndpoints.Map(sg, store, gate);
+            TransferEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
             AdminEndpoints.Map(app, store);
+            WebPageEndpoints.Map(app, store);
             var hsx = new QuoteHub("HubHSX2", () => new[] { QuoteFeeds.MarketStatus(store.System.MarketStatus) });
             var hnx = new QuoteHub("HubHNX2");
             hsx.Map(app, "/hsx/signalr/hubs/signalr");

@@ -1,4 +1,6 @@
-using QuateLor.Portable.Configurations.AppConstants;
+using static QuateLor.Portable.Configurations.AppConstants;
+using QuateLor.Portable.Configurations;
+using static QuateLor.Portable.Configurations.AppSettings;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.Helpers.Appcenter;
@@ -13,6 +15,7 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using PrismApplication = Prism.PrismApplicationBase;
+using static QuateLor.Portable.Configurations.AppSettings;
 
 namespace QuateLor.Portable.ViewModels
 {
@@ -256,8 +259,9 @@ namespace QuateLor.Portable.ViewModels
                     // Old cookies are cleared first so that a stale session token is not sent
                     // alongside the new one.
                     DependencyService.Get<IClearCookies>().Clear();
+                    var domain = new Uri(AppSettings.AccountsCookieUrl).Host;
                     var cookieContainer = new CookieCollection {
-                        new Cookie("aspfpt_sessiontoken", _token, "/", ".broker.example")
+                        new Cookie("aspfpt_sessiontoken", _token, "/", domain)
                     };
                     var language = "EN";
                     // An empty value or "1" selects VN. Anything else selects EN.
@@ -265,7 +269,7 @@ namespace QuateLor.Portable.ViewModels
                     {
                         language = "VN";
                     }
-                    cookieContainer.Add(new Cookie("aspfpt_language", language, "/", ".broker.example"));
+                    cookieContainer.Add(new Cookie("aspfpt_language", language, "/", domain));
 
                     App.CookieCollection = cookieContainer;
 
