@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using QuateLor.Portable.Configurations;
-using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers.Appcenter;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
@@ -77,10 +76,10 @@ namespace QuateLor.Portable.Helpers
                 if (parent != null)
                 {
                     // Dark screens use the watchlist change color, light screens a light gray.
-                    parent.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBgChange : ColorConstants.ColorFENNEVOLightGray;
+                    parent.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBgChange : AppConstants.ColorConstants.ColorFENNEVOLightGray;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        parent.BackgroundColor = ColorConstants.ColorWatchlistBg;
+                        parent.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg;
                         parent = null;
                         return false;
                     });
@@ -92,12 +91,12 @@ namespace QuateLor.Portable.Helpers
 
                 if (sender is Label label)
                 {
-                    label.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBgChange : ColorConstants.ColorFENNEVOLightGray;
+                    label.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBgChange : AppConstants.ColorConstants.ColorFENNEVOLightGray;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
                         // On dark screens the label returns to the watchlist background rather
                         // than transparent, matching the dark row color.
-                        label.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBg : Color.Transparent;
+                        label.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBg : Color.Transparent;
                         label = null;
                         return false;
                     });
@@ -109,10 +108,10 @@ namespace QuateLor.Portable.Helpers
 
                 else if (sender is Span span)
                 {
-                    span.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBgChange : ColorConstants.ColorFENNEVOLightGray;
+                    span.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBgChange : AppConstants.ColorConstants.ColorFENNEVOLightGray;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        span.BackgroundColor = isDarkScreen ? ColorConstants.ColorWatchlistBg : Color.Transparent;
+                        span.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBg : Color.Transparent;
                         span = null;
                         return false;
                     });
@@ -140,10 +139,10 @@ namespace QuateLor.Portable.Helpers
 
                 if (parent != null)
                 {
-                    parent.BackgroundColor = ColorConstants.ColorWatchlistBgChange;
+                    parent.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBgChange;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        parent.BackgroundColor = ColorConstants.ColorWatchlistBg1;
+                        parent.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg1;
                         parent = null;
                         return false;
                     });
@@ -155,10 +154,10 @@ namespace QuateLor.Portable.Helpers
 
                 if (sender is Label label)
                 {
-                    label.BackgroundColor = ColorConstants.ColorWatchlistBgChange;
+                    label.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBgChange;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        label.BackgroundColor = ColorConstants.ColorWatchlistBg1;
+                        label.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg1;
                         label = null;
                         return false;
                     });
@@ -170,10 +169,10 @@ namespace QuateLor.Portable.Helpers
 
                 else if (sender is Span span)
                 {
-                    span.BackgroundColor = ColorConstants.ColorWatchlistBgChange;
+                    span.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBgChange;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        span.BackgroundColor = ColorConstants.ColorWatchlistBg1;
+                        span.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg1;
                         span = null;
                         return false;
                     });

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using QuateLor.Portable.Configurations;
-using static QuateLor.Portable.Configurations.AppConstants;
 using Microsoft.AppCenter.Crashes;
 using Xamarin.Forms;
 
@@ -94,16 +93,16 @@ namespace QuateLor.Portable.Models.Dto
                 // overdue colour.
                 if (!string.IsNullOrEmpty(LevelTextEN) && LevelTextEN == "Process")
                 {
-                    return Color.FromHex(StockStatus.ColorProcess);
+                    return Color.FromHex(AppConstants.StockStatus.ColorProcess);
                 }
 
                 if (IsExpire == true)
                 {
-                    return Color.FromHex(StockStatus.ColorOverDate);
+                    return Color.FromHex(AppConstants.StockStatus.ColorOverDate);
                 }
                 else
                 {
-                    return Color.FromHex(StockStatus.ColorBackgroud);
+                    return Color.FromHex(AppConstants.StockStatus.ColorBackgroud);
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System.Drawing;
 
 using QuateLor.Portable.Configurations;
-using static QuateLor.Portable.Configurations.AppConstants;
 
 using Newtonsoft.Json;
 
@@ -107,7 +106,7 @@ namespace QuateLor.Portable.Models.StockGatewayModel
                     return AppSettings.ColorFENNEVOSellRed;
                 }
 
-                return ColorConstants.ColorPriceDown;
+                return AppConstants.ColorConstants.ColorPriceDown;
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using QuateLor.Portable.Configurations;
-using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Helpers.Appcenter;
 using Prism.Commands;
 using Prism.Navigation;
@@ -40,23 +39,23 @@ namespace QuateLor.Portable.ViewModels.MoneyTransfer
         public override void OnNavigatedTo(INavigationParameters parameters)
         {
             base.OnNavigatedTo(parameters);
-            if (parameters.ContainsKey(ParameterConstants.FromDate))
+            if (parameters.ContainsKey(AppConstants.ParameterConstants.FromDate))
             {
                 _isFromTo = true;
             }
-            else if (parameters.ContainsKey(ParameterConstants.ToDate))
+            else if (parameters.ContainsKey(AppConstants.ParameterConstants.ToDate))
             {
                 _isFromTo = false;
             }
 
             try
             {
-                if (parameters.ContainsKey(ParameterConstants.CurrentDate))
+                if (parameters.ContainsKey(AppConstants.ParameterConstants.CurrentDate))
                 {
                     // The incoming date is parsed as Vietnamese-format text, so day comes before
                     // month: "05/03/2024" is 5 March. Text that does not parse is tracked as an
                     // error and leaves SelectedDate unchanged.
-                    SelectedDate = DateTime.Parse(parameters[ParameterConstants.CurrentDate].ToString(), new System.Globalization.CultureInfo("vi-VN"));
+                    SelectedDate = DateTime.Parse(parameters[AppConstants.ParameterConstants.CurrentDate].ToString(), new System.Globalization.CultureInfo("vi-VN"));
                 }
                 else
                 {
@@ -80,11 +79,11 @@ namespace QuateLor.Portable.ViewModels.MoneyTransfer
             // which end of the range changed.
             if (_isFromTo)
             {
-                navigationParam.Add(ParameterConstants.FromDate, _selectedDate);
+                navigationParam.Add(AppConstants.ParameterConstants.FromDate, _selectedDate);
             } 
             else
             {
-                navigationParam.Add(ParameterConstants.ToDate, _selectedDate);
+                navigationParam.Add(AppConstants.ParameterConstants.ToDate, _selectedDate);
             }
             await NavigationService.GoBackAsync(navigationParam);
         }

@@ -10,7 +10,6 @@ using QuateLor.Portable.Models.StockGatewayModel.ReportModel;
 using QuateLor.Portable.Services.Report;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Configurations;
-using static QuateLor.Portable.Configurations.AppConstants;
 using QuateLor.Portable.Resources;
 using QuateLor.Portable.Helpers;
 using Prism.Services;
@@ -411,7 +410,7 @@ namespace QuateLor.Portable.ViewModels.TodayOrders
             // when the page is opened with the notification parameter.
             base.OnNavigatingTo(parameters);
             HasNavigationBar = true;
-            if (parameters.ContainsKey(TradingConstants.NotificationParameter))
+            if (parameters.ContainsKey(AppConstants.TradingConstants.NotificationParameter))
             {
                 HasNavigationBar = false;
             }

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Configurations;
-using static QuateLor.Portable.Configurations.AppConstants;
 using Newtonsoft.Json;
 using System.Drawing;
 
@@ -138,7 +137,7 @@ namespace QuateLor.Portable.Models.StockGatewayModel.ReportModel
                     return AppSettings.ColorFENNEVOSellRed;
                 }
 
-                return ColorConstants.ColorPriceDown;
+                return AppConstants.ColorConstants.ColorPriceDown;
             }
         }
     }
