@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Controls
@@ -13,6 +14,14 @@ namespace QuateLor.Portable.Controls
 
         public static readonly BindableProperty UnderlineColorProperty = BindableProperty.Create(
             nameof(UnderlineColor), typeof(Color), typeof(CustomEntry), Color.Default);
+
+        public CustomEntry()
+        {
+            Completed += (s, e) => EntryCompleted?.Invoke(this, e);
+        }
+
+        /// <summary>Raised when the user finishes the entry with the keyboard's done key.</summary>
+        public event EventHandler EntryCompleted;
 
         public Thickness TextPadding
         {

@@ -8,6 +8,7 @@ using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Services.Transfer;
+using QuateLor.Portable.Views.MoneyTransfer.Search;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;

@@ -6,21 +6,15 @@ using QuateLor.Portable.Helpers;
 
 namespace QuateLor.Portable.Views.MoneyTransfer.DetailTransfer
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AddDirectoriesPage : ContentPage
 	{
-		/// <summary>
-		/// Builds the recipient editor in code; all bindings resolve against the page's
-		/// BindingContext.
-		/// </summary>
-		public AddDirectoriesPage()
-		{
-			InitializeComponent();
-		}
+		private CustomEntry DirectoryName;
+		private StackLayout ItemBank;
 
 		/// <summary>
-		/// Header row is 55 high on Android, 45 elsewhere; the back tap area occupies only the
-		/// right column.
+		/// Builds the recipient editor in code; all bindings resolve against the page's
+		/// BindingContext. Header row is 55 high on Android, 45 elsewhere; the back tap area
+		/// occupies only the right column.
 		/// </summary>
 		private void InitializeComponent()
 		{

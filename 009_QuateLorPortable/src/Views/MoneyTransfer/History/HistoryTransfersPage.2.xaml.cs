@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.MoneyTransfer.History
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HistoryTransfersPage : ContentPage
     {
-        public HistoryTransfersPage()
-        {
-            InitializeComponent();
-        }
-
         private View CreateDeleteLayout()
         {
             var deleteLayout = new StackLayout

@@ -30,6 +30,7 @@ namespace QuateLor.Portable.Views.MoneyTransfer.History
                 Path = "Quantity",
                 Converter = new Converters.StringToMoneyConvert()
             };
+            CancelColumn.CellTemplate = new DataTemplate(CreateDeleteLayout);
         }
         private void SfGrid_QueryRowStyle(object sender, QueryRowStyleEventArgs e)
         {
