@@ -54,7 +54,7 @@ namespace QuateLor.Portable.Views.Home
 					VerticalOptions = LayoutOptions.CenterAndExpand
 				};
 				badge.SetBinding(Label.TextProperty, "CountNoti.CountNotification");
-				badge.SetBinding(VisualElement.IsVisibleProperty, "CountNoti.IsCheckCount");
+				badge.SetBinding(VisualElement.IsVisibleProperty, new Binding("CountNoti.IsCheckCount") { FallbackValue = false });
 				titleLayout.Children.Add(badge);
 
 				// The right margin keeps the state icon off the screen edge: 17 on iOS, 16 on
