@@ -26,11 +26,9 @@ using QuateLor.Portable.Services.RestApiService;
 using QuateLor.Portable.Services.UpdateSystem;
 using QuateLor.Portable.Services.Version;
 using QuateLor.Portable.ViewModels.Global;
-using QuateLor.Portable.ViewModels.Home;
 using QuateLor.Portable.ViewModels.Login;
 using QuateLor.Portable.Views;
 using QuateLor.Portable.Views.Global;
-using QuateLor.Portable.Views.Home;
 using QuateLor.Portable.Views.Login;
 using Xamarin.Forms;
 
@@ -114,9 +112,8 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<UpdateAppPage, UpdateAppPageViewModel>();
             containerRegistry.RegisterForNavigation<UpdateSystemPopupPage, UpdateSystemPopupPageViewModel>();
             containerRegistry.RegisterForNavigation<NetworkErrorPopupPage, NetworkErrorPopupPageViewModel>();
-            containerRegistry.RegisterForNavigation<MainPage, MainPageViewModel>();
-            containerRegistry.RegisterForNavigation<MainContentPage, MainContentPageViewModel>();
 
+            RegisterMain(containerRegistry);
             RegisterMenu(containerRegistry);
             RegisterMarket(containerRegistry);
             RegisterStockDetail(containerRegistry);
@@ -138,6 +135,7 @@ namespace QuateLor.Portable
         }
 
         // Each area's pages are registered in a file of its own (App.<Area>.cs).
+        partial void RegisterMain(IContainerRegistry containerRegistry);
         partial void RegisterMenu(IContainerRegistry containerRegistry);
         partial void RegisterMarket(IContainerRegistry containerRegistry);
         partial void RegisterStockDetail(IContainerRegistry containerRegistry);

@@ -15,7 +15,7 @@ namespace QuateLor.Tests
     /// </summary>
     public sealed class Phone : IDisposable
     {
-        private static readonly string DeviceDll = Path.Combine(AppContext.BaseDirectory, "AndroidDevice.dll");
+        private static readonly string DeviceDll = FindDevice();
         private readonly Process _process;
         private readonly List<string> _screens = new List<string>();
         private readonly object _lock = new object();
@@ -54,6 +54,18 @@ namespace QuateLor.Tests
             _process.ErrorDataReceived += (s, e) => { };
             _process.BeginOutputReadLine();
             _process.BeginErrorReadLine();
+        }
+
+        /// <summary>The device stand-in's build beside the tests' (stubs/AndroidDevice/bin/…).</summary>
+        private static string FindDevice()
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "QuateLor.sln")))
+            {
+                dir = dir.Parent;
+            }
+            var config = new DirectoryInfo(AppContext.BaseDirectory).Parent.Name;
+            return Path.Combine(dir.FullName, "stubs", "AndroidDevice", "bin", config, "net10.0", "AndroidDevice.dll");
         }
 
         public string Server { get; }
