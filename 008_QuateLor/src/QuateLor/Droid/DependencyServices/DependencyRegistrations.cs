@@ -6,3 +6,7 @@ using Xamarin.Forms;
 [assembly: Dependency(typeof(CredentialsService))]
 [assembly: Dependency(typeof(ToastMessage))]
 [assembly: Dependency(typeof(SettingsService))]
+[assembly: Dependency(typeof(AppHandler))]
+[assembly: Dependency(typeof(HandleRateApp))]
+[assembly: Dependency(typeof(HandleLastestVersion))]
+[assembly: Dependency(typeof(ClearCookies))]
