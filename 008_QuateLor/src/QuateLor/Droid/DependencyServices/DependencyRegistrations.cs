@@ -5,8 +5,8 @@ using Xamarin.Forms;
 // [assembly: Dependency], so they are registered here.
 [assembly: Dependency(typeof(CredentialsService))]
 [assembly: Dependency(typeof(ToastMessage))]
-[assembly: Dependency(typeof(SettingsService))]
 [assembly: Dependency(typeof(AppHandler))]
 [assembly: Dependency(typeof(HandleRateApp))]
 [assembly: Dependency(typeof(HandleLastestVersion))]
 [assembly: Dependency(typeof(ClearCookies))]
+[assembly: Dependency(typeof(SettingsService))]
