@@ -7,7 +7,7 @@ namespace QuateLor.Portable
         /// <summary>Account reports.</summary>
         partial void RegisterReports(IContainerRegistry containerRegistry)
         {
-
+            containerRegistry.RegisterForNavigation<Views.Assets.ReportAssetPage, ViewModels.Assets.ReportAssetPageViewModel>();
         }
     }
 }

@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
@@ -11,14 +12,8 @@ using Xamarin.Forms.Xaml;
 namespace QuateLor.Portable.Views.Assets
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Views/Assets/AssetView.xaml")]
     public partial class AssetView : ContentView
     {
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private StackLayout SfGrid;
-        [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private SfDataGrid dataGrid;
-
         public AssetView()
         {
             Stopwatch stopWatch = new Stopwatch();

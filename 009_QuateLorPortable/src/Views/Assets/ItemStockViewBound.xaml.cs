@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using System;
 using System.Collections;
 using System.Collections.Generic;
