@@ -13,7 +13,7 @@ namespace QuateLor.Portable
             containerRegistry.RegisterSingleton<Services.PushQuoteService.IHaQuoteService, Services.PushQuoteService.HaQuoteService>();
             containerRegistry.RegisterSingleton<Services.PushQuotes.IPushQuotesService, Services.PushQuotes.PushQuotesService>();
             containerRegistry.RegisterSingleton<Services.PushQuoteService.IMarketStatusService, Services.PushQuoteService.MarketStatusService>();
-            containerRegistry.RegisterSingleton<IInfoServiceHO, InfoServiceHO>();
+            containerRegistry.RegisterSingleton<Core.IInfoServiceHO, Infrastructure.InfoServiceHO>();
             containerRegistry.RegisterForNavigation<Views.Info.Overview.OverviewPage, ViewModels.Info.Overview.OverviewPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Info.StockSearchPage, ViewModels.Info.Overview.StockSearchPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Info.CategoryPopup, ViewModels.Info.CategoryPopupViewModel>();

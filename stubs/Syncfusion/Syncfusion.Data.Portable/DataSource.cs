@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.DataSource (not served): a source collection with sort and group descriptors;
-// DisplayItems is the source sorted by the descriptors.
+// DisplayItems is the source sorted by the descriptors; ForEach over a sequence.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -69,8 +69,16 @@ namespace Syncfusion.DataSource
 
 namespace Syncfusion.DataSource.Extensions
 {
-    internal static class Unused
+    public static class FunctionalExtensions
     {
+        /// <summary>Runs the action on each item in order.</summary>
+        public static void ForEach<T>(this IEnumerable<T> items, System.Action<T> action)
+        {
+            foreach (var item in items)
+            {
+                action(item);
+            }
+        }
     }
 }
 

@@ -7,6 +7,7 @@ using QuateLor.Portable.ViewModels.Info.Overview;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Application = Xamarin.Forms.Application;
 
 namespace QuateLor.Portable.Views.Info
 {

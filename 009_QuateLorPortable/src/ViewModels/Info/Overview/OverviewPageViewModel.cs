@@ -7,6 +7,7 @@ using Xamarin.Forms;
 using Prism;
 using Prism.Services;
 using Xamarin.Essentials;
+using Preferences = Xamarin.Essentials.Preferences;
 using Prism.Navigation;
 using Prism.Commands;
 using Prism.Plugin.Popups;
@@ -336,7 +337,7 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
         {
             try
             {
-                var t = await IndexPriceHelper.Instance().GetDataIndex().ConfigureAwait(false);
+                await IndexPriceHelper.Instance().GetDataIndex().ConfigureAwait(false);
                 _indexesName = await GetIndexListFromProperty();
                 if (!string.IsNullOrEmpty(_indexesName))
                 {
@@ -436,7 +437,7 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
         }
         private async Task RefreshIndexData()
         {
-            var t = await IndexPriceHelper.Instance().GetDataIndex().ConfigureAwait(false);
+            await IndexPriceHelper.Instance().GetDataIndex().ConfigureAwait(false);
             RaisePropertyChanged(nameof(IsLossDataStock));
         }
 

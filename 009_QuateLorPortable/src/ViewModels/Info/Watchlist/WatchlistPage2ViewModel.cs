@@ -15,7 +15,6 @@ using QuateLor.Portable.Models;
 using QuateLor.Portable.Models.StockGatewayModel;
 using QuateLor.Portable.Resources;
 using QuateLor.Portable.Services.MarketWatch;
-using Xamarin.Essentials;
 
 namespace QuateLor.Portable.ViewModels.Info.Watchlist
 {

@@ -28,7 +28,7 @@ namespace QuateLor.Portable.Views.Info.Overview
 
             StackLayout stackLayout = new StackLayout();
             stackLayout.SetValue(View.MarginProperty, new Thickness(0.0));
-            stackLayout.SetValue(Layout.PaddingProperty, new Thickness(0.0));
+            stackLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0.0));
             stackLayout.SetValue(VisualElement.BackgroundColorProperty, Color.White);
             stackLayout.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
             stackLayout.SetValue(StackLayout.OrientationProperty, StackOrientation.Vertical);

@@ -23,8 +23,8 @@ namespace QuateLor.Portable.Views.Info.Overview
             // The row templates find the lists by name, as in a view loaded from XAML.
             var names = new Xamarin.Forms.Internals.NameScope();
             Xamarin.Forms.Internals.NameScope.SetNameScope(this, names);
-            names.RegisterName(nameof(ListViewIndexes), ListViewIndexes);
-            names.RegisterName(nameof(WatchlistListView), WatchlistListView);
+            ((Xamarin.Forms.Internals.INameScope)names).RegisterName(nameof(ListViewIndexes), ListViewIndexes);
+            ((Xamarin.Forms.Internals.INameScope)names).RegisterName(nameof(WatchlistListView), WatchlistListView);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace QuateLor.Portable.Views.Info.Overview {
             container.Children.Add(lossDataLabel);
 
             ListViewIndexes = new global::Syncfusion.ListView.XForms.SfListView();
-            ListViewIndexes.SetValue(global::Xamarin.Forms.VisualElement.StyleIdProperty, "ListViewIndexes");
+            ListViewIndexes.StyleId = "ListViewIndexes";
             ListViewIndexes.SetValue(global::Xamarin.Forms.Grid.RowProperty, 1);
             ListViewIndexes.SetValue(global::Xamarin.Forms.Layout.PaddingProperty, new global::Xamarin.Forms.Thickness(left: 0, top: 8, right: 0, bottom: 5));
             ListViewIndexes.SetValue(global::Xamarin.Forms.VisualElement.BackgroundColorProperty, global::Xamarin.Forms.Color.White);
@@ -196,7 +196,7 @@ namespace QuateLor.Portable.Views.Info.Overview {
             refreshView.RefreshColor = (global::Xamarin.Forms.Color)Xamarin.Forms.Application.Current.Resources["ColorNavBarBlue"];
 
             WatchlistListView = new global::Syncfusion.ListView.XForms.SfListView();
-            WatchlistListView.SetValue(global::Xamarin.Forms.VisualElement.StyleIdProperty, "WatchlistListView");
+            WatchlistListView.StyleId = "WatchlistListView";
             WatchlistListView.SetValue(global::Syncfusion.ListView.XForms.SfListView.AllowSwipingProperty, true);
             WatchlistListView.SetValue(global::Syncfusion.ListView.XForms.SfListView.DragStartModeProperty, global::Syncfusion.ListView.XForms.DragStartMode.OnHold);
             WatchlistListView.SetValue(global::Syncfusion.ListView.XForms.SfListView.FocusBorderColorProperty, Color.Red);

@@ -4,7 +4,6 @@ using QuateLor.Portable.ViewModels.Info;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.DataSource;
 using Syncfusion.SfDataGrid.XForms.Renderers;
-using DevExpress.XamarinForms.Grid;
 using QuateLor.Portable.StyleGridData;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
@@ -12,7 +11,7 @@ using QuateLor.Portable.Models;
 using Xamarin.Essentials;
 using Application = Xamarin.Forms.Application;
 using Color = Xamarin.Forms.Color;
-using DevExpress.Core.Native;
+using VisualElement = Xamarin.Forms.VisualElement;
 
 namespace QuateLor.Portable.Views.Info.Watchlist
 {

@@ -68,7 +68,7 @@ namespace QuateLor.Portable.Views.Info.Watchlist
             // cell without clashing with other cells built from the same template.
             var scope = new NameScope();
             NameScope.SetNameScope(cell, scope);
-            scope.RegisterName("stock", stock);
+            ((INameScope)scope).RegisterName("stock", stock);
             // Parameter "2" asks the converter for the background colour of the row's state.
             cell.SetBinding(VisualElement.BackgroundColorProperty, new Binding("Item.StockColumnStr", converter: converter, converterParameter: "2"));
 
