@@ -278,11 +278,12 @@ namespace QuateLor.Portable.ViewModels.MoneyTransfer
                 return;
             }
 
-            var fee = await GetFee(amount, content.AccountNo, content.BankCode, content.CityCode, content.ClearCode, content.BeneficiaryName);
-            if (fee == null)
+            var quote = await GetFee(amount, content.AccountNo, content.BankCode, content.CityCode, content.ClearCode, content.BeneficiaryName);
+            if (quote == null)
             {
                 return;
             }
+            var fee = quote.Value;
             var message = string.Format(_translateService.Translate("CONFIRMTRANSFERMESSAGE"), Money(amount), content.BeneficiaryName,
                 content.AccountNo, content.AddrBank, Money(fee.Fee));
             if (!await _pageDialogService.DisplayAlertAsync(_translateService.Translate("CONFIRMTRANSFER"), message, "OK", _translateService.Translate("Cancel")))
@@ -326,11 +327,12 @@ namespace QuateLor.Portable.ViewModels.MoneyTransfer
             long result;
             if (IsInternalTransfer)
             {
-                var fee = await GetFee(amount, content.AccountNo, "", "", "", content.BeneficiaryName);
-                if (fee == null)
+                var quote = await GetFee(amount, content.AccountNo, "", "", "", content.BeneficiaryName);
+                if (quote == null)
                 {
                     return;
                 }
+                var fee = quote.Value;
                 var message = string.Format(_translateService.Translate("CONFIRMTRANSFERMESSAGE"), Money(amount), content.BeneficiaryName,
                     content.AccountNo, SelectedReceiver?.BankRcvName, Money(fee.Fee));
                 if (!await _pageDialogService.DisplayAlertAsync(_translateService.Translate("CONFIRMTRANSFER"), message, "OK", _translateService.Translate("Cancel")))
