@@ -584,6 +584,8 @@ namespace QuateLor.Portable.ViewModels.Home
                 // Resets the first-login flag so the next login is treated as the first one of
                 // this app run.
                 CountNotificationHelper.GetInstance().IsFirstLoginApp = false;
+                // The next client's product registrations are fetched anew for the menu.
+                AccountHelper.Instance().ClearData();
                 // Passing null detaches this device from push notifications for the account.
                 await _notificationService.UpdateDeviceID(null);
                 NavigationParameters parameterLogout = new NavigationParameters();
