@@ -11,12 +11,13 @@ using Microsoft.AspNetCore.Routing;
 
 namespace Gateway
 {
-    public static class ReportEndpoints
+    public static partial class ReportEndpoints
     {
         private static readonly string[] DateFormats = { "dd/MM/yyyy", "d/M/yyyy", "yyyy-MM-dd", "dd-MM-yyyy" };
 
         public static void Map(RouteGroupBuilder sg, Store store, Gate gate)
         {
+            MapAccount(sg, store, gate);
             sg.MapGet("report/order_detail", gate.Signed((s, f) => Table(store, () => Today(store, s).Select(Row))));
             sg.MapGet("report/client_activity", gate.Signed((s, f) => Table(store, () => Today(store, s).Select(o =>
             {
