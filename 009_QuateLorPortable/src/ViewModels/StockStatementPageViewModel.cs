@@ -11,6 +11,7 @@ using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models.AccountManagement;
 using QuateLor.Portable.Resources;
 using QuateLor.Portable.Services.AccountManagement;
+using QuateLor.Portable.ViewModels.AccountManagement;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.ViewModels

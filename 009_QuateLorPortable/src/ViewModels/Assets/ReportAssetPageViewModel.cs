@@ -535,7 +535,7 @@ namespace QuateLor.Portable.ViewModels.Assets
 
                                 NormalCash = (item.TotalCash ?? "").ConvertToDouble().ToString() ?? "";
                                 Cash = (item.AvailableCash ?? "").ConvertToDouble().ToString() ?? "";
-                                CashAllPending = (item.T0 + item.T1 + item.T2).ConvertToDouble().ToString() ?? "";
+                                CashAllPending = (item.T0.ConvertToDouble() + item.T1.ConvertToDouble() + item.T2.ConvertToDouble()).ToString() ?? "";
                                 PaymentPending = new AssetCashItem()
                                 {
                                     AvailableCash = item.AvailableCash.ConvertToDouble(),

@@ -7,6 +7,7 @@ using Xamarin.Forms.Xaml;
 using Xamarin.CommunityToolkit.Extensions;
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Helpers;
+using QuateLor.Portable.ViewModels.AccountManagement;
 using QuateLor.Portable.Views.MoneyTransfer.History;
 
 namespace QuateLor.Portable.Views.AccountManagement
@@ -158,7 +159,7 @@ namespace QuateLor.Portable.Views.AccountManagement
             Grid.SetColumn(dataGrid, 0);
             dataGrid.QueryRowHeight += DataGrid_OnQueryRowHeight;
             dataGrid.SetBinding(SfDataGrid.ItemsSourceProperty, "CashStatementList");
-            dataGrid.SetValue(Layout.PaddingProperty, new Thickness(0));
+            dataGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
             dataGrid.SetBinding(VisualElement.IsVisibleProperty, "IsVisibleDataGrid");
 
             dataGrid.GroupColumnDescriptions.Add(new GroupColumnDescription
@@ -263,6 +264,7 @@ namespace QuateLor.Portable.Views.AccountManagement
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20
             };
+            Extend.SetBinding(VisualElement.IsVisibleProperty, "IsVisibleDataGrid");
             detailLayout.Children.Add(Extend);
             footerGrid.Children.Add(detailLayout);
             mainGrid.Children.Add(footerGrid);
@@ -408,9 +410,9 @@ namespace QuateLor.Portable.Views.AccountManagement
             RelativeLayout.SetWidthConstraint(DownloadingExport, Constraint.RelativeToParent(parent => parent.Width));
 
             var rootLayout = new RelativeLayout();
-            rootLayout.Children.Add(mainGrid);
-            rootLayout.Children.Add(MainLayout);
-            rootLayout.Children.Add(DownloadingExport);
+            ((System.Collections.Generic.ICollection<View>)rootLayout.Children).Add(mainGrid);
+            ((System.Collections.Generic.ICollection<View>)rootLayout.Children).Add(MainLayout);
+            ((System.Collections.Generic.ICollection<View>)rootLayout.Children).Add(DownloadingExport);
 
             Content = rootLayout;
         }

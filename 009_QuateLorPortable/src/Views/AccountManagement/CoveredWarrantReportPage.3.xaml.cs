@@ -7,6 +7,8 @@ namespace QuateLor.Portable.Views.AccountManagement
     {
         private sealed partial class bes
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var labelStyle = new Style(typeof(Label));

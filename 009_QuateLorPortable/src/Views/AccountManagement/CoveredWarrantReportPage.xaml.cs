@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.CommunityToolkit.UI.Views.Options;
 using Microsoft.AppCenter.Crashes;
-using DevExpress.XamarinForms.Grid.Editors;
 
 using QuateLor.Portable.Controls;
 using QuateLor.Portable.Services;

@@ -7,6 +7,8 @@ namespace QuateLor.Portable.Views.AccountManagement
     {
         private sealed partial class TotalSecuritiesCellTemplate
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 Label label = new Label();

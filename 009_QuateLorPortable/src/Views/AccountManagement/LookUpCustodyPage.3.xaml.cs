@@ -24,19 +24,5 @@ namespace QuateLor.Portable.Views.AccountManagement
             label.FontFamily = (string)FindStaticResource("FontLabelRegular");
             return label;
         }
-
-        /// <summary>
-        /// Looks up the page's own resources first, then the application's, so a page-level entry
-        /// with the same key takes precedence. A key found in neither throws instead of returning
-        /// null.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            throw new KeyNotFoundException("StaticResource not found for key " + key);
-        }
     }
 }

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.AccountManagement
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LookUpCustodyPage : ContentPage
     {
         /// <summary>
@@ -33,19 +32,6 @@ namespace QuateLor.Portable.Views.AccountManagement
                 dateLabel.FontFamily = (string)FindStaticResource("FontLabelRegular");
                 return dateLabel;
             });
-        }
-
-        /// <summary>
-        /// Checks page resources before application resources, so a page-level key overrides an
-        /// app-wide one; returns null when neither has the key.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

@@ -1,3 +1,5 @@
+using QuateLor.Portable.Resources;
+using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -17,6 +19,11 @@ namespace QuateLor.Portable.Views.AccountManagement
 
             // Assigning this cast throws if the application resources lack "MenuTabsTemplate".
             base.ControlTemplate = (ControlTemplate)Application.Current.Resources["MenuTabsTemplate"];
+
+            ((GridTemplateColumn)dataGrid.Columns[0]).CellTemplate = CreateStatusDateTemplate();
+            ((GridTemplateColumn)dataGrid.Columns[1]).CellTemplate = CreateSecuritiesTypeCellTemplate();
+            ((GridTemplateColumn)dataGrid.Columns[2]).CellTemplate = new DataTemplate(() => new TotalSecuritiesCellTemplate { parentValues = new object[] { this } }.LoadDataTemplate());
+            ((GridTemplateColumn)dataGrid.Columns[3]).CellTemplate = new DataTemplate(CreateMoneyLabel);
         }
 
         private DataTemplate CreateSecuritiesTypeCellTemplate()

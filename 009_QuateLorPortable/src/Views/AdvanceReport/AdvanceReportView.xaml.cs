@@ -1,5 +1,7 @@
 using System;
+using QuateLor.Portable.Converters;
 using QuateLor.Portable.Helpers;
+using QuateLor.Portable.ViewModels.AdvanceReport;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

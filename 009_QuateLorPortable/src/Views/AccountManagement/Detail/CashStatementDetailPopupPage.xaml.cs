@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using System;
 using QuateLor.Portable.Core;
 using Syncfusion.SfDataGrid.XForms;

@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using QuateLor.Portable.Core;
 using Syncfusion.SfDataGrid.XForms;
 using System;
