@@ -1,5 +1,5 @@
 // Stand-in for the broker's back office, account reports: every cash and stock movement of a client, read from the
-// orders' matches, the transfers, the sale-proceeds advances and covered warrants (data/reports.json) and the monthly
+// orders' matches, the transfers, the rights purchases, the sale-proceeds advances and covered warrants (data/reports.json) and the monthly
 // custody fees. Balances on a past day are the present balance less what moved since, so a statement always ends
 // at what the client holds now.
 using System;
@@ -49,6 +49,13 @@ namespace Gateway
                 if (t.Fee > 0)
                 {
                     moves.Add(new CashMove(t.Time, 0, t.Fee, $"Phí chuyển tiền đến {t.ReceiverAcc}"));
+                }
+            }
+            foreach (var right in Rights(client, DateTime.MinValue, DateTime.MaxValue))
+            {
+                foreach (var r in Registrations(client, right.Code))
+                {
+                    moves.Add(new CashMove(r.Time, 0, r.Money, $"Đăng ký mua {r.Quantity:N0} cổ phiếu quyền {r.RightCode}"));
                 }
             }
             foreach (var a in AdvancesOf(client))

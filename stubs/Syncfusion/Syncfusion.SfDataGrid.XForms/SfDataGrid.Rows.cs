@@ -38,12 +38,28 @@ namespace Syncfusion.SfDataGrid.XForms
             }
         }
 
+        /// <summary>A refresh that a row-height handler starts while the rows are being built is dropped: the one running builds them all.</summary>
+        private bool _refreshing;
+
         private void Refresh()
         {
-            if (View.IsInDeferRefresh)
+            if (View.IsInDeferRefresh || _refreshing)
             {
                 return;
             }
+            _refreshing = true;
+            try
+            {
+                Build();
+            }
+            finally
+            {
+                _refreshing = false;
+            }
+        }
+
+        private void Build()
+        {
             foreach (var column in Columns)
             {
                 column.BindingContext = BindingContext;

@@ -23,6 +23,7 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
         private readonly IStockStatementService _stockStatementService;
         private List<CashSettlementModel> _cashStatementList = new List<CashSettlementModel>();
         private bool _isPopup;
+        private bool _isDownloading;
         private bool _isLoaded;
 
         public CashStatementViewModel(INavigationService navigationService, IStockStatementService stockStatementService,
@@ -47,6 +48,13 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
         {
             get => _isPopup;
             set => SetProperty(ref _isPopup, value);
+        }
+
+        /// <summary>True while an export is being written.</summary>
+        public bool IsDownloading
+        {
+            get => _isDownloading;
+            set => SetProperty(ref _isDownloading, value);
         }
 
         public DelegateCommand SearchOrderCommand { get; }
@@ -121,6 +129,7 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
             grid.Columns.Add(new GridTextColumn { MappingName = "AvaiBalanceExtend", HeaderText = Text("1111141") });
             grid.Columns.Add(new GridTextColumn { MappingName = "Remarks", HeaderText = Text("1111142") });
             var name = "SaoKeTien_" + FromDate.Replace("/", "") + "_" + ToDate.Replace("/", "");
+            IsDownloading = true;
             if (excel)
             {
                 ExportFileHelper.ExportToExcel(name + ".xlsx", grid);
@@ -129,6 +138,7 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
             {
                 ExportFileHelper.ExportToPdf(name + ".pdf", grid, 0);
             }
+            IsDownloading = false;
         }
 
         private static string Text(string key)

@@ -27,6 +27,7 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
         private List<ExpiredCoveredModel> _expiredCoveredList = new List<ExpiredCoveredModel>();
         private bool _isUnexpiredTab = true;
         private bool _isPopup;
+        private bool _isDownloading;
         private bool _isLoaded;
 
         public CoveredWarrantReportPageViewModel(INavigationService navigationService, IStockStatementService stockStatementService,
@@ -69,6 +70,13 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
         {
             get => _isPopup;
             set => SetProperty(ref _isPopup, value);
+        }
+
+        /// <summary>True while an export is being written.</summary>
+        public bool IsDownloading
+        {
+            get => _isDownloading;
+            set => SetProperty(ref _isDownloading, value);
         }
 
         public DelegateCommand<string> TabCommand { get; }
@@ -146,6 +154,7 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
             }
             var name = (IsUnexpiredTab ? "ChungQuyen_" + DateTime.Today.ToString("ddMMyyyy", CultureInfo.InvariantCulture)
                 : "ChungQuyenDaoHan_" + FromDate.Replace("/", "") + "_" + ToDate.Replace("/", "")) + (excel ? ".xlsx" : ".pdf");
+            IsDownloading = true;
             if (excel)
             {
                 ExportFileHelper.ExportToExcel(name, grid);
@@ -154,6 +163,7 @@ namespace QuateLor.Portable.ViewModels.AccountManagement
             {
                 ExportFileHelper.ExportToPdf(name, grid, 0);
             }
+            IsDownloading = false;
         }
 
         private static void Column(SfDataGrid grid, string mappingName, string key)

@@ -406,6 +406,7 @@ namespace QuateLor.Portable.Views.AccountManagement
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 BackgroundColor = Color.Transparent
             };
+            DownloadingExport.SetBinding(VisualElement.IsVisibleProperty, "IsDownloading");
             RelativeLayout.SetHeightConstraint(DownloadingExport, Constraint.RelativeToParent(parent => parent.Height));
             RelativeLayout.SetWidthConstraint(DownloadingExport, Constraint.RelativeToParent(parent => parent.Width));
 
