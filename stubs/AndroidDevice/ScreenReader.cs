@@ -208,7 +208,7 @@ namespace AndroidDevice
                     }
                     return;
                 case Image image:
-                    if (NameOf(image) != null || HasTap(image))
+                    if (NameOf(image) != null || HasTap(image) || image.Parent is ContentView holder && HasTap(holder))
                     {
                         Show("image", image, SourceText(image.Source));
                     }
