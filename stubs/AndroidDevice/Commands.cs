@@ -1,6 +1,7 @@
 // Part of the device stand-in: what the user does on the phone, one command per line:
 //   tap <text or name>            a button, a tappable element (or its tappable ancestor), a list row, a tab, a
 //                                 toolbar item, a dialog button, a switch or checkbox (toggles)
+//   tap <text> in row <row text>  the same, among the elements of the list row that shows the row text
 //   type <name or placeholder> <text>   sets an entry's text ("quote" a placeholder with spaces if needed)
 //   enter <name or placeholder>   the keyboard's done key (Completed)
 //   back | menu | screen | wait <ms> | quit
@@ -54,7 +55,7 @@ namespace AndroidDevice
         private void Tap(string query)
         {
             var screen = Read();
-            var target = Find(screen.Targets, Unquote(query)) ?? throw new DeviceException("nothing on screen matches: " + query);
+            var target = FindInRow(screen.Targets, query) ?? Find(screen.Targets, Unquote(query)) ?? throw new DeviceException("nothing on screen matches: " + query);
             if (target.Tap != null)
             {
                 target.Tap();
@@ -268,6 +269,35 @@ namespace AndroidDevice
                 ?? candidates.FirstOrDefault(t => string.Equals(t.Text, query, StringComparison.OrdinalIgnoreCase)
                     || string.Equals(t.Name, query, StringComparison.OrdinalIgnoreCase))
                 ?? candidates.FirstOrDefault(t => t.Text != null && t.Text.IndexOf(query, StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        /// <summary>"text in row row-text": the element among those of the row found by its text.</summary>
+        private static Target FindInRow(IReadOnlyList<Target> candidates, string query)
+        {
+            var split = query.LastIndexOf(" in row ", StringComparison.Ordinal);
+            if (split < 0)
+            {
+                return null;
+            }
+            var key = Unquote(query.Substring(split + 8).Trim());
+            var rows = candidates.Where(c => c.Element != null && c.Text != null
+                && candidates.Any(t => t != c && t.Element != null && t.Element != c.Element && IsInside(t.Element, c.Element))).ToList();
+            var row = rows.FirstOrDefault(r => r.Text.Split(" | ").Any(part => string.Equals(part.Trim(), key, StringComparison.OrdinalIgnoreCase)))
+                ?? Find(rows, key) ?? throw new DeviceException("no row on screen matches: " + query);
+            var inside = candidates.Where(t => t != row && t.Element != null && IsInside(t.Element, row.Element)).ToList();
+            return Find(inside, Unquote(query.Substring(0, split).Trim())) ?? throw new DeviceException("nothing in that row matches: " + query);
+        }
+
+        private static bool IsInside(Element element, Element ancestor)
+        {
+            for (var e = element; e != null; e = e.Parent)
+            {
+                if (e == ancestor)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static string Unquote(string text)

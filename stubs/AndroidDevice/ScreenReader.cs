@@ -208,7 +208,7 @@ namespace AndroidDevice
                     }
                     return;
                 case Image image:
-                    if (NameOf(image) != null || HasTap(image) || image.Parent is ContentView holder && HasTap(holder))
+                    if (NameOf(image) != null || HasTap(image) || IsTappableHolder(image.Parent))
                     {
                         Show("image", image, SourceText(image.Source));
                     }
@@ -569,6 +569,12 @@ namespace AndroidDevice
                 return visual.AutomationId;
             }
             return _names.TryGetValue(element, out var name) ? name : null;
+        }
+
+        /// <summary>A frame or layout whose only content is one image and that takes taps: an icon button.</summary>
+        private static bool IsTappableHolder(Element parent)
+        {
+            return (parent is ContentView || parent is Layout<View> layout && layout.Children.Count == 1) && HasTap((View)parent);
         }
 
         private static bool HasTap(View view)
