@@ -89,9 +89,9 @@ namespace QuateLor.Tests
             phone.LogIn("068C100001", "An@123456");
             phone.WaitFor(MainTabs);
             phone.Do("menu");
-            phone.Tap("Đăng xuất");
+            phone.Tap("LogoutIcon");
             phone.WaitFor("Bạn có muốn đăng xuất?");
-            phone.Tap("[Đăng xuất]");
+            phone.Tap("Đăng xuất");
             phone.WaitFor("page LoginPage");
         }
     }

@@ -192,6 +192,7 @@ namespace QuateLor.Portable.ViewModels.Login
                 _propertyService.SetValue(AccountConstants.SessionToken, accountInfo.SessionToken ?? "");
                 _propertyService.SetValue("RememberLogin", RememberLogin);
                 _propertyService.SetValue(AccountConstants.Language, Convert.ToInt32(Language));
+                AccountHelper.Instance().ClearData();
                 await _propertyService.SavePropertiesAsync();
                 DependencyService.Get<ICredentialsService>()?.SaveDatacheckSession(accountInfo.SessionToken);
 

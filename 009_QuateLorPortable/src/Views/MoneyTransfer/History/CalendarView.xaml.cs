@@ -39,8 +39,8 @@ namespace QuateLor.Portable.Views.MoneyTransfer.History
                 SelectedDayTextColor = Color.FromHex("#FFFFFF"),
                 PreviousMonthTextColor = Color.FromHex("#C9C9C9"),
                 TodaySelectionBackgroundColor = Color.FromHex("#1d61ac"),
-                DayCellFontFamily = (OnPlatform<string>) Application.Current.Resources["FontFamilyLight"],
-                DayHeaderFontFamily = (OnPlatform<string>) Application.Current.Resources["FontFamilyLight"],
+                DayCellFontFamily = (string)Application.Current.Resources["FontFamilyLight"],
+                DayHeaderFontFamily = (string)Application.Current.Resources["FontFamilyLight"],
                 TodayBorderColor = Color.FromHex("#1D61AC"),
             };
             calendar.MonthViewSettings = monthViewSettings;
