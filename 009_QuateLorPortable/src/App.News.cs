@@ -7,7 +7,7 @@ namespace QuateLor.Portable
         /// <summary>News, events, reports and notifications.</summary>
         partial void RegisterNews(IContainerRegistry containerRegistry)
         {
-
+            containerRegistry.RegisterForNavigation<Views.Notification.NotiPage, ViewModels.Notification.NotiPageViewModel>();
         }
     }
 }

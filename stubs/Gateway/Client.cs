@@ -92,5 +92,10 @@ namespace Gateway
         public string Type { get; set; }
         public bool Read { get; set; }
         public int DaysAgo { get; set; }
+        /// <summary>"TRADE": a notice this app opens itself; others go to the futures app.</summary>
+        public string TargetApp { get; set; } = "TRADE";
+        public string Url { get; set; }
+        /// <summary>When it was sent (Vietnam time); seeded ones are DaysAgo before the gateway started.</summary>
+        public System.DateTime SentAt { get; set; }
     }
 }

@@ -73,6 +73,7 @@ namespace Gateway
             TransferEndpoints.Map(sg, store, gate);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
+            NotificationEndpoints.Map(app, sg, store, gate);
             AdminEndpoints.Map(app, store);
             WebPageEndpoints.Map(app, store);
             var hsx = new QuoteHub("HubHSX2", () => new[] { QuoteFeeds.MarketStatus(store.System.MarketStatus) });

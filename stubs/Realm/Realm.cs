@@ -19,7 +19,7 @@ namespace Realms
         {
             _path = path;
             _tables = File.Exists(path)
-                ? JsonConvert.DeserializeObject<Dictionary<string, JArray>>(File.ReadAllText(path)) ?? new Dictionary<string, JArray>()
+                ? JsonConvert.DeserializeObject<Dictionary<string, JArray>>(File.ReadAllText(path), new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }) ?? new Dictionary<string, JArray>()
                 : new Dictionary<string, JArray>();
         }
 

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Notification
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NotiPage : ContentPage
     {
         /// <summary>
@@ -27,7 +26,7 @@ namespace QuateLor.Portable.Views.Notification
         {
             SetValue(Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.UseSafeAreaProperty, true);
             BackgroundColor = (Color)Application.Current.Resources["ColorNavBarBlue"];
-            SetBinding(NavigationPage.HasNavigationBarProperty, "HasNavigationBar");
+            this.SetBinding(NavigationPage.HasNavigationBarProperty, "HasNavigationBar");
 
             var titleLabel = new Label
             {
@@ -210,6 +209,55 @@ namespace QuateLor.Portable.Views.Notification
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 WidthRequest = 20d
             };
+        }
+
+        /// <summary>
+        /// One notification: title and time, the text (two lines until the box over it is tapped),
+        /// the open-link icon, unread ones on a tinted background; tapping the row opens its target.
+        /// </summary>
+        private object CreateNotificationItem()
+        {
+            var row = new Grid { Padding = new Thickness(15d, 10d), RowSpacing = 4d, BackgroundColor = Color.White };
+            row.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            row.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            row.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+            row.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            var unread = new DataTrigger(typeof(Grid)) { Binding = new Binding("IsRead"), Value = false };
+            unread.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromHex("#EAF2FB") });
+            row.Triggers.Add(unread);
+            var rowTap = new TapGestureRecognizer();
+            rowTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.DetailNotificationCommand", source: LsNotification));
+            rowTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
+            row.GestureRecognizers.Add(rowTap);
+
+            var title = new Label { FontFamily = (string)Application.Current.Resources["FontHelvBold"], TextColor = Color.Black };
+            title.SetBinding(Label.TextProperty, "Title");
+            row.Children.Add(title, 0, 0);
+
+            var time = new Label { FontSize = 12d, TextColor = (Color)Application.Current.Resources["ColorFENNEVOBlue"] };
+            time.SetBinding(Label.TextProperty, "ScheduleDateDisplay");
+            row.Children.Add(time, 1, 0);
+
+            var content = new Label { LineBreakMode = LineBreakMode.TailTruncation, TextColor = Color.Black };
+            content.SetBinding(Label.TextProperty, "SubContent");
+            content.SetBinding(Label.MaxLinesProperty, "MaxLinesLabelSubContent");
+            row.Children.Add(content, 0, 1);
+
+            var showAll = new BoxView { Color = Color.Transparent };
+            var showAllTap = new TapGestureRecognizer();
+            showAllTap.Tapped += ShowAllNotification_OnTapped;
+            showAll.GestureRecognizers.Add(showAllTap);
+            row.Children.Add(showAll, 0, 1);
+
+            var link = new SvgCachedImage
+            {
+                HeightRequest = 15d,
+                WidthRequest = 15d,
+                Source = (ImageSource)new FFImageLoading.Forms.ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_next_lightgray.svg")
+            };
+            link.SetBinding(VisualElement.IsVisibleProperty, "IsShowIconNavigationNoti");
+            row.Children.Add(link, 1, 1);
+            return row;
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace QuateLor.Portable.Views.Notification
 
         protected override void OnAppearing()
         {
-            var app = Application.Current as App;
+            var app = Xamarin.Forms.Application.Current as App;
             base.OnAppearing();
             DependencyService.Get<IOrientationHandler>().ForcePortrait();
 
@@ -44,7 +44,7 @@ namespace QuateLor.Portable.Views.Notification
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    var safeInset = Page.SafeAreaInsets(this.On<iOS>());
+                    var safeInset = Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.SafeAreaInsets(this.On<iOS>());
                     if (app.IsWatchlist)
                     {
                         safeInset.Top = 40;

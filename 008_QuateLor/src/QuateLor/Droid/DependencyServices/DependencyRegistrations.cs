@@ -10,3 +10,4 @@ using Xamarin.Forms;
 [assembly: Dependency(typeof(HandleLastestVersion))]
 [assembly: Dependency(typeof(ClearCookies))]
 [assembly: Dependency(typeof(SettingsService))]
+[assembly: Dependency(typeof(QuateLor.Droid.Core.OrientationHandler))]
