@@ -8,6 +8,8 @@ namespace QuateLor.Portable
         partial void RegisterNews(IContainerRegistry containerRegistry)
         {
             containerRegistry.RegisterForNavigation<Views.Notification.NotiPage, ViewModels.Notification.NotiPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Info.NewsPage, ViewModels.Info.NewsPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.News.DetailNewsPage, ViewModels.News.DetailNewsPageViewModel>();
         }
     }
 }

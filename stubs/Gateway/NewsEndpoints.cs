@@ -1,8 +1,9 @@
-// Stand-in for the news service (/api/gateway/v1/mobile/list, also under /news/) and its document downloads
-// (/news/files/<name>, small PDFs made on the fly).
+// Stand-in for the news service (/api/gateway/v1/mobile/list, also under /news/), its document downloads
+// (/news/files/<name>, small PDFs made on the fly) and its article pages (/news/articles/<id>).
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -19,6 +20,13 @@ namespace Gateway
             {
                 var item = store.News.FirstOrDefault(n => n.File == name);
                 return item == null ? Results.NotFound() : Results.File(Pdf(item.File + " - news " + item.ID), "application/pdf", name);
+            });
+            app.MapGet("/news/articles/{id}", (long id) =>
+            {
+                var item = store.News.FirstOrDefault(n => n.ID == id);
+                return item == null
+                    ? Results.NotFound()
+                    : Results.Content("<html><body><h1>" + WebUtility.HtmlEncode(item.Title) + "</h1><p>" + WebUtility.HtmlEncode(item.Summary) + "</p></body></html>", "text/html; charset=utf-8");
             });
         }
 
@@ -43,9 +51,11 @@ namespace Gateway
                     n.Summary,
                     PostDate = now.AddHours(-n.HoursAgo).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture),
                     Column1 = now.AddHours(-n.HoursAgo).ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture),
+                    DatePub = now.AddHours(-n.HoursAgo).ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture),
+                    Source = "FENNEVO",
                     n.StockCode,
                     n.MFolder,
-                    URL = n.File == null ? "" : host + "/news/files/" + n.File,
+                    URL = n.File == null ? host + "/news/articles/" + n.ID : host + "/news/files/" + n.File,
                     n.ClickDownload,
                     PicURL = ""
                 }).ToList();

@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android.FormsAppCompatActivity: the activity that hosts a Xamarin.Forms app.
 // LoadApplication makes the app current; the life cycle starts, puts to sleep and resumes it; back closes an open
 // flyout menu, else goes to the top page (and closes a modal page), and only when no page takes it does the
-// activity finish.
+// activity finish. A scroll the app asks of a ScrollView ends at once at the asked place, as its renderer reports.
 using System;
 using Android.OS;
 
@@ -21,6 +21,26 @@ namespace Xamarin.Forms.Platform.Android
         {
             _application = application ?? throw new ArgumentNullException(nameof(application));
             Application.SetCurrentApplication(application);
+            application.DescendantAdded += OnDescendantAdded;
+        }
+
+        private static void OnDescendantAdded(object sender, ElementEventArgs e)
+        {
+            if (e.Element is ScrollView scroll)
+            {
+                scroll.ScrollToRequested -= OnScrollToRequested;
+                scroll.ScrollToRequested += OnScrollToRequested;
+            }
+        }
+
+        private static void OnScrollToRequested(object sender, ScrollToRequestedEventArgs e)
+        {
+            var scroll = (ScrollView)sender;
+            if (e.Mode == ScrollToMode.Position)
+            {
+                scroll.SetScrolledPosition(Math.Max(0, e.ScrollX), Math.Max(0, e.ScrollY));
+            }
+            scroll.SendScrollFinished();
         }
 
         protected override void OnStart()

@@ -1,5 +1,6 @@
 using Device = Xamarin.Forms.Device;
 using QuateLor.Portable.Helpers;
+using Xamarin.Forms;
 
 namespace  QuateLor.Portable.Views.News
 {
@@ -8,7 +9,7 @@ namespace  QuateLor.Portable.Views.News
         /// <summary>
         /// Builds one row of the news list; each call returns a fresh ViewCell.
         /// </summary>
-        private object LoadDataTemplate()
+        private object LoadFENNEVODataTemplate()
         {
             var tapGestureRecognizer = new Xamarin.Forms.TapGestureRecognizer();
             // The command lives on the list's BindingContext, not on the row's article, so this

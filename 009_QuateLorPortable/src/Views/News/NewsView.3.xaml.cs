@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.News
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewsView : ContentView
     {
         /// <summary>
@@ -83,19 +82,6 @@ namespace QuateLor.Portable.Views.News
 
                 return new ViewCell { View = grid };
             });
-        }
-
-        /// <summary>
-        /// Looks in this view's resources first, then the application's, and returns null when
-        /// neither has the key.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

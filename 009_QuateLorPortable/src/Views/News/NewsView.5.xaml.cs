@@ -7,14 +7,8 @@ using FFImageLoading.Svg.Forms;
 
 namespace QuateLor.Portable.Views.News
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewsView : ContentView
     {
-        public NewsView()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateIPOAuctionsNewsItemTemplate()
         {
             // The factory runs once per created cell, so every row gets its own grid, labels and

@@ -85,17 +85,5 @@ namespace QuateLor.Portable.Views.News
             // Platforms other than iOS and Android get zero padding.
             return default(Thickness);
         }
-
-        /// <summary>
-        /// Looks in this view's resources first, then the application's; returns null if neither
-        /// has the key, so the casts above would fail on a missing color key.
-        /// </summary>
-        private object FindResource(string key) {
-            if (Resources != null && Resources.TryGetValue(key, out object value))
-                return value;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
-        }
     }
 }

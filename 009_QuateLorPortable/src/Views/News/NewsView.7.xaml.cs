@@ -7,14 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.News
 {
-    [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class NewsView : ContentView
     {
-        public NewsView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds one news row: up to three lines of title, date, source, a forward arrow and a
         /// divider.

@@ -14,13 +14,19 @@ namespace QuateLor.Portable.Views.News
         public NewsView()
         {
             InitializeComponent();
+            ltvFENNEVONews.ItemTemplate = new DataTemplate(LoadFENNEVODataTemplate);
+            ltvMarketNews.ItemTemplate = CreateMarketNewsItemTemplate();
+            ltvCompanyNews.ItemTemplate = LoadDataTemplate();
+            ltvIPOAuctionsNews.ItemTemplate = CreateIPOAuctionsNewsItemTemplate();
+            ltvFinancialNHNews.ItemTemplate = CreateNewsItemTemplate();
+            ListEconomicNews.ItemTemplate = new DataTemplate(CreateNewsItemCell);
         }
 
         /// <summary>
         /// The case indexes must match the order of the TabContents items. Each list loads only on
         /// its tab's first selection.
         /// </summary>
-        private async void SelectionTabChanged(object sender, SelectionChangedEventArgs e)
+        private async void SelectionTabChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
         {
             var viewModel = (NewsPageViewModel) BindingContext;
             switch (e.Index)

@@ -11,3 +11,4 @@ using Xamarin.Forms;
 [assembly: Dependency(typeof(ClearCookies))]
 [assembly: Dependency(typeof(SettingsService))]
 [assembly: Dependency(typeof(QuateLor.Droid.Core.OrientationHandler))]
+[assembly: Dependency(typeof(HandleFile))]
