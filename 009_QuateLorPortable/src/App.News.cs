@@ -10,6 +10,7 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<Views.Notification.NotiPage, ViewModels.Notification.NotiPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Info.NewsPage, ViewModels.Info.NewsPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.News.DetailNewsPage, ViewModels.News.DetailNewsPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Events.EventsPage, ViewModels.Events.EventsPageViewModel>();
         }
     }
 }

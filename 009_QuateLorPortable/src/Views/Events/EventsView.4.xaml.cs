@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Events
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EventsView : ContentView
     {
         private DataTemplate CreateEventItemTemplate()

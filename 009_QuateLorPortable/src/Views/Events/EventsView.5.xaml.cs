@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Events
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EventsView : ContentView
     {
-        public EventsView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the row template for ltvAuctionCalendar; the factory runs once per created cell,
         /// so each row gets its own views and tap recognizer.

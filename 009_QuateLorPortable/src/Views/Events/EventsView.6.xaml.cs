@@ -5,19 +5,13 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Events
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EventsView : ContentView
     {
-        public EventsView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the row template in code; each call of the factory creates a fresh grid, so no
         /// view is shared between rows.
         /// </summary>
-        private DataTemplate CreateEventItemTemplate()
+        private DataTemplate CreateListingCalendarItemTemplate()
         {
             return new DataTemplate(() =>
             {

@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Events
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EventsView : ContentView
     {
-        public EventsView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds each event row in code: a 70-unit top row holding code, divider, title and arrow,
         /// and an auto-height second row holding only the separator line.

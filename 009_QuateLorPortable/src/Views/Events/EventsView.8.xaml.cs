@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Events
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EventsView : ContentView
     {
-        public EventsView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds one row template for the other-events list: stock code, a vertical divider, the
         /// title and a next arrow in a 70-unit row, then a horizontal divider in the row below.

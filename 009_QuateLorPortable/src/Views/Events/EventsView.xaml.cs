@@ -12,6 +12,11 @@ namespace QuateLor.Portable.Views.Events
         public EventsView()
         {
             InitializeComponent();
+            ltvCustodyCalendar.ItemTemplate = CreateEventItemTemplate();
+            ltvAuctionCalendar.ItemTemplate = CreateAuctionCalendarItemTemplate();
+            ltvListingCalendar.ItemTemplate = CreateListingCalendarItemTemplate();
+            ltvDelistingCalendar.ItemTemplate = CreateDelistingCalendarItemTemplate();
+            ltvOtherEvent.ItemTemplate = new DataTemplate(CreateOtherEventItem);
         }
 
         private async void SelectionTabChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
