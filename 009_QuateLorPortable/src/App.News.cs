@@ -11,6 +11,7 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<Views.Info.NewsPage, ViewModels.Info.NewsPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.News.DetailNewsPage, ViewModels.News.DetailNewsPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Events.EventsPage, ViewModels.Events.EventsPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.AdviserReport.AdviserReportPage, ViewModels.AdviserReport.AdviserReportPageViewModel>();
         }
     }
 }

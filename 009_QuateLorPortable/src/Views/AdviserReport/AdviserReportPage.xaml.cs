@@ -10,13 +10,13 @@ namespace QuateLor.Portable.Views.AdviserReport
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AdviserReportPage : ContentPage
 	{
-        private App.App _myApp;
+        private App _myApp;
         private bool _isFirst;
         public AdviserReportPage()
         {
 			InitializeComponent();
 
-            this._myApp = Application.Current as App.App;
+            this._myApp = Application.Current as App;
             // The page is registered only when the application is App.App.
             if (this._myApp != null)
             {

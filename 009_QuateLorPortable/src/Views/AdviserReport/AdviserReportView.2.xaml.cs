@@ -5,15 +5,8 @@ using SelectionChangedEventArgs = Syncfusion.XForms.TabView.SelectionChangedEven
 
 namespace QuateLor.Portable.Views.AdviserReport
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AdviserReportView : ContentView
     {
-        public AdviserReportView()
-        {
-            // Builds the XAML-declared controls; named elements stay null until this runs.
-            InitializeComponent();
-        }
-
         /// <summary>
         /// The alias makes e the Syncfusion tab-view args, not the Xamarin.Forms type.
         /// </summary>

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.AdviserReport
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AdviserReportView : ContentView
     {
         private ViewCell CreateMarketCommentCell()
@@ -49,7 +48,7 @@ namespace QuateLor.Portable.Views.AdviserReport
                 HorizontalOptions = LayoutOptions.EndAndExpand,
                 VerticalOptions = LayoutOptions.Center
             };
-            nextIcon.SetValue(CachedImage.SourceProperty, new ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_next_lightgray.svg"));
+            nextIcon.SetValue(CachedImage.SourceProperty, new FFImageLoading.Forms.ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_next_lightgray.svg"));
             Grid.SetColumn(nextIcon, 2);
             Grid.SetRow(nextIcon, 0);
 

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.AdviserReport
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AdviserReportView : ContentView
     {
         #region DataTemplate

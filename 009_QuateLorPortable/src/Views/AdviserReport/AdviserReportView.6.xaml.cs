@@ -10,6 +10,11 @@ namespace QuateLor.Portable.Views.AdviserReport
         sealed partial class BusinessNewsTemplate
         {
             /// <summary>
+            /// The list and the view the rows are made for, nearest first.
+            /// </summary>
+            internal object[] parentValues;
+
+            /// <summary>
             /// Builds one list row: a two-row grid inside a padded stack, with the tap handler on
             /// the stack so the whole row responds.
             /// </summary>

@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.AdviserReport
 {	
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AdviserReportView : ContentView
 	{
-		public AdviserReportView ()
-		{
-			this.InitializeComponent ();
-		}
-
 		private DataTemplate CreateTechnicalAnalysisItemTemplate ()
 		{
 			return new DataTemplate (() =>
@@ -99,17 +93,6 @@ namespace QuateLor.Portable.Views.AdviserReport
 
 				return new ViewCell { View = container };
 			});
-		}
-
-		/// <summary>
-		/// Looks in this view's Resources first, then the application's; the application indexer
-		/// throws KeyNotFoundException when neither holds the key.
-		/// </summary>
-		private object FindStaticResource (string key)
-		{
-			if (Resources != null && Resources.TryGetValue (key, out var value))
-				return value;
-			return Application.Current.Resources[key];
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace QuateLor.Portable.Views.AdviserReport
 		/// Builds the cell for each analysis/news item: title, date, arrow icon and divider, with a
 		/// tap that selects the item.
 		/// </summary>
-		internal object LoadDataTemplate()
+		internal object LoadDataAnalysisTemplate()
 		{
 			var tapGesture = new TapGestureRecognizer();
 			// The command lives on the list's BindingContext (the screen's view model), not on the

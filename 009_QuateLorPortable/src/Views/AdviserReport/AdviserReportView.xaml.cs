@@ -7,12 +7,17 @@ using QuateLor.Portable.ViewModels.AdviserReport;
 namespace QuateLor.Portable.Views.AdviserReport
 {
     [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
-    [XamlFilePathAttribute("Views/AdviserReport/AdviserReportView.xaml")]
     public partial class AdviserReportView : ContentView
     {
         public AdviserReportView()
         {
             InitializeComponent();
+            ltvMarketComment.ItemTemplate = new DataTemplate(CreateMarketCommentCell);
+            ltvFinanceNew.ItemTemplate = CreateNewsItemTemplate();
+            ltvIndustry.ItemTemplate = new DataTemplate(LoadDataTemplate);
+            ltvBusiness.ItemTemplate = new DataTemplate(new BusinessNewsTemplate { parentValues = new object[] { ltvBusiness, this } }.LoadDataTemplate);
+            ltvTechnicalAnalysis.ItemTemplate = CreateTechnicalAnalysisItemTemplate();
+            ltvDataAnalysis.ItemTemplate = new DataTemplate(LoadDataAnalysisTemplate);
         }
 
         /// <summary>
