@@ -12,6 +12,7 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<Views.News.DetailNewsPage, ViewModels.News.DetailNewsPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Events.EventsPage, ViewModels.Events.EventsPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.AdviserReport.AdviserReportPage, ViewModels.AdviserReport.AdviserReportPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Notification.SettingNotiPage, ViewModels.Notification.SettingNotiPageViewModel>();
         }
     }
 }

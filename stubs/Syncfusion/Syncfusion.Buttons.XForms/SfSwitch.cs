@@ -49,6 +49,18 @@ namespace Syncfusion.XForms.Buttons
 
         public VisualType VisualType { get; set; }
 
+        /// <summary>
+        /// The state label goes by the switch's name, so the switch can be told apart and tapped.
+        /// </summary>
+        protected override void OnPropertyChanged(string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == nameof(StyleId))
+            {
+                _state.StyleId = StyleId;
+            }
+        }
+
         private void OnStateChanged(bool? value)
         {
             _state.Text = value == true ? "ON" : "OFF";
