@@ -10,7 +10,7 @@ namespace QuateLor.Portable.Resources
     /// translate helpers upper-case every key; a name starting with a digit gets a leading "_"
     /// as a member (e.g. _1111203 reads "1111203"). Only members the code reads are listed.
     /// </summary>
-    public class AppResources
+    public partial class AppResources
     {
         private static ResourceManager _resourceManager;
 

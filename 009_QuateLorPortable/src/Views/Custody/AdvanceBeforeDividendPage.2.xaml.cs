@@ -6,14 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Custody
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AdvanceBeforeDividendPage : ContentPage
     {
-        public AdvanceBeforeDividendPage()
-        {
-            InitializeComponent();
-        }
-
 		void OnViewTapped(object sender, EventArgs e)
 		{
 			// Moving focus to the grid lets the password entry lose focus and close the keyboard.

@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using Syncfusion.SfDataGrid.XForms;
 using System.Collections.Generic;
 using System;

@@ -7,13 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Custody
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HistoryCashDividendAdvancePage : ContentPage
     {
-        public HistoryCashDividendAdvancePage()
-        {
-            InitializeComponent();
-        }
         /// <summary>
         /// Throws if BindingContext is not a HistoryCashDividendAdvanceViewModel.
         /// </summary>

@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using System;
 using System.Runtime.CompilerServices;
 using Syncfusion.SfDataGrid.XForms;
@@ -37,11 +38,6 @@ namespace QuateLor.Portable.Views.Custody
             };
         }
 
-        private void SfDataGrid_OnGridTapped(object sender, GridTappedEventArgs e)
-        {
-            ResetSelectModeSfDataGrid(sender);
-        }
-
         private void ResetSelectModeSfDataGrid(object sender)
         {
             // A sender that is not an SfDataGrid gives null here, and the timer callback would
@@ -52,8 +48,8 @@ namespace QuateLor.Portable.Views.Custody
             // grid unselectable until changed again.
             Device.StartTimer(TimeSpan.FromMilliseconds(100), () =>
             {
-                sfdatagrid.SelectionMode = SelectionMode.SingleDeselect;
-                sfdatagrid.SelectionMode = SelectionMode.None;
+                sfdatagrid.SelectionMode = Syncfusion.SfDataGrid.XForms.SelectionMode.SingleDeselect;
+                sfdatagrid.SelectionMode = Syncfusion.SfDataGrid.XForms.SelectionMode.None;
                 return false;
             });
         }

@@ -1,0 +1,23 @@
+namespace QuateLor.Portable.Resources
+{
+    /// <summary>
+    /// Typed members of the custody strings (rights, purchase registrations, dividend advances).
+    /// </summary>
+    public partial class AppResources
+    {
+        public static string REGISTERTOBUY
+        {
+            get { return ResourceManager.GetString("REGISTERTOBUY", Culture); }
+        }
+
+        public static string CONFIRMREGISTERRIGHT
+        {
+            get { return ResourceManager.GetString("CONFIRMREGISTERRIGHT", Culture); }
+        }
+
+        public static string REGISTERRIGHTSUCCESS
+        {
+            get { return ResourceManager.GetString("REGISTERRIGHTSUCCESS", Culture); }
+        }
+    }
+}
