@@ -92,6 +92,7 @@ namespace DevExpress.XamarinForms.DataGrid
         public void MoveRow(int fromVisibleIndex, int toVisibleIndex, Action completion)
         {
             completion?.Invoke();
+            QueueRefresh();
         }
 
         /// <summary>This device has no in-place editors; the grid stays out of editing.</summary>
@@ -259,6 +260,8 @@ namespace DevExpress.XamarinForms.DataGrid
             if (_grid.CanDragRow(visibleIndex) && _grid.CanDropRow(visibleIndex, visibleIndex - 1))
             {
                 _grid.Drop(visibleIndex, visibleIndex - 1);
+                // A native drag leaves the row where it was dropped; the grid itself reports no move.
+                QueueRefresh();
             }
         }
 
