@@ -36,7 +36,7 @@ namespace QuateLor.Portable.Views.Info.Watchlist
 				stackLayout.SetValue(View.VerticalOptionsProperty, LayoutOptions.FillAndExpand);
 				stackLayout.SetValue(View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
 				stackLayout.SetValue(VisualElement.BackgroundColorProperty, Color.AntiqueWhite);
-				stackLayout.SetValue(Layout.PaddingProperty, new Thickness(2.0));
+				stackLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(2.0));
 				// The binding has no explicit source, so IndexDetailCommand resolves against the
 				// cell's binding context at tap time.
 				tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("IndexDetailCommand"));

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.Watchlist {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class WatchlistTestPage : ContentPage {
 
 		private ViewCell CreateStockItemCell() {
