@@ -4,6 +4,7 @@
 //   tap <text> in row <row text>  the same, among the elements of the list row that shows the row text
 //   type <name or placeholder> <text>   sets an entry's text ("quote" a placeholder with spaces if needed)
 //   enter <name or placeholder>   the keyboard's done key (Completed)
+//   pull                          pulls the list on screen down to refresh it (its RefreshView)
 //   back | menu | screen | wait <ms> | quit
 //   intent key=value ...          the app is brought back by a notification carrying these string extras
 using System;
@@ -44,6 +45,9 @@ namespace AndroidDevice
                     break;
                 case "intent":
                     Deliver(rest);
+                    break;
+                case "pull":
+                    Pull();
                     break;
                 case "screen":
                     break;
@@ -269,6 +273,32 @@ namespace AndroidDevice
                 ?? candidates.FirstOrDefault(t => string.Equals(t.Text, query, StringComparison.OrdinalIgnoreCase)
                     || string.Equals(t.Name, query, StringComparison.OrdinalIgnoreCase))
                 ?? candidates.FirstOrDefault(t => t.Text != null && t.Text.IndexOf(query, StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        /// <summary>A pull-down on the shown pages' refreshable content starts its refresh.</summary>
+        private void Pull()
+        {
+            var pages = new List<Page>();
+            Visible(TopPage(), pages);
+            var refresh = pages.SelectMany(p => Descendants(p)).OfType<RefreshView>().FirstOrDefault(r => r.IsVisible && r.IsEnabled)
+                ?? throw new DeviceException("nothing on screen refreshes by a pull");
+            refresh.IsRefreshing = true;
+        }
+
+        private static IEnumerable<Element> Descendants(Element element)
+        {
+            foreach (var child in element.LogicalChildren)
+            {
+                if (child is Page)
+                {
+                    continue;
+                }
+                yield return child;
+                foreach (var inner in Descendants(child))
+                {
+                    yield return inner;
+                }
+            }
         }
 
         /// <summary>"text in row row-text": the element among those of the row found by its text.</summary>
