@@ -71,8 +71,10 @@ namespace Gateway
             TradeEndpoints.Map(sg, store, gate);
             ReportEndpoints.Map(sg, store, gate);
             TransferEndpoints.Map(sg, store, gate);
+            CustodyEndpoints.Map(app, sg, store, gate);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
+            NotificationEndpoints.Map(app, sg, store, gate);
             AdminEndpoints.Map(app, store);
             WebPageEndpoints.Map(app, store);
             var hsx = new QuoteHub("HubHSX2", () => new[] { QuoteFeeds.MarketStatus(store.System.MarketStatus) });
