@@ -208,7 +208,8 @@ namespace AndroidDevice
                     }
                     return;
                 case Image image:
-                    if (NameOf(image) != null || HasTap(image) || image.Parent is ContentView holder && HasTap(holder))
+                    if (NameOf(image) != null || HasTap(image) || image.Parent is ContentView holder && HasTap(holder)
+                        || image.Parent is Layout<View> frame && frame.Children.Count == 1 && HasTap(frame))
                     {
                         Show("image", image, SourceText(image.Source));
                     }

@@ -46,12 +46,12 @@ namespace Gateway
             }
         }
 
-        /// <summary>The cash the client can use now: the balance less what pending transfers hold.</summary>
+        /// <summary>The cash the client can use now: the balance less what open buy orders and pending transfers hold.</summary>
         public decimal AvailableCash(Client client)
         {
             lock (_lock)
             {
-                return (client.Cash?.Balance ?? 0) - TransferHold(client);
+                return FreeCash(client) - TransferHold(client);
             }
         }
 
