@@ -14,6 +14,10 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<Views.Custody.BuyingRequestDetailsPage, ViewModels.Custody.BuyingRequestDetailsPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Custody.RightsExerciseHistoryPage, ViewModels.Custody.RightsExerciseHistoryPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Custody.CorporateActionDetailsPage>();
+            containerRegistry.RegisterForNavigation<Views.Custody.Advance.CashDividendAdvancePage, ViewModels.Custody.CashDividendAdvancePageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Custody.AdvanceBeforeDividendPage, ViewModels.Custody.AdvanceBeforeDividendPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Custody.AdvanceOfMoneyRightsPage>();
+            containerRegistry.RegisterForNavigation<Views.Custody.HistoryCashDividendAdvancePage, ViewModels.Custodys.HistoryCashDividendAdvanceViewModel>();
         }
     }
 }

@@ -19,5 +19,25 @@ namespace QuateLor.Portable.Resources
         {
             get { return ResourceManager.GetString("REGISTERRIGHTSUCCESS", Culture); }
         }
+
+        public static string CONFIRMADVANCE
+        {
+            get { return ResourceManager.GetString("CONFIRMADVANCE", Culture); }
+        }
+
+        public static string ADVANCESUCCESS
+        {
+            get { return ResourceManager.GetString("ADVANCESUCCESS", Culture); }
+        }
+
+        public static string CANCELADVANCEQUESTION
+        {
+            get { return ResourceManager.GetString("CANCELADVANCEQUESTION", Culture); }
+        }
+
+        public static string CANCELADVANCESUCCESS
+        {
+            get { return ResourceManager.GetString("CANCELADVANCESUCCESS", Culture); }
+        }
     }
 }

@@ -38,6 +38,7 @@ namespace QuateLor.Portable.Views.Custody
                 ConverterParameter = 2,
                 Converter = new StringToMoneyConvert()
             };
+            DataGridCashDividendAdvance.Columns[6].CellTemplate = CreateNotifyConfirmTemplate();
         }
 
         private void DataGridCashDividendAdvance_OnGridTapped(object sender, GridTappedEventArgs e)

@@ -1,3 +1,4 @@
+using QuateLor.Portable.ViewModels.Custodys;
 using QuateLor.Portable.Views.MoneyTransfer.History;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
