@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using Syncfusion.SfDataGrid.XForms;
 using System.Collections.Generic;
 using System;
@@ -37,6 +38,7 @@ namespace QuateLor.Portable.Views.Custody
                 ConverterParameter = 2,
                 Converter = new StringToMoneyConvert()
             };
+            DataGridCashDividendAdvance.Columns[6].CellTemplate = CreateNotifyConfirmTemplate();
         }
 
         private void DataGridCashDividendAdvance_OnGridTapped(object sender, GridTappedEventArgs e)

@@ -1,3 +1,4 @@
+using QuateLor.Portable.ViewModels.Custodys;
 using QuateLor.Portable.Views.MoneyTransfer.History;
 using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
@@ -7,13 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Custody
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HistoryCashDividendAdvancePage : ContentPage
     {
-        public HistoryCashDividendAdvancePage()
-        {
-            InitializeComponent();
-        }
         /// <summary>
         /// Throws if BindingContext is not a HistoryCashDividendAdvanceViewModel.
         /// </summary>

@@ -2,12 +2,13 @@ using System.IO;
 using Android.App;
 using Android.Content;
 using QuateLor.Portable.DependencyServices;
+using Xamarin.Essentials;
 
 namespace QuateLor.Droid.DependencyServices
 {
     /// <summary>
-    /// Keeps downloaded and exported files in the app's Download folder and opens them with the
-    /// viewer the phone offers for them.
+    /// Downloaded and exported files: kept in the "Download" folder under the app-data folder and
+    /// shown with the phone's viewer for their type.
     /// </summary>
     public class HandleFile : IHandleFile
     {
@@ -15,41 +16,46 @@ namespace QuateLor.Droid.DependencyServices
         {
             get
             {
-                var folder = Path.Combine(Xamarin.Essentials.FileSystem.AppDataDirectory, "Download");
+                var folder = Path.Combine(FileSystem.AppDataDirectory, "Download");
                 Directory.CreateDirectory(folder);
                 return folder;
             }
         }
 
+        /// <summary>
+        /// Writes the whole stream, whatever its position, and shows the file.
+        /// </summary>
         public void Save(string fileName, MemoryStream stream)
         {
             var path = Path.Combine(Folder, fileName);
             File.WriteAllBytes(path, stream.ToArray());
-            OpenFileExist(path, fileName);
+            View(path);
         }
 
-        /// <summary>The saved file's path, or null when there is none.</summary>
+        /// <summary>
+        /// The path of a file downloaded before, or "" when there is none.
+        /// </summary>
         public string CheckExist(string fileName)
         {
             var path = Path.Combine(Folder, fileName);
-            return File.Exists(path) ? path : null;
+            return File.Exists(path) ? path : "";
         }
 
         public void OpenFileExist(string path, string fileName)
         {
-            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("file://" + path));
-            intent.AddFlags(ActivityFlags.NewTask);
-            Application.Context.StartActivity(intent);
+            View(path);
         }
 
         public void Open(string fileName, byte[] data)
         {
             var path = Path.Combine(Folder, fileName);
             File.WriteAllBytes(path, data);
-            OpenFileExist(path, fileName);
+            View(path);
         }
 
-        /// <summary>Removes every kept file.</summary>
+        /// <summary>
+        /// Removes every downloaded file.
+        /// </summary>
         public void Delete()
         {
             foreach (var file in Directory.GetFiles(Folder))
@@ -64,6 +70,13 @@ namespace QuateLor.Droid.DependencyServices
             {
                 File.Delete(path);
             }
+        }
+
+        private static void View(string path)
+        {
+            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("file://" + path));
+            intent.AddFlags(ActivityFlags.NewTask);
+            Application.Context.StartActivity(intent);
         }
     }
 }
