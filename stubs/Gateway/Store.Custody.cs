@@ -20,11 +20,7 @@ namespace Gateway
             lock (_lock)
             {
                 _custody = Read<CustodyData>("rights");
-                if (!Errors.TryGetValue("0", out var table))
-                {
-                    Errors["0"] = table = new List<ErrorEntry>();
-                }
-                table.AddRange(_custody.Errors.Where(e => table.All(t => t.ErrorCode != e.ErrorCode)));
+                AddTradingErrors(_custody.Errors);
                 foreach (var right in _custody.Clients.SelectMany(c => c.Rights))
                 {
                     right.RecordDate = DateTime.Today.AddDays(right.RecordDays);

@@ -15,17 +15,23 @@ namespace Gateway
         private long _nextTransferId = 1001;
         private long _nextTblId = 1;
 
+        /// <summary>Adds an area's error texts to the trading error table (code 0), skipping codes it has.</summary>
+        private void AddTradingErrors(IEnumerable<ErrorEntry> errors)
+        {
+            if (!Errors.TryGetValue("0", out var table))
+            {
+                Errors["0"] = table = new List<ErrorEntry>();
+            }
+            table.AddRange(errors.Where(e => table.All(t => t.ErrorCode != e.ErrorCode)));
+        }
+
         /// <summary>Reads data/transfers.json and adds its error texts to the trading error table.</summary>
         public void LoadTransfers()
         {
             lock (_lock)
             {
                 _transfers = Read<TransferData>("transfers");
-                if (!Errors.TryGetValue("0", out var table))
-                {
-                    Errors["0"] = table = new List<ErrorEntry>();
-                }
-                table.AddRange(_transfers.Errors.Where(e => table.All(t => t.ErrorCode != e.ErrorCode)));
+                AddTradingErrors(_transfers.Errors);
                 foreach (var template in _transfers.Clients.SelectMany(c => c.Templates))
                 {
                     template.TblId = _nextTblId++;
