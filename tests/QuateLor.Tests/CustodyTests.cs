@@ -57,7 +57,7 @@ namespace QuateLor.Tests
         }
 
         [Fact]
-        public void RightExerciseListsTheThreeKindsOfRightAndOpensACashDividend()
+        public void RightExerciseListsTheThreeKindsOfRightFiltersThemByStatusAndOpensACashDividend()
         {
             using var phone = new Phone();
             OpenRights(phone);
@@ -65,6 +65,10 @@ namespace QuateLor.Tests
             Expand(phone, "Quyền biểu quyết", "list #ListVote:\n  - SHN | Ngày chốt quyền :");
             Expand(phone, "Cổ tức tiền và cổ phiếu", "- VSM | (Chưa thực hiện) | Cổ tức bằng tiền | Chi tiết");
             phone.WaitFor("- SHN | (Chờ giao dịch) | Cổ tức bằng cổ phiếu");
+            phone.Type("PickerStatus", "Chưa thực hiện");
+            phone.Tap("BtnSearch");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("- SHN | (Chờ giao dịch)") && !phone.Screen.Contains("busy #Indicator"), 10000));
+            phone.WaitFor("- VSM | (Chưa thực hiện)", "- HPS | (Chưa thực hiện)");
             phone.Tap("Chi tiết in row VSM");
             phone.WaitFor("page RightsDetailsPage", "label: VSM.CT.01", "label: 12%", "label: Quyền được hưởng\nlabel: 1,200,000");
         }
