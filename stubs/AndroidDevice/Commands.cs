@@ -7,6 +7,8 @@
 //   pull                          pulls the list on screen down to refresh it (its RefreshView)
 //   back | menu | screen | wait <ms> | quit
 //   intent key=value ...          the app is brought back by a notification carrying these string extras
+//   broadcast <action> key=value ...   the app's receivers of the action get a broadcast with these string extras
+//   query <content uri>           another app queries a content provider; prints "ROW col=value | ..." per row
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -45,6 +47,12 @@ namespace AndroidDevice
                     break;
                 case "intent":
                     Deliver(rest);
+                    break;
+                case "broadcast":
+                    Broadcast(rest);
+                    break;
+                case "query":
+                    Query(rest);
                     break;
                 case "pull":
                     Pull();
@@ -213,7 +221,33 @@ namespace AndroidDevice
         /// <summary>A notification tapped while the app runs: it pauses, gets the new intent, and resumes.</summary>
         private void Deliver(string rest)
         {
-            var intent = new Intent(Intent.ActionMain);
+            var intent = Extras(new Intent(Intent.ActionMain), rest);
+            _activity.PerformPause();
+            _activity.Intent = intent;
+            _activity.PerformResume();
+        }
+
+        /// <summary>A broadcast sent inside the app (as a tapped notification's pending intent is).</summary>
+        private void Broadcast(string rest)
+        {
+            var space = rest.IndexOf(' ');
+            _activity.SendBroadcast(Extras(new Intent(space < 0 ? rest : rest.Substring(0, space)), space < 0 ? "" : rest.Substring(space + 1)));
+        }
+
+        private void Query(string uri)
+        {
+            var cursor = _activity.ContentResolver.Query(Android.Net.Uri.Parse(uri), null, null, null, null);
+            var columns = cursor.GetColumnNames();
+            while (cursor.MoveToNext())
+            {
+                Console.WriteLine("ROW " + string.Join(" | ", columns.Select((c, i) => c + "=" + cursor.GetString(i))));
+            }
+            cursor.Close();
+        }
+
+        /// <summary>Puts "key=value ..." into the intent as string extras; a value runs up to the next key.</summary>
+        private static Intent Extras(Intent intent, string rest)
+        {
             string key = null;
             var extras = new List<KeyValuePair<string, string>>();
             foreach (var word in rest.Split(' ', StringSplitOptions.RemoveEmptyEntries))
@@ -237,9 +271,7 @@ namespace AndroidDevice
             {
                 intent.PutExtra(extra.Key, extra.Value);
             }
-            _activity.PerformPause();
-            _activity.Intent = intent;
-            _activity.PerformResume();
+            return intent;
         }
 
         private void Focus(VisualElement element)

@@ -179,5 +179,29 @@ namespace QuateLor.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Runs a command and waits until the device prints, outside the screen, a line starting with the given
+        /// text (OPEN &lt;uri&gt;, ROW ...); returns that line.
+        /// </summary>
+        public string DoAndWaitForLine(string command, string start)
+        {
+            using var seen = new ManualResetEventSlim();
+            string found = null;
+            DataReceivedEventHandler handler = (s, e) =>
+            {
+                if (found == null && e.Data != null && e.Data.StartsWith(start))
+                {
+                    found = e.Data;
+                    seen.Set();
+                }
+            };
+            _process.OutputDataReceived += handler;
+            Do(command);
+            var printed = seen.Wait(30000);
+            _process.OutputDataReceived -= handler;
+            Assert.True(printed, "The device never printed " + start + ":\n" + Screen);
+            return found;
+        }
     }
 }

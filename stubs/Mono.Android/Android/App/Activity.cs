@@ -36,6 +36,11 @@ namespace Android.App
             IsFinishing = true;
         }
 
+        public void FinishAffinity()
+        {
+            Finish();
+        }
+
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -65,6 +70,7 @@ namespace Android.App
             if (Application.Context == null)
             {
                 Application.Context = new ContextImpl(new Configuration());
+                Application.Package = GetType().Assembly;
             }
             AttachBaseContext(new ContextImpl(new Configuration()));
             Intent = intent;

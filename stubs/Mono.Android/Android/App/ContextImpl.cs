@@ -1,6 +1,6 @@
 // Stand-in for Android's own context behind every activity and the application: the screen's resources, the system
 // services, and starting activities. Nothing else runs on this "phone", so a view intent prints "OPEN <uri>" (the
-// device shows it) and any other intent prints "START <action> <data>".
+// device shows it) and any other intent prints "START <action> <data>" ("START <class>" for one naming its activity).
 using System;
 using Android.Content;
 using Android.Content.Res;
@@ -29,6 +29,10 @@ namespace Android.App
             if (intent.Action == Intent.ActionView && intent.Data != null)
             {
                 Console.WriteLine("OPEN " + intent.Data);
+            }
+            else if (intent.Component != null)
+            {
+                Console.WriteLine("START " + intent.Component.FullName);
             }
             else
             {

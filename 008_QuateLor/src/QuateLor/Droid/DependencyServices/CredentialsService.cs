@@ -1,43 +1,45 @@
 using static QuateLor.Portable.Configurations.AppConstants;
+using QuateLor.Droid.Providers.Database;
 using QuateLor.Portable.DependencyServices;
-using Xamarin.Essentials;
 
 namespace QuateLor.Droid.DependencyServices
 {
     /// <summary>
-    /// Session and status data shared with the futures app. The session is a secret, so it is kept in secure
-    /// storage; the app's running status and the notification hand-off for the futures app are preferences.
+    /// Session and status data shared with the futures app: rows of the accounts table, which the account
+    /// providers answer to other apps.
     /// </summary>
     public class CredentialsService : ICredentialsService
     {
+        private readonly AccountDatabase _database = new AccountDatabase(Android.App.Application.Context);
+
         public void SaveDatacheckSession(string session)
         {
-            SecureStorage.SetAsync(AccountConstants.SynchronizeAccount, session);
+            _database.Save(AccountConstants.SynchronizeAccount, session);
         }
 
         public void DeleteDatacheckSession()
         {
-            SecureStorage.Remove(AccountConstants.SynchronizeAccount);
+            _database.Delete(AccountConstants.SynchronizeAccount);
         }
 
         public void SaveStatusApp(string status)
         {
-            Preferences.Set(AccountConstants.StatusApp, status);
+            _database.Save(AccountConstants.StatusApp, status);
         }
 
         public void UpDateStatusApp(string status)
         {
-            Preferences.Set(AccountConstants.StatusApp, status);
+            _database.Save(AccountConstants.StatusApp, status);
         }
 
         public void DeleteStatusApp()
         {
-            Preferences.Remove(AccountConstants.StatusApp);
+            _database.Delete(AccountConstants.StatusApp);
         }
 
         public void SaveNotiFu(string data)
         {
-            Preferences.Set(TradingConstants.TypeNotiFu, data);
+            _database.Save(TradingConstants.TypeNotiFu, data);
         }
     }
 }

@@ -13,3 +13,4 @@ using Xamarin.Forms;
 [assembly: Dependency(typeof(QuateLor.Droid.Core.OrientationHandler))]
 
 [assembly: Dependency(typeof(HandleFile))]
+[assembly: Dependency(typeof(CloseApplication))]

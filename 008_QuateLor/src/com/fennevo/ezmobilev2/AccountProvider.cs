@@ -4,10 +4,10 @@ using Android.Net;
 using com.fennevo.ezmobilev2;
 using QuateLor.Droid.Providers.Database;
 using Java.Lang;
-using Org.Json;
 
 namespace com.fennevo.ezmobilev2
 {
+    [ContentProvider(new[] { AUTHORITY }, Exported = true)]
     public class AccountProvider : ContentProvider
     {
         private static string BASE_PATH = "accounts";

@@ -3,10 +3,10 @@ using Android.Database;
 using Android.Net;
 using QuateLor.Droid.Providers.Database;
 using Java.Lang;
-using Org.Json;
 
 namespace com.fennevo.ezmobilev2.dev
 {
+    [ContentProvider(new[] { AUTHORITY }, Exported = true)]
     public class AccountDevProvider : ContentProvider
     {
         private static string BASE_PATH = "accounts";
