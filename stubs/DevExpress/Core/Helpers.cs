@@ -138,6 +138,15 @@ namespace DevExpress.XamarinForms.Core.Utils.Internal
     }
 }
 
+namespace DevExpress.XamarinForms.Core.Utils
+{
+    /// <summary>What the platform part tells the suite about the thread it is called on.</summary>
+    public interface IPlatformThreadUtilsService
+    {
+        bool IsMainThread { get; }
+    }
+}
+
 namespace DevExpress.XamarinForms.Core.Themes
 {
     /// <summary>The suite's theme switch: one theme, never refreshing.</summary>

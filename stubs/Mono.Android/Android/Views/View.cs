@@ -1,8 +1,20 @@
-// Stand-in for Android.Views.View (Mono.Android): here only the window's top view and its system bar flags.
+// Stand-in for Android.Views.View (Mono.Android): a thing on the screen (the window's top view
+// with its system bar flags; the views of bindings).
+using System;
+using Android.Runtime;
+
 namespace Android.Views
 {
     public class View : Java.Lang.Object
     {
+        public View()
+        {
+        }
+
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
         public StatusBarVisibility SystemUiVisibility { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using Android.Runtime;
-using Com.DevExpress.DevextremeBase;
 using Android.Content;
 using Android.Graphics;
 using Android.Views;

@@ -16,7 +16,7 @@ namespace Com.Devexpress.Mivafen.Appearance
 	/// com/devexpress/mivafen/appearance/GridCellContainerAppearance
 	/// </java-name>
 	[global::Android.Runtime.Register("com/devexpress/mivafen/appearance/GridCellContainerAppearance", DoNotGenerateAcw = true)]
-	public partial interface IGridCellContainerAppearance : global::Java.Interop.IJavaPeerable
+	public partial interface IGridCellContainerAppearance : global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Java.Interop.IJavaPeerable
 	{
 
 		/// <summary>

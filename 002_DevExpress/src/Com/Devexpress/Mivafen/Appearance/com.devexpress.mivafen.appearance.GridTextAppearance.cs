@@ -16,7 +16,7 @@ namespace Com.Devexpress.Mivafen.Appearance
 	/// com/devexpress/mivafen/appearance/GridTextAppearance
 	/// </java-name>
 	[global::Android.Runtime.Register("com/devexpress/mivafen/appearance/GridTextAppearance", DoNotGenerateAcw = true)]
-	public partial interface IGridTextAppearance : global::Java.Interop.IJavaPeerable
+	public partial interface IGridTextAppearance : global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Java.Interop.IJavaPeerable
 	{
 
 		/// <summary>

@@ -6,7 +6,7 @@ using DevExpress.XamarinAndroid.Grid;
 namespace Com.Devexpress.Mivafen.Models.Columns {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.devexpress.mivafen.models.columns']/class[@name='CheckBoxColumnModel']"
 	[global::Android.Runtime.Register ("com/devexpress/mivafen/models/columns/CheckBoxColumnModel", DoNotGenerateAcw=true)]
-	public partial class CheckBoxColumnModel : global::DevExpress.XamarinAndroid.Grid.GridColumnModel {
+	public partial class CheckBoxColumnModel : global::Com.Devexpress.Mivafen.Models.Columns.GridColumnModel {
 		/// <summary>
 		/// Hides the GridColumnModel class_ref so JNI resolves against CheckBoxColumnModel.
 		/// </summary>
