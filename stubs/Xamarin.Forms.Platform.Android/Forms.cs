@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Forms.Forms (Xamarin.Forms.Platform.Android): Init installs what Xamarin.Forms needs from the
 // platform, on the main thread: platform services (main-thread queue, timers, text measuring), the screen, system
-// styles, the store behind Application.Properties, logging to stderr, and alerts shown as dialogs.
+// styles, the store behind Application.Properties, the app's drawables, logging to stderr, and alerts shown as dialogs.
 using System;
 using Android.Content;
 using Android.OS;
@@ -30,6 +30,7 @@ namespace Xamarin.Forms
             DependencyService.Register<IDeserializer, Deserializer>();
             Log.Listeners.Add(new DelegateLogListener((category, message) => Console.Error.WriteLine("[" + category + "] " + message)));
             PopupManager.Subscribe();
+            ResourceManager.Init(activity.GetType().Assembly);
             IsInitialized = true;
         }
 

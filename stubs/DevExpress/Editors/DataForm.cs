@@ -103,6 +103,34 @@ namespace DevExpress.XamarinForms.DataForm
             return _view.Items.Select(i => i.FieldName).ToList();
         }
 
+        /// <summary>The form's groups in the order their first item comes; a group the view lists but no item names is left out.</summary>
+        public IList<DataFormGroup> GetGroups()
+        {
+            return _view.Items.Select(i => i.GetGroupName()).Distinct()
+                .Select(name => _view.Groups.FirstOrDefault(g => (g.GroupName ?? string.Empty) == name) ?? new DataFormGroup { GroupName = name }).ToList();
+        }
+
+        public int GetGroupIndex(string groupName)
+        {
+            return GetGroups().Select(g => g.GroupName ?? string.Empty).ToList().IndexOf(groupName ?? string.Empty);
+        }
+
+        public IList<DataFormItem> GetGroupItems(string groupName)
+        {
+            return _view.Items.Where(i => i.GetGroupName() == (groupName ?? string.Empty)).ToList();
+        }
+
+        public int GetGroupSize(string groupName)
+        {
+            return GetGroupItems(groupName).Count;
+        }
+
+        public DataFormItem GetItem(int groupIndex, int itemIndex)
+        {
+            var groups = GetGroups();
+            return groupIndex >= 0 && groupIndex < groups.Count ? GetGroupItems(groups[groupIndex].GroupName).ElementAtOrDefault(itemIndex) : null;
+        }
+
         public void ReOrderGroups()
         {
         }
@@ -295,7 +323,7 @@ namespace DevExpress.XamarinForms.DataForm.Internal
         public abstract object Accept(IDataFormItemVisitor visitor);
     }
 
-    public interface IDataFormTextItemSettings : IDataFormTextItemSettingsBase, IDataFormItemSettingsBase
+    public interface IDataFormTextItemSettings : IDataFormTextItemSettingsWithAffix, IDataFormTextItemSettingsBase, IDataFormItemSettingsBase
     {
     }
 

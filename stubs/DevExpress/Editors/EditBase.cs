@@ -36,6 +36,12 @@ namespace DevExpress.XamarinForms.Editors
 
         public bool IsEndIconVisible { get => (bool)GetValue(IsEndIconVisibleProperty); set => SetValue(IsEndIconVisibleProperty, value); }
 
+        public BoxMode BoxMode { get; set; } = BoxMode.Filled;
+
+        public string LabelText { get; set; }
+
+        public string PlaceholderText { get; set; }
+
         internal EditBaseStyle DefaultThemeStyle => _defaultThemeStyle ?? (_defaultThemeStyle = CreateDefaultThemeStyle());
 
         public bool HasStartIconClickedHandler => false;
@@ -149,6 +155,8 @@ namespace DevExpress.XamarinForms.Editors
         public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
 
         public string DisplayMember { get => (string)GetValue(DisplayMemberProperty); set => SetValue(DisplayMemberProperty, value); }
+
+        public DataTemplate ItemTemplate { get; set; }
 
         public bool IsDropDownOpen { get => (bool)GetValue(IsDropDownOpenProperty); set => SetValue(IsDropDownOpenProperty, value); }
 

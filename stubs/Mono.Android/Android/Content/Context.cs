@@ -12,6 +12,8 @@ namespace Android.Content
     {
         public const string NotificationService = "notification";
 
+        public const string InputMethodService = "input_method";
+
         public abstract Resources Resources { get; }
 
         public virtual ContentResolver ContentResolver => ContentResolver.Instance;

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Graphics types that bindings only pass on (Mono.Android): a rectangle, a font, a drawable.
+// Stand-in for the Android.Graphics types that bindings only pass on (Mono.Android): a rectangle, a font, a colour,
+// a drawable.
 using System;
 using Android.Runtime;
 
@@ -9,6 +10,10 @@ namespace Android.Graphics
     }
 
     public class Typeface : Java.Lang.Object
+    {
+    }
+
+    public struct Color
     {
     }
 }

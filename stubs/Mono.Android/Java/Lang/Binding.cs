@@ -1,4 +1,5 @@
-// Stand-in for the Java.Lang types that bindings only pass on (Mono.Android): enums, boxed booleans, runnables.
+// Stand-in for the Java.Lang types that bindings pass on (Mono.Android): enums, runnables, and the boxed booleans,
+// integers and longs that .NET values become when handed to Java as objects.
 using System;
 using Android.Runtime;
 
@@ -13,6 +14,52 @@ namespace Java.Lang
 
     public sealed class Boolean : Object
     {
+        private readonly bool _value;
+
+        public Boolean(bool value)
+        {
+            _value = value;
+        }
+
+        public override string ToString()
+        {
+            return _value ? "true" : "false";
+        }
+    }
+
+    public sealed class Integer : Object
+    {
+        private readonly int _value;
+
+        public Integer(int value)
+        {
+            _value = value;
+        }
+
+        public override string ToString()
+        {
+            return _value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    public sealed class Long : Object
+    {
+        private readonly long _value;
+
+        public Long(long value)
+        {
+            _value = value;
+        }
+
+        public long LongValue()
+        {
+            return _value;
+        }
+
+        public override string ToString()
+        {
+            return _value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 
     public interface IRunnable : IJavaObject

@@ -42,6 +42,26 @@ namespace Java.Lang
             return GetObject<T>(handle, transfer);
         }
 
+        public static implicit operator Object(bool value)
+        {
+            return new Boolean(value);
+        }
+
+        public static implicit operator Object(int value)
+        {
+            return new Integer(value);
+        }
+
+        public static implicit operator Object(long? value)
+        {
+            return value.HasValue ? new Long(value.Value) : null;
+        }
+
+        public static implicit operator Object(string value)
+        {
+            return value == null ? null : new String(value);
+        }
+
         public void Dispose()
         {
             Dispose(true);
