@@ -39,29 +39,18 @@ namespace QuateLor.Portable.Views.Info.Overview
             }
         }
 
+        /// <summary>A changed value of the index strip flashes its label.</summary>
         private void IndexValue_OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "Text")
                 BackgroundColorChangerHelper.ChangeBackGroundColorIndex(sender, "#4D4D4D", 1);
         }
 
-        private void Change_OnPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == "Text")
-                BackgroundColorChangerHelper.ChangeBackGroundColorIndex(sender, "#4D4D4D", 1);
-        }
+        private void Change_OnPropertyChanged(object sender, PropertyChangedEventArgs e) => IndexValue_OnPropertyChanged(sender, e);
 
-        private void ChangePercent_OnPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == "Text")
-                BackgroundColorChangerHelper.ChangeBackGroundColorIndex(sender, "#4D4D4D", 1);
-        }
+        private void ChangePercent_OnPropertyChanged(object sender, PropertyChangedEventArgs e) => IndexValue_OnPropertyChanged(sender, e);
 
-        private void TotalValue_OnPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == "Text")
-                BackgroundColorChangerHelper.ChangeBackGroundColorIndex(sender, "#4D4D4D", 1);
-        }
+        private void TotalValue_OnPropertyChanged(object sender, PropertyChangedEventArgs e) => IndexValue_OnPropertyChanged(sender, e);
 
         /// <summary>
         /// One index of the strip; the row is built by the view's LoadDataTemplate.
