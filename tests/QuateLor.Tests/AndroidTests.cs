@@ -25,7 +25,7 @@ namespace QuateLor.Tests
             LogIn(phone);
             var link = phone.Server + "/news/7";
             Assert.Equal("OPEN " + link, phone.DoAndWaitForLine("broadcast com.fennevo.OneSignal target=1 linkNoti=" + link, "OPEN"));
-            phone.Do("broadcast com.fennevo.OneSignal target=1 data={\"type\":\"1\"}");
+            phone.Do("broadcast com.fennevo.OneSignal target=1");
             phone.WaitFor("page NotiPage");
         }
 

@@ -54,6 +54,10 @@ namespace QuateLor.Droid.BroadcastReceiver
                     // the try block.
                     ozResut.notification.payload.additionalData = JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, object>>(data);
                 }
+                else
+                {
+                    ozResut.notification.payload.additionalData = new System.Collections.Generic.Dictionary<string, object>();
+                }
 
                 // Start MainActivity
                 try
