@@ -22,7 +22,9 @@ namespace QuateLor.Portable.Configurations
             return server.TrimEnd('/') + uri.PathAndQuery;
         }
 
-        public static CultureInfo EnglishCultureInfo { get; } = new CultureInfo("en-US");
+        // "N" with this culture must give two decimals, as on the phone, for the callers' Replace(".00", "");
+        // some ICU builds give en-US three.
+        public static CultureInfo EnglishCultureInfo { get; } = new CultureInfo("en-US") { NumberFormat = { NumberDecimalDigits = 2 } };
 
         public static Language LanguageVI { get; } = new Language(1, "vi-VN", "Tiếng Việt");
         public static Language LanguageEN { get; } = new Language(2, "en-US", "English");
