@@ -140,9 +140,12 @@ namespace QuateLor.Portable.ViewModels.Info.Manage
                 _isFromWatchlist = true;
                 MessagingCenter.Send<App>(Xamarin.Forms.Application.Current as App, AppConstants.ParameterConstants.ManageStockFromWatchlist);
             }
-            // Loads the templates while navigating to the page, before OnNavigatedTo adds any code
-            // passed back from search.
-            await GetTemplateInfo();
+            // Loads the templates on the first arrival only: coming back from search keeps the codes
+            // being edited, and OnNavigatedTo adds the one passed back.
+            if (TemplateSelected == null)
+            {
+                await GetTemplateInfo();
+            }
         }
         public override async void OnNavigatedTo(INavigationParameters parameters)
         {
