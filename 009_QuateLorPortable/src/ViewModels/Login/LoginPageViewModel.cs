@@ -206,7 +206,7 @@ namespace QuateLor.Portable.ViewModels.Login
                 await _databaseService.UpdateErrorCode();
                 await _databaseService.CachingStockBalance();
                 await _notificationService.UpdateDeviceID(App.DeviceIdPlayer);
-                CountNotificationHelper.GetInstance().IsFirstLoginApp = true;
+                CountNotificationHelper.GetInstance().IsFirstLoginApp = false;
                 await NavigationService.NavigateAsync("/MainPage/NavigationPage/MainContentPage");
             }
             catch (Exception ex)
