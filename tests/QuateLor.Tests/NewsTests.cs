@@ -1,0 +1,132 @@
+using System.IO;
+using Xunit;
+
+namespace QuateLor.Tests
+{
+    /// <summary>
+    /// The news issue's jobs, tried as a user would: news (job 16), the events calendar (17), the
+    /// analysis reports (18), notifications and a push opening them (19), notification settings (20).
+    /// </summary>
+    public class NewsTests
+    {
+        /// <summary>Logs the cash client in and closes the guide a fresh install shows over the overview.</summary>
+        private static void LogIn(Phone phone)
+        {
+            phone.LogIn("068C100001", "An@123456");
+            phone.WaitFor("page GuidePoup");
+            phone.Tap("Đóng");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
+        }
+
+        private static void Open(Phone phone, string item)
+        {
+            phone.Do("menu");
+            phone.WaitFor("--- menu ---", "- Cài đặt");
+            phone.Tap(item);
+        }
+
+        /// <summary>Waits for a file the app downloaded and returns its text.</summary>
+        private static string Downloaded(Phone phone, string name)
+        {
+            var path = Path.Combine(phone.DataFolder, "QuateLor", "Download", name);
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(path) && new FileInfo(path).Length > 0, 10000));
+            return File.ReadAllText(path);
+        }
+
+        [Fact]
+        public void NewsCategoriesOpenAnArticleAndDownloadADocument()
+        {
+            using var phone = new Phone();
+            LogIn(phone);
+            Open(phone, "Tin tức");
+            phone.WaitFor("page NewsPage", "Thông báo lịch nghỉ giao dịch dịp lễ", "FENNEVO: Bản tin vĩ mô tháng");
+            phone.Tap("TabMarketNews");
+            phone.WaitFor("VN-Index vượt mốc 1.250 điểm, thanh khoản cải thiện", "UBCKNN ban hành quy định mới");
+            phone.Tap("VN-Index vượt mốc 1.250 điểm, thanh khoản cải thiện");
+            phone.WaitFor("page DetailNewsPage", "/news/articles/5007", "Dòng tiền");
+            phone.Do("back");
+            phone.Tap("TabCompany");
+            phone.WaitFor("VSM | VSM: Nghị quyết HĐQT", "HPS | HPS: Báo cáo tài chính quý 1 hợp nhất");
+            phone.Tap("VSM: Nghị quyết HĐQT về việc chi trả cổ tức đợt 2 bằng tiền");
+            Assert.StartsWith("%PDF", Downloaded(phone, "VSM_NQ_HDQT.pdf"));
+        }
+
+        [Fact]
+        public void EventsAreFilteredByACode()
+        {
+            using var phone = new Phone();
+            LogIn(phone);
+            Open(phone, "Lịch sự kiện");
+            phone.WaitFor("page EventsPage", "VSM | VSM: Ngày đăng ký cuối cùng nhận cổ tức bằng tiền");
+            phone.Type("searchBar", "HPS");
+            phone.WaitFor("list #ltvCorporateActions: (empty)");
+            phone.Tap("Custody");
+            phone.WaitFor("HPS | HPS: Thông báo lưu ký bổ sung cổ phiếu");
+            phone.Tap("HPS: Thông báo lưu ký bổ sung cổ phiếu");
+            phone.WaitFor("page DetailNewsPage", "/news/articles/5016");
+        }
+
+        [Fact]
+        public void AnalysisReportsListEachCategoryAndDownloadAReport()
+        {
+            using var phone = new Phone();
+            LogIn(phone);
+            Open(phone, "Nhận định");
+            phone.WaitFor("page AdviserReportPage", "Báo cáo phân tích FTC: Khuyến nghị MUA");
+            phone.Tap("Business");
+            phone.WaitFor("VSM | VSM: Cập nhật kết quả kinh doanh", "HPS | HPS: Báo cáo lần đầu");
+            phone.Type("searchBusiness", "HPS");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("VSM: Cập nhật"), 10000));
+            phone.Tap("HPS: Báo cáo lần đầu");
+            Assert.StartsWith("%PDF", Downloaded(phone, "HPS_Initiation.pdf"));
+        }
+
+        [Fact]
+        public void NotificationsClearTheUnreadBadgeAndOpenTheirTarget()
+        {
+            using var phone = new Phone();
+            LogIn(phone);
+            phone.Do("menu");
+            phone.WaitFor("--- menu ---", "- Thông báo | 2");
+            phone.Tap("Thông báo");
+            phone.WaitFor("page NotiPage", "Lệnh khớp |", "Thông báo quyền |", "Bảo trì hệ thống |");
+            phone.Do("menu");
+            phone.WaitFor("--- menu ---", "- Thông báo\n");
+            phone.Do("menu");
+            phone.Tap("Thông báo quyền");
+            phone.WaitFor("page ReportAssetPage", "Báo cáo tài sản");
+        }
+
+        [Fact]
+        public void APushOpensNotiPageOrTheInvestmentReportItNames()
+        {
+            using var phone = new Phone();
+            LogIn(phone);
+            phone.Do("intent target=TRADE data={\"type\":\"1\"}");
+            phone.WaitFor("page NotiPage", "Lệnh khớp |");
+            phone.Do("back");
+            phone.WaitFor("page OverviewPage");
+            phone.Do("intent target=TRADE data={\"type\":\"9400\",\"url\":\"" + phone.Server + "/investmentadvisoryreport/?id=7\"}");
+            phone.WaitFor("page InvestmentReportPage", "path: /investmentadvisoryreport/?id=7&device=mobile");
+        }
+
+        [Fact]
+        public void NotificationSoundStaysOffAfterARestart()
+        {
+            using var phone = new Phone();
+            LogIn(phone);
+            Open(phone, "Cài đặt");
+            phone.Tap("Cài đặt thông báo");
+            phone.WaitFor("page SettingNotiPage", "#SwitchSoundNoti: ON");
+            phone.Tap("SwitchSoundNoti");
+            phone.WaitFor("#SwitchSoundNoti: OFF");
+            using var again = new Phone(phone);
+            phone.Quit();
+            again.LogIn("068C100001", "An@123456");
+            again.WaitFor("Thị trường", "Tài sản");
+            Open(again, "Cài đặt");
+            again.Tap("Cài đặt thông báo");
+            again.WaitFor("page SettingNotiPage", "#SwitchSoundNoti: OFF", "#SwitchPushNoti: ON");
+        }
+    }
+}
