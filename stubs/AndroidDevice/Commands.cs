@@ -5,6 +5,7 @@
 //   type <name or placeholder> <text>   sets an entry's text ("quote" a placeholder with spaces if needed)
 //   enter <name or placeholder>   the keyboard's done key (Completed)
 //   pull                          pulls the list on screen down to refresh it (its RefreshView)
+//   scroll                        scrolls the list on screen to its end (a CollectionView asks for more items)
 //   back | menu | screen | wait <ms> | quit
 //   intent key=value ...          the app is brought back by a notification carrying these string extras
 using System;
@@ -48,6 +49,9 @@ namespace AndroidDevice
                     break;
                 case "pull":
                     Pull();
+                    break;
+                case "scroll":
+                    Scroll();
                     break;
                 case "screen":
                     break;
@@ -283,6 +287,15 @@ namespace AndroidDevice
             var refresh = pages.SelectMany(p => Descendants(p)).OfType<RefreshView>().FirstOrDefault(r => r.IsVisible && r.IsEnabled)
                 ?? throw new DeviceException("nothing on screen refreshes by a pull");
             refresh.IsRefreshing = true;
+        }
+
+        private void Scroll()
+        {
+            var pages = new List<Page>();
+            Visible(TopPage(), pages);
+            var list = pages.SelectMany(p => Descendants(p)).OfType<ItemsView>().FirstOrDefault(v => v.IsVisible && v.RemainingItemsThreshold >= 0)
+                ?? throw new DeviceException("nothing on screen asks for more items at its end");
+            list.SendRemainingItemsThresholdReached();
         }
 
         private static IEnumerable<Element> Descendants(Element element)

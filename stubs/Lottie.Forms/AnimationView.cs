@@ -1,5 +1,5 @@
-// Stand-in for Lottie.Forms.AnimationView (not served): a placeholder that plays nothing; tapping it raises
-// Clicked and runs Command.
+// Stand-in for Lottie.Forms.AnimationView (not served): a placeholder that plays nothing and shows its animation
+// file's name as an image; tapping it raises Clicked and runs Command.
 using System;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -19,6 +19,9 @@ namespace Lottie.Forms
 
     public class AnimationView : ContentView
     {
+        private readonly Image _frame = new Image();
+        private string _animation;
+
         public static readonly BindableProperty CommandProperty =
             BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(AnimationView));
 
@@ -27,6 +30,7 @@ namespace Lottie.Forms
             var tap = new TapGestureRecognizer();
             tap.Tapped += (s, e) => SendClicked();
             GestureRecognizers.Add(tap);
+            Content = _frame;
         }
 
         public event EventHandler Clicked;
@@ -37,7 +41,15 @@ namespace Lottie.Forms
             set => SetValue(CommandProperty, value);
         }
 
-        public string Animation { get; set; }
+        public string Animation
+        {
+            get => _animation;
+            set
+            {
+                _animation = value;
+                _frame.Source = value;
+            }
+        }
 
         public AnimationSource AnimationSource { get; set; }
 

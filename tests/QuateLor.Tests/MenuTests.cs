@@ -39,7 +39,7 @@ namespace QuateLor.Tests
             using var phone = new Phone();
             LogIn(phone, "068C100001", "An@123456");
             phone.Do("menu");
-            var menu = phone.WaitFor("--- menu ---", "- Thông báo", "- Báo cáo đầu tư", "- Cài đặt");
+            var menu = phone.WaitFor("--- menu ---", "- Thông báo | 2", "- Báo cáo đầu tư", "- Cài đặt");
             Assert.DoesNotContain("Ký quỹ/Cầm cố", menu);
             Assert.DoesNotContain("Giao dịch phái sinh", menu);
             phone.Tap("MenuEditIcon");

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net.Http;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -82,17 +83,30 @@ namespace QuateLor.Tests
         }
 
         [Fact]
-        public void NotificationsClearTheUnreadBadgeAndOpenTheirTarget()
+        public void NotificationsPageClearTheUnreadBadgeAndOpenTheirTarget()
         {
             using var phone = new Phone();
+            using (var client = new HttpClient())
+            {
+                for (var i = 1; i <= 20; i++)
+                {
+                    client.PostAsync(phone.Server + "/_admin/notification?client=068C100001&type=3&title=Tin%20" + i + "&content=Tin", null).Result.EnsureSuccessStatusCode();
+                }
+            }
             LogIn(phone);
-            phone.Do("menu");
-            phone.WaitFor("--- menu ---", "- Thông báo | 2");
-            phone.Tap("Thông báo");
-            phone.WaitFor("page NotiPage", "Lệnh khớp |", "Thông báo quyền |", "Bảo trì hệ thống |");
-            phone.Do("menu");
-            phone.WaitFor("--- menu ---", "- Thông báo\n");
-            phone.Do("menu");
+            phone.WaitFor("label: 9+");
+            phone.Tap("notification-bell-icon.json");
+            phone.WaitFor("page NotiPage", "- Tin 20 |", "- Tin 1 |");
+            Assert.DoesNotContain("Bảo trì hệ thống", phone.Screen);
+            phone.Do("scroll");
+            phone.WaitFor("Lệnh khớp |", "Thông báo quyền |", "Bảo trì hệ thống |");
+            phone.Do("back");
+            phone.WaitFor("page OverviewPage");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("label: 9+"), 10000));
+            Open(phone, "Thông báo");
+            phone.WaitFor("page NotiPage", "- Tin 1 |");
+            phone.Do("scroll");
+            phone.WaitFor("Thông báo quyền |");
             phone.Tap("Thông báo quyền");
             phone.WaitFor("page ReportAssetPage", "Báo cáo tài sản");
         }
