@@ -110,7 +110,7 @@ namespace QuateLor.Tests
         }
 
         [Fact]
-        public void TutorialShowsEachGuideAndMarksItSeen()
+        public void TutorialShowsEachGuideAndMarksItSeenAndTheFirstRunGuideShowsOnce()
         {
             using var phone = new Phone();
             LogIn(phone, "068C100001", "An@123456");
@@ -122,6 +122,12 @@ namespace QuateLor.Tests
             phone.WaitFor("guide_ezstoploss_2.png", "ArrowLeft");
             phone.Tap("Đóng");
             phone.WaitFor("- Hướng dẫn đặt lệnh EzStoploss\n", "- Hướng dẫn sử dụng ứng dụng | Mới");
+            using var again = new Phone(phone);
+            phone.Quit();
+            again.LogIn("068C100001", "An@123456");
+            again.WaitFor("page OverviewPage");
+            System.Threading.Thread.Sleep(4000);
+            Assert.DoesNotContain("page GuidePoup", again.Screen);
         }
     }
 }
