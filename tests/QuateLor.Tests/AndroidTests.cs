@@ -11,18 +11,12 @@ namespace QuateLor.Tests
     /// </summary>
     public class AndroidTests
     {
-        private static void LogIn(Phone phone)
-        {
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-        }
 
         [Fact]
         public void OneSignalBroadcastOpensItsLinkOrTheNotificationsPage()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             var link = phone.Server + "/news/7";
             Assert.Equal("OPEN " + link, phone.DoAndWaitForLine("broadcast com.fennevo.OneSignal target=1 linkNoti=" + link, "OPEN"));
             phone.Do("broadcast com.fennevo.OneSignal target=1");
@@ -33,7 +27,7 @@ namespace QuateLor.Tests
         public void AccountProviderAnswersTheSavedSession()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             var row = phone.DoAndWaitForLine("query content://com.fennevo.ezmobilev2.AccountProvider/accounts/SynchronizeAccount", "ROW");
             var session = row.Substring("ROW valuedb=".Length);
             using var client = new HttpClient();

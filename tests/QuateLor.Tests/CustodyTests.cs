@@ -20,10 +20,7 @@ namespace QuateLor.Tests
         /// <summary>Logs the cash client in, closes the first-run guide and opens right exercise from the menu.</summary>
         private static void OpenRights(Phone phone)
         {
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
+            phone.LogInPastTheGuide();
             phone.Do("menu");
             phone.WaitFor("--- menu ---", "- Thực hiện quyền");
             phone.Tap("Thực hiện quyền");

@@ -11,20 +11,12 @@ namespace QuateLor.Tests
     /// </summary>
     public class MarketTests
     {
-        /// <summary>Logs the cash client in and closes the guide a fresh install shows over the overview.</summary>
-        private static void LogIn(Phone phone)
-        {
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
-        }
 
         [Fact]
         public void OverviewListsTheDefaultWatchlistTakesPushedPricesAndDeletesACode()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.WaitFor("- VNI |", "- VSM | D | 69.10 | 0.60 |", "- VCK | 32.10 | 0.00 |", "- BSA | 90.00 |");
             using (var client = new HttpClient())
             {
@@ -41,7 +33,7 @@ namespace QuateLor.Tests
         public void FullBoardShowsTheWatchlistAsGridRowsAndGoesBack()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.Tap("icon_arrow_right_black");
             phone.WaitFor("page WatchlistPage3", "Danh mục 1", "- VSM | D | 68.50 | 73.20 63.80 |", "- BSA | 88.00 | 101.20 74.80 |");
             phone.Tap("icon_back_android");
@@ -52,7 +44,7 @@ namespace QuateLor.Tests
         public void CategoryIsCreatedMadeTheDefaultAndDeleted()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.Tap("icon_category");
             phone.WaitFor("page CategoryPopup", "- Ngân hàng |");
             phone.Tap("Tạo danh mục");
@@ -74,7 +66,7 @@ namespace QuateLor.Tests
         public void ManagePageAddsAndRemovesCodesShownAfterARefresh()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.Tap("ManageIcon");
             phone.WaitFor("page ManageStockCodePage", "- BSA |");
             phone.Tap("AddIcon");
@@ -95,7 +87,7 @@ namespace QuateLor.Tests
         public void SearchFiltersByCodeAndAddsThePickToTheWatchlist()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.Tap("icon_add_black");
             phone.WaitFor("page StockSearchPage", "- ACX (UPCOM):");
             phone.Type("searchBar", "ZZZ");
@@ -111,7 +103,7 @@ namespace QuateLor.Tests
         public void WatchlistRefusesADuplicateCodeAndANamelessCategory()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.Tap("icon_add_black");
             phone.WaitFor("page StockSearchPage");
             phone.Type("searchBar", "VSM");

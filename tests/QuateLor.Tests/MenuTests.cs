@@ -15,14 +15,6 @@ namespace QuateLor.Tests
             client.PostAsync(phone.Server + path, null).Result.EnsureSuccessStatusCode();
         }
 
-        /// <summary>Logs in and closes the guide a fresh install shows over the overview.</summary>
-        private static void LogIn(Phone phone, string client, string password)
-        {
-            phone.LogIn(client, password);
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
-        }
 
         /// <summary>Opens the side menu once its items are built and taps one.</summary>
         private static string Open(Phone phone, string item)
@@ -37,7 +29,7 @@ namespace QuateLor.Tests
         public void MenuFollowsTheClientsProductsStarsFavouritesAndShowsTheContactPopup()
         {
             using var phone = new Phone();
-            LogIn(phone, "068C100001", "An@123456");
+            phone.LogInPastTheGuide();
             phone.Do("menu");
             var menu = phone.WaitFor("--- menu ---", "- Thông báo | 2", "- Báo cáo đầu tư", "- Cài đặt");
             Assert.DoesNotContain("Ký quỹ/Cầm cố", menu);
@@ -62,7 +54,7 @@ namespace QuateLor.Tests
         public void SettingsOfferTheUpdateSwitchToEnglishAndClearTheCache()
         {
             using var phone = new Phone();
-            LogIn(phone, "068C100001", "An@123456");
+            phone.LogInPastTheGuide();
             Admin(phone, "/_admin/version?product=MA_A2&version=9.0.0");
             Open(phone, "Cài đặt");
             phone.WaitFor("page SettingPage: Cài đặt", "Cập nhật ngay");
@@ -86,7 +78,7 @@ namespace QuateLor.Tests
         public void AccountPagesLoadWithTheSessionCookieUntilTheSessionEnds()
         {
             using var phone = new Phone();
-            LogIn(phone, "068C100001", "An@123456");
+            phone.LogInPastTheGuide();
             Open(phone, "Nguyễn Văn An");
             phone.WaitFor("page AccountInfoPage", "path: /home", "cookie aspfpt_language: VN", "session: 068C100001 Nguyễn Văn An");
             Open(phone, "Mật khẩu");
@@ -102,7 +94,7 @@ namespace QuateLor.Tests
         public void AdvisedClientOpensMyAdvisorAndRatesTheBroker()
         {
             using var phone = new Phone();
-            LogIn(phone, "068C100002", "Binh@2024");
+            phone.LogInPastTheGuide("068C100002", "Binh@2024");
             Assert.DoesNotContain("Báo cáo đầu tư", Open(phone, "Chuyên viên tư vấn của tôi"));
             phone.WaitFor("page MyAdvisorPage", "advisor: Trần Thị Mai");
             Open(phone, "Đánh giá chuyên viên");
@@ -113,7 +105,7 @@ namespace QuateLor.Tests
         public void TutorialShowsEachGuideAndMarksItSeenAndTheFirstRunGuideShowsOnce()
         {
             using var phone = new Phone();
-            LogIn(phone, "068C100001", "An@123456");
+            phone.LogInPastTheGuide();
             Open(phone, "Hướng dẫn sử dụng ứng dụng");
             phone.WaitFor("page TutorialPage", "- Hướng dẫn đặt lệnh EzStoploss | Mới");
             phone.Tap("Hướng dẫn đặt lệnh EzStoploss");

@@ -10,14 +10,6 @@ namespace QuateLor.Tests
     /// </summary>
     public class NewsTests
     {
-        /// <summary>Logs the cash client in and closes the guide a fresh install shows over the overview.</summary>
-        private static void LogIn(Phone phone)
-        {
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
-        }
 
         private static void Open(Phone phone, string item)
         {
@@ -38,7 +30,7 @@ namespace QuateLor.Tests
         public void NewsCategoriesOpenAnArticleAndDownloadADocument()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             Open(phone, "Tin tức");
             phone.WaitFor("page NewsPage", "Thông báo lịch nghỉ giao dịch dịp lễ", "FENNEVO: Bản tin vĩ mô tháng");
             phone.Tap("TabMarketNews");
@@ -56,7 +48,7 @@ namespace QuateLor.Tests
         public void EventsAreFilteredByACode()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             Open(phone, "Lịch sự kiện");
             phone.WaitFor("page EventsPage", "VSM | VSM: Ngày đăng ký cuối cùng nhận cổ tức bằng tiền");
             phone.Type("searchBar", "HPS");
@@ -71,7 +63,7 @@ namespace QuateLor.Tests
         public void AnalysisReportsListEachCategoryAndDownloadAReport()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             Open(phone, "Nhận định");
             phone.WaitFor("page AdviserReportPage", "Báo cáo phân tích FTC: Khuyến nghị MUA");
             phone.Tap("Business");
@@ -93,7 +85,7 @@ namespace QuateLor.Tests
                     client.PostAsync(phone.Server + "/_admin/notification?client=068C100001&type=3&title=Tin%20" + i + "&content=Tin", null).Result.EnsureSuccessStatusCode();
                 }
             }
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.WaitFor("label: 9+");
             phone.Tap("notification-bell-icon.json");
             phone.WaitFor("page NotiPage", "- Tin 20 |", "- Tin 1 |");
@@ -115,7 +107,7 @@ namespace QuateLor.Tests
         public void APushOpensNotiPageOrTheInvestmentReportItNames()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.Do("intent target=TRADE data={\"type\":\"1\"}");
             phone.WaitFor("page NotiPage", "Lệnh khớp |");
             phone.Do("back");
@@ -128,7 +120,7 @@ namespace QuateLor.Tests
         public void NotificationSoundStaysOffAfterARestart()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             Open(phone, "Cài đặt");
             phone.Tap("Cài đặt thông báo");
             phone.WaitFor("page SettingNotiPage", "#SwitchSoundNoti: ON");

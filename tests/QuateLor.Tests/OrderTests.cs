@@ -9,13 +9,6 @@ namespace QuateLor.Tests
     /// </summary>
     public class OrderTests
     {
-        private static void LogIn(Phone phone)
-        {
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
-        }
 
         /// <summary>Fills the order tab with 100 VCK at the price and the trading password, and sends it.</summary>
         private static void Send(Phone phone, string price, string quantity = "100", string password = "112233")
@@ -53,7 +46,7 @@ namespace QuateLor.Tests
         public void BuyWithTheTradingPasswordWaitsInTheModifyTab()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             PlaceBuy(phone, "32.1");
             phone.Tap("Sửa/Hủy lệnh");
             phone.WaitFor("page ModifyOrderPage", "- VCK | 100 | 32.10 | 100 | Chờ khớp");
@@ -63,7 +56,7 @@ namespace QuateLor.Tests
         public void OrderRefusesEmptyQuantityWrongPasswordAndAnOutOfBandPrice()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             Send(phone, "32.1", "");
             phone.WaitFor("--- alert ---", "Vui lòng nhập khối lượng");
             phone.Tap("Đóng");
@@ -85,7 +78,7 @@ namespace QuateLor.Tests
         public void WaitingOrderIsModifiedThenCancelled()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             PlaceBuy(phone, "32.1");
             phone.Tap("Sửa/Hủy lệnh");
             phone.WaitFor("- VCK | 100 | 32.10 | 100 | Chờ khớp");
@@ -113,7 +106,7 @@ namespace QuateLor.Tests
         public void TodaysOrdersAndTradingResultShowAMatchedBuy()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             PlaceBuy(phone, "32.15");
             OpenOrderMenu(phone, "Lệnh trong ngày");
             phone.WaitFor("page TodayOrdersPage", "- VCK | 100 | 32.15 | 0 |");
@@ -125,7 +118,7 @@ namespace QuateLor.Tests
         public void HistoryOverAPickedRangeShowsTheOrderAndItsMatch()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             PlaceBuy(phone, "32.15");
             OpenOrderMenu(phone, "Lịch sử lệnh");
             phone.WaitFor("page OrderHistoryPage", "| VCK | 100 | 32.15 |");
@@ -142,7 +135,7 @@ namespace QuateLor.Tests
         public void HistoryRefusesARangeOverNinetyDays()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             OpenOrderMenu(phone, "Lịch sử lệnh");
             phone.Tap("FromDateLabel");
             phone.WaitFor("page CalendarPage");

@@ -120,6 +120,15 @@ namespace QuateLor.Tests
             Tap("Đăng nhập");
         }
 
+        /// <summary>Logs in and closes the guide that a fresh install shows over the overview.</summary>
+        public void LogInPastTheGuide(string client = "068C100001", string password = "An@123456")
+        {
+            LogIn(client, password);
+            WaitFor("page GuidePoup");
+            Tap("Đóng");
+            Assert.True(SpinWait.SpinUntil(() => !Screen.Contains("page GuidePoup"), 10000));
+        }
+
         private void Read(string line)
         {
             if (line == null)

@@ -31,14 +31,6 @@ namespace QuateLor.Tests
             Assert.Equal(0, JsonDocument.Parse(order).RootElement.GetProperty("Data").GetProperty("ErrorCode").GetInt32());
         }
 
-        /// <summary>Logs the cash client in and closes the guide a fresh install shows over the overview.</summary>
-        private static void LogIn(Phone phone)
-        {
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(SpinWait(() => !phone.Screen.Contains("page GuidePoup")));
-        }
 
         private static void OpenReport(Phone phone, string item)
         {
@@ -56,7 +48,7 @@ namespace QuateLor.Tests
         public void AssetTabShowsANewHoldingAndTheLowerCash()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             phone.Tap("Tài sản");
             phone.WaitFor("- VSM | 1,000 |", "266,200,000");
             Buy(phone, "VCK");
@@ -72,7 +64,7 @@ namespace QuateLor.Tests
         public void StockStatementListsThePurchaseOpensItsDetailAndExports()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             Buy(phone, "VCK");
             OpenReport(phone, "Sao kê chứng khoán");
             phone.WaitFor("page StockStatementPage", "Mua 100 VCK");
@@ -91,7 +83,7 @@ namespace QuateLor.Tests
         public void WarrantCustodyTariffAndAdvanceReportsOpen()
         {
             using var phone = new Phone();
-            LogIn(phone);
+            phone.LogInPastTheGuide();
             OpenReport(phone, "Báo cáo chứng quyền");
             phone.WaitFor("page CoveredWarrantReportPage", "CVSM2401 |");
             phone.Tap("Hết hiệu lực");

@@ -86,8 +86,7 @@ namespace QuateLor.Tests
         public void LogOutFromTheMenuReturnsToLogIn()
         {
             using var phone = new Phone();
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor(MainTabs);
+            phone.LogInPastTheGuide();
             phone.Do("menu");
             phone.Tap("LogoutIcon");
             phone.WaitFor("Bạn có muốn đăng xuất?");

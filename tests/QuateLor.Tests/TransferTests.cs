@@ -15,10 +15,7 @@ namespace QuateLor.Tests
         /// <summary>Logs in, closes the guide a fresh install shows and opens the money transfer tab.</summary>
         private static void OpenTransfers(Phone phone, string client, string password)
         {
-            phone.LogIn(client, password);
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
+            phone.LogInPastTheGuide(client, password);
             phone.Tap("Chuyển tiền");
             phone.WaitFor("page TransfersPage", "cashAvailable: ");
         }
