@@ -69,6 +69,8 @@ namespace Gateway
             AccountEndpoints.Map(sg, store, gate);
             WatchlistEndpoints.Map(sg, store, gate);
             TradeEndpoints.Map(sg, store, gate);
+            ConditionalEndpoints.Map(sg, store, gate);
+            OddLotEndpoints.Map(sg, store, gate);
             ReportEndpoints.Map(sg, store, gate);
             TransferEndpoints.Map(sg, store, gate);
             CustodyEndpoints.Map(app, sg, store, gate);
