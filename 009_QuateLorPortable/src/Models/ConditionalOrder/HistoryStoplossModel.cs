@@ -27,6 +27,8 @@ namespace QuateLor.Portable.Models.ConditionalOrder
         public string OrderTime { get; set; }
         public string SENDORDERTIME { get; set; }
         public string ACONTRACTNO { get; set; }
+        /// <summary>1 when the order fires as the price rises to ActivePrice, 0 as it falls to it.</summary>
+        public int Greater { get; set; }
 
         public bool IsBuy => OrderType == "B";
 
@@ -41,10 +43,9 @@ namespace QuateLor.Portable.Models.ConditionalOrder
         public string PriceConvert => Price == 0 ? "MP" : Price.ToString(CultureInfo.InvariantCulture);
 
         /// <summary>
-        /// The trigger condition on the market price: a sell fires at or below ActivePrice, a buy
-        /// at or above it.
+        /// The trigger condition on the market price: at or above ActivePrice (Greater 1), at or below it (0).
         /// </summary>
-        public string ConditionConvert => IsBuy ? "≥" : "≤";
+        public string ConditionConvert => Greater == 1 ? "≥" : "≤";
 
         /// <summary>
         /// The status in the app's current language.

@@ -83,16 +83,5 @@ namespace QuateLor.Portable.Views.ConditionalOrder
                 return layout;
             });
         }
-
-        /// <summary>
-        /// Looks in this view's own resources first, then falls back to the application's; the
-        /// fallback indexer throws if the key exists in neither.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
-        }
     }
 }

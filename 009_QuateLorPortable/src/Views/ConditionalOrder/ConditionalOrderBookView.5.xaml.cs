@@ -43,19 +43,5 @@ namespace QuateLor.Portable.Views.ConditionalOrder
 			layout.Children.Add(label);
 			return layout;
 		}
-
-		/// <summary>
-		/// Looks in the view's own resources first, then the application's, so a local key
-		/// overrides an app-wide one. Returns null when neither has the key, and the callers' casts
-		/// then fail: string stays null, but the double cast throws.
-		/// </summary>
-		private object FindStaticResource(string key)
-		{
-			if (Resources != null && Resources.TryGetValue(key, out var value))
-				return value;
-			if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-				return value;
-			return null;
-		}
 	}
 }

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.ConditionalOrder
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConditionalOrderBookView : ContentView
     {
         private DataTemplate CreateStatusCellTemplate()

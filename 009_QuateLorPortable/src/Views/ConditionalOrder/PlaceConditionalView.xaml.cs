@@ -13,6 +13,12 @@ namespace QuateLor.Portable.Views.ConditionalOrder
 {
     public partial class PlaceConditionalView : ContentView
     {
+        public PlaceConditionalView()
+        {
+            InitializeComponent();
+            Notice.Content = (View)CreateNoticeTemplate().CreateContent();
+        }
+
         /// <summary>
         /// The factory runs each time the template is instantiated, so both captions are translated
         /// anew for every label built from it.

@@ -8,14 +8,8 @@ using FFImageLoading.Svg.Forms;
 
 namespace QuateLor.Portable.Views.OddLot
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)] 
 	public partial class OddLotSaleHistoryPage : ContentPage
 	{
-		public OddLotSaleHistoryPage()
-		{
-			InitializeComponent();
-		}
-
 		private DataTemplate CreateDeleteTemplate()
 		{
 			return new DataTemplate(() =>

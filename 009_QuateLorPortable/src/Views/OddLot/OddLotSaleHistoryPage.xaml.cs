@@ -1,4 +1,5 @@
 using System;
+using QuateLor.Portable.Converters;
 using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.ViewModels.OddLot;
@@ -14,9 +15,13 @@ namespace QuateLor.Portable.Views.OddLot
         private bool checkViewTop = true;
         private double localStart = -1;
 
+        /// <summary>The page, as the row templates' command source.</summary>
+        private ContentPage Page => this;
+
         public OddLotSaleHistoryPage()
         {
             InitializeComponent();
+            sfGrid.Columns[0].CellTemplate = CreateDeleteTemplate();
 
             //init pattern format
             sfGrid.Columns[5].DisplayBinding = new Binding

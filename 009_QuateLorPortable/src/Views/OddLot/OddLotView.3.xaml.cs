@@ -12,14 +12,8 @@ using FFImageLoading.Svg.Forms;
 
 namespace QuateLor.Portable.Views.OddLot
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OddLotView : ContentView
     {
-        public OddLotView()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateSelectionTemplate()
         {
             return new DataTemplate(() =>

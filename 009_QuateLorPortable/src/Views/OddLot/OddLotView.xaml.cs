@@ -1,5 +1,10 @@
 using System;
 using System.Threading.Tasks;
+using QuateLor.Portable.Controls;
+using QuateLor.Portable.Converters;
+using QuateLor.Portable.ViewModels.OddLot;
+using QuateLor.Portable.Views.Assets;
+using Syncfusion.SfDataGrid.XForms;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -10,6 +15,13 @@ namespace QuateLor.Portable.Views.OddLot
 	public partial class OddLotView : ContentView
 	{
         private bool _isFirst;
+        private StackLayout SfData;
+        private SfDataGrid DataGrid;
+        private CustomEntry EntryPassWord;
+        private Button ButtonSell;
+        private BoxView Boxview;
+        private ScrollView Scroll;
+        private Element Page;
         public OddLotView ()
 		{
             InitializeComponent();
@@ -42,6 +54,35 @@ namespace QuateLor.Portable.Views.OddLot
             }
 
             await ValidateOddLotPassword(viewModel);
+        }
+
+        /// <summary>The sale runs as a tap on the sell button does (TapGestureRecognizer_Tapped).</summary>
+        private Task ValidateOddLotPassword(OddLotPageViewModel viewModel)
+        {
+            TapGestureRecognizer_Tapped(ButtonSell, EventArgs.Empty);
+            return Task.CompletedTask;
+        }
+
+        private object LoadSelectionCell() => CreateSelectionTemplate().CreateContent();
+
+        private object LoadStockCell() => TextCell("StockExtend", LayoutOptions.Start);
+
+        private object LoadQuantityCell() => TextCell("Quantity", LayoutOptions.End);
+
+        private object LoadPriceCell() => CreatePriceCellTemplate().CreateContent();
+
+        private object LoadTotalValueCell() => CreateTotalValueCellTemplate().CreateContent();
+
+        private object LoadMessageCell() => TextCell("Message", LayoutOptions.Start);
+
+        private object LoadExchangeCell() => TextCell("Exchange", LayoutOptions.End);
+
+        private static View TextCell(string path, LayoutOptions horizontal)
+        {
+            var cell = new ItemDataStockView { Horizontal = horizontal };
+            cell.SetBinding(ItemDataStockView.TextProperty, path);
+            cell.SetBinding(ItemDataStockView.ColorProperty, "ColorFailSuccess");
+            return cell;
         }
 
         private void PasswordEntry_Unfocused(object sender, FocusEventArgs e)
