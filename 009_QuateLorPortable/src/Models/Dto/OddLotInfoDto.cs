@@ -72,16 +72,16 @@ namespace QuateLor.Portable.Models.Dto
             }
         }
 
-        public OnPlatform<string> FontData
+        public string FontData
         {
             get
             {
                 if (Stock.Equals("Total"))
                 {
-                    return (OnPlatform<string>)Application.Current.Resources["FontHelvBold"];
+                    return (string)Application.Current.Resources["FontHelvBold"];
                 }
 
-                return (OnPlatform<string>)Application.Current.Resources["FontFamilyRegular"];
+                return (string)Application.Current.Resources["FontFamilyRegular"];
             }
         }
 

@@ -1,3 +1,4 @@
+using QuateLor.Portable.Helpers;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.XForms.ComboBox;
 using Xamarin.Forms;
@@ -21,21 +22,22 @@ namespace QuateLor.Portable.Views.ConditionalOrder
 		private void LoadColumns()
 		{
 			var parents = new object[] { DataGrid, this };
-			DataGrid.Columns.Add(Column("IconSelection", CreateCancelIconTemplate()));
-			DataGrid.Columns.Add(Column("Symbol", CreateSymbolTemplate()));
-			DataGrid.Columns.Add(Column("Quantity", new DataTemplate(new bde { parentValues = parents }.LoadDataTemplate)));
-			DataGrid.Columns.Add(Column("PriceConvert", CreatePriceCellTemplate()));
-			DataGrid.Columns.Add(Column("StatusConvert", CreateStatusCellTemplate()));
-			DataGrid.Columns.Add(Column("Reason", CreateReasonTemplate()));
-			DataGrid.Columns.Add(Column("OrderTime", CreateOrderTimeCellTemplate()));
-			DataGrid.Columns.Add(Column("SENDORDERTIME", CreateSendOrderTimeTemplate()));
-			DataGrid.Columns.Add(Column("ACONTRACTNO", CreateContractNoTemplate()));
-			DataGrid.Columns.Add(Column("Symbol", new DataTemplate(new ViewDetailTemplate { parentValues = parents }.LoadDataTemplate)));
+			DataGrid.Columns.Add(Column("IconSelection", "", CreateCancelIconTemplate()));
+			DataGrid.Columns.Add(Column("Symbol", "SYMBOL", CreateSymbolTemplate()));
+			DataGrid.Columns.Add(Column("Quantity", "VOLUME", new DataTemplate(new bde { parentValues = parents }.LoadDataTemplate)));
+			DataGrid.Columns.Add(Column("PriceConvert", "PRICE", CreatePriceCellTemplate()));
+			DataGrid.Columns.Add(Column("StatusConvert", "STATUS", CreateStatusCellTemplate()));
+			DataGrid.Columns.Add(Column("Reason", "1111243", CreateReasonTemplate()));
+			DataGrid.Columns.Add(Column("OrderTime", "TIME", CreateOrderTimeCellTemplate()));
+			DataGrid.Columns.Add(Column("SENDORDERTIME", "SENDTIME", CreateSendOrderTimeTemplate()));
+			DataGrid.Columns.Add(Column("ACONTRACTNO", "CONTRACTNUMBER", CreateContractNoTemplate()));
+			DataGrid.Columns.Add(Column("Symbol", "1111154", new DataTemplate(new ViewDetailTemplate { parentValues = parents }.LoadDataTemplate)));
 		}
 
-		private static GridTemplateColumn Column(string mappingName, DataTemplate cellTemplate)
+		private static GridTemplateColumn Column(string mappingName, string headerKey, DataTemplate cellTemplate)
 		{
-			return new GridTemplateColumn { MappingName = mappingName, CellTemplate = cellTemplate };
+			var header = headerKey == "" ? " " : (string)((IMarkupExtension)new TranslateExtension { Text = headerKey }).ProvideValue(null);
+			return new GridTemplateColumn { MappingName = mappingName, HeaderText = header, CellTemplate = cellTemplate };
 		}
 
 		private sealed partial class bde
