@@ -83,6 +83,7 @@ namespace QuateLor.Tests
             using var phone = Open("Bán chứng khoán lô lẻ");
             phone.WaitFor("page OddLotPage", "| GSA | 37 | 66,100 | 2,445,700 | HOSE");
             phone.Tap("QuateLor.Portable.Resources.Svg.icon_cycle_uncheck.svg");
+            phone.WaitFor("icon_cycle_check_red.svg | GSA");
             phone.Type("EntryPassWord", "445566");
             phone.Tap("ButtonSell");
             phone.WaitFor("| GSA | 37 | 66,100 | 2,445,700 | Gửi lệnh thành công | HOSE");

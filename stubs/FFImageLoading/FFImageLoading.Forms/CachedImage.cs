@@ -25,7 +25,8 @@ namespace FFImageLoading.Forms
         {
             if (source is UriImageSource uri && uri.Uri.Scheme == "resource")
             {
-                Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString(uri.Uri.OriginalString);
+                // Shown through Image.Source: setting this property again would drop the binding that set it.
+                base.Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString(uri.Uri.OriginalString);
                 return;
             }
             base.Source = source;
