@@ -1,4 +1,5 @@
 using System.Net.Http;
+using System.Threading;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -60,6 +61,11 @@ namespace QuateLor.Tests
             }
             phone.Tap("btnSearch");
             phone.WaitFor("- FTC | 100 | MP | Đã kích hoạt", "- FTC | 100 | MP | Đã hủy");
+            phone.Tap("_picker");
+            phone.Tap("Đã hủy");
+            phone.Tap("btnSearch");
+            Assert.True(SpinWait.SpinUntil(() => !phone.Screen.Contains("Đã kích hoạt"), 10000));
+            phone.WaitFor("picker #_picker: Đã hủy", "- FTC | 100 | MP | Đã hủy");
             phone.Do("menu");
             phone.WaitFor("--- menu ---");
             phone.Tap("Lệnh trong ngày");

@@ -1,6 +1,7 @@
-// Stand-in for Syncfusion.XForms.ComboBox.SfComboBox (not served): the box and the members the app sets; the
-// app gives it no items, so it shows an empty text.
+// Stand-in for Syncfusion.XForms.ComboBox.SfComboBox (not served): a drop-down over its DataSource, shown as a picker
+// (DisplayMemberPath names the text of an item); choosing an item sets SelectedIndex and raises SelectionChanged.
 using System;
+using System.Collections;
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.ComboBox
@@ -12,21 +13,64 @@ namespace Syncfusion.XForms.ComboBox
 
     public class SfComboBox : ContentView
     {
-        private readonly Label _text = new Label();
+        public static readonly BindableProperty DataSourceProperty =
+            BindableProperty.Create(nameof(DataSource), typeof(IEnumerable), typeof(SfComboBox), null,
+                propertyChanged: (b, o, n) => ((SfComboBox)b).Fill());
+
+        public static readonly BindableProperty SelectedIndexProperty =
+            BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(SfComboBox), -1, BindingMode.TwoWay,
+                propertyChanged: (b, o, n) => ((SfComboBox)b)._picker.SelectedIndex = (int)n);
+
+        private readonly Picker _picker = new Picker();
+        private string _displayMemberPath;
 
         public SfComboBox()
         {
-            Content = _text;
+            Content = _picker;
+            _picker.SelectedIndexChanged += (s, e) =>
+            {
+                SelectedIndex = _picker.SelectedIndex;
+                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs { Value = _picker.SelectedItem });
+            };
         }
 
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
 
         public string TextMemberPath { get; set; }
 
+        public string DisplayMemberPath
+        {
+            get => _displayMemberPath;
+            set
+            {
+                _displayMemberPath = value;
+                Fill();
+            }
+        }
+
+        public IEnumerable DataSource
+        {
+            get => (IEnumerable)GetValue(DataSourceProperty);
+            set => SetValue(DataSourceProperty, value);
+        }
+
+        public int SelectedIndex
+        {
+            get => (int)GetValue(SelectedIndexProperty);
+            set => SetValue(SelectedIndexProperty, value);
+        }
+
         public Color TextColor
         {
-            get => _text.TextColor;
-            set => _text.TextColor = value;
+            get => _picker.TextColor;
+            set => _picker.TextColor = value;
+        }
+
+        private void Fill()
+        {
+            _picker.ItemDisplayBinding = string.IsNullOrEmpty(DisplayMemberPath) ? null : new Binding(DisplayMemberPath);
+            _picker.ItemsSource = DataSource as IList;
+            _picker.SelectedIndex = SelectedIndex;
         }
     }
 }
