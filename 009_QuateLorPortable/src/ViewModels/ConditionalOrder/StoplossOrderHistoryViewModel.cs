@@ -200,10 +200,10 @@ namespace QuateLor.Portable.ViewModels.ConditionalOrder
             var app = Xamarin.Forms.Application.Current as App;
             // A pending flag on the app forces the status filter to "3" for one search. The flag
             // is then cleared so later searches keep the user's choice.
-            if (app.IsNotiFailEvberel)
+            if (app.IsNotiFailEzstoploss)
             {
                 SelectedIndex = "3";
-                app.IsNotiFailEvberel = false;
+                app.IsNotiFailEzstoploss = false;
             }
             // The UI index is shifted down by one for the service: "1" sends 0 and "4" sends 3,
             // and any other non-empty value sends 4. "0" or empty sends 9999 and resets
