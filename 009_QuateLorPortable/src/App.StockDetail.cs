@@ -7,7 +7,11 @@ namespace QuateLor.Portable
         /// <summary>Stock detail, indexes and charts.</summary>
         partial void RegisterStockDetail(IContainerRegistry containerRegistry)
         {
-
+            containerRegistry.Register<Services.RequestProviderQuademex.IRequestProviderQuademex, Services.RequestProviderQuademex.RequestProviderQuademex>();
+            containerRegistry.Register<Services.CompanyFinancial.ICompanyFinancialService, Services.CompanyFinancial.CompanyFinancialService>();
+            containerRegistry.RegisterSingleton<Services.PutThroughs.IPutThroughService, Services.PutThroughs.PutThroughService>();
+            containerRegistry.RegisterSingleton<Services.Chart.IChartService, Services.Chart.ChartService>();
+            containerRegistry.RegisterForNavigation<Views.Info.StockDetail.StockDetailPage, ViewModels.Info.StockDetail.StockDetailPageViewModel>();
         }
     }
 }

@@ -72,6 +72,7 @@ namespace Gateway
             ReportEndpoints.Map(sg, store, gate);
             TransferEndpoints.Map(sg, store, gate);
             CustodyEndpoints.Map(app, sg, store, gate);
+            StockDetailEndpoints.Map(app, store);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
             NotificationEndpoints.Map(app, sg, store, gate);

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Models.StockDetail;
 using QuateLor.Portable.Models.StockGatewayModel;
+using OrderHistoryModel = QuateLor.Portable.Models.StockDetail.OrderHistoryModel;
 
 namespace QuateLor.Portable.Core
 {

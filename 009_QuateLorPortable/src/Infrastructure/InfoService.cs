@@ -14,6 +14,7 @@ using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models.StockDetail;
 using System.Diagnostics;
 using QuateLor.Portable.Models.StockGatewayModel;
+using OrderHistoryModel = QuateLor.Portable.Models.StockDetail.OrderHistoryModel;
 
 namespace QuateLor.Portable.Infrastructure
 {

@@ -1,5 +1,4 @@
 using QuateLor.Portable.Configurations;
-using QuateLor.Portable.Constants;
 using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Models.StockDetail;
 using Prism.Ioc;

@@ -142,6 +142,7 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
 
             // Each history starts at service page 1. The price, order and foreign loads are
             // awaited in turn, never in parallel.
+            await GetData(_stockcode);
             await GetPriceHistory(1);
             await GetOrderHistory(1);
             await GetForeignHistory(1);

@@ -6,17 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class StatisticsContentView : ContentView
-    {
-        /// <summary>
-        /// Bindable so a page can bind its view model into this view; with no default value given,
-        /// DataSource stays null until a binding or assignment sets it.
-        /// </summary>
-        public static readonly BindableProperty DataSourceProperty =
-            BindableProperty.Create(nameof(DataSource), typeof(StatisticsContentViewViewModel), typeof(StatisticsContentView));
-    }
-
     /// <summary>
     /// Applied to the statistics grids so they share one look.
     /// </summary>

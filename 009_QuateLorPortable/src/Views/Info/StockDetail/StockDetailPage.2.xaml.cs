@@ -11,15 +11,6 @@ using QuateLor.Portable.Helpers;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class StockDetailPage : ContentPage
-    {
-        public StockDetailPage()
-        {
-            InitializeComponent();
-        }
-    }
-
     internal class AnimationText
     {
         private bool _isRight;

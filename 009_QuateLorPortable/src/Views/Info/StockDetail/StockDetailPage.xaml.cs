@@ -4,6 +4,7 @@ using QuateLor.Portable.Core;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.ViewModels.Info.StockDetail;
 using Syncfusion.XForms.TabView;
+using SelectionChangedEventArgs = Syncfusion.XForms.TabView.SelectionChangedEventArgs;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

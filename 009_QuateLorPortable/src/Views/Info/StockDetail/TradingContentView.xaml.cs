@@ -203,7 +203,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 
         private void Trading_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            sender.SetBackgroundColorChange(e);
+            BackgroundColorChangerHelper.SetBackgroundColorChange(sender, e);
         }
 
         private async void ChangeBackgroundColor_OnClicked(object sender, EventArgs e)
@@ -257,7 +257,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
             // Only changes to Text trigger the flash; other property changes are ignored.
             if (e.PropertyName == "Text")
             {
-                sender.ChangeBackGroundColorIndex("C9C9C9", 1d);
+                BackgroundColorChangerHelper.ChangeBackGroundColorIndex(sender, "C9C9C9", 1d);
             }
         }
 
