@@ -40,6 +40,8 @@ namespace Syncfusion.XForms.TabView
 
         public bool EnableSwiping { get; set; }
 
+        public double MaxHeightRequest { get; set; } = double.PositiveInfinity;
+
         public double TabHeight
         {
             get => _headers.HeightRequest;

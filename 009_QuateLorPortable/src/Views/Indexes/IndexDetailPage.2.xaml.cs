@@ -5,15 +5,14 @@ using Syncfusion.SfDataGrid;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 using QuateLor.Portable.Persistences;
 using QuateLor.Portable.Framework;
 using FFImageLoading.Forms;
+using QuateLor.Portable.ViewModels;
 
 namespace QuateLor.Portable.Views.Indexes
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class IndexDetailPage : ContentPage
     {
         //----------------------------------------
@@ -24,7 +23,7 @@ namespace QuateLor.Portable.Views.Indexes
         //----------------------------------------
         // PROPERTIES
         //----------------------------------------
-        public IndexDetailViewModel ViewModel { get; }
+        public IndexDetailPageViewModel ViewModel { get; }
 
        
         //----------------------------------------
@@ -39,14 +38,14 @@ namespace QuateLor.Portable.Views.Indexes
             //============
             // CONFIG
             //============
-            ViewModel = BindingContext as IndexDetailViewModel;
+            ViewModel = BindingContext as IndexDetailPageViewModel;
 
             // One style instance is shared by all three grids, so a change to GridStyle affects
             // every tab.
             GridStyle gridStyle = new GridStyle();
-            DataGridUp.Style = gridStyle;
-            DataGridDown.Style = gridStyle;
-            DataGridMost.Style = gridStyle;
+            DataGridUp.GridStyle = gridStyle;
+            DataGridDown.GridStyle = gridStyle;
+            DataGridMost.GridStyle = gridStyle;
 
 
             AddCustomControll();

@@ -11,6 +11,7 @@ using QuateLor.Portable.Models;
 using QuateLor.Portable.ViewModels;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.XForms.TabView;
+using SelectionChangedEventArgs = Syncfusion.XForms.TabView.SelectionChangedEventArgs;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -35,12 +36,6 @@ namespace QuateLor.Portable.Views.Indexes {
     /// </summary>
     private          string _symbolChar = "";
 
-    public IndexDetailPage() {
-      InitializeComponent();
-      DataGridUp.GridStyle   = new GridStyle();
-      DataGridDown.GridStyle = new GridStyle();
-      DataGridMost.GridStyle = new GridStyle();
-    }
     protected override bool OnBackButtonPressed() {
       App.IsViewHorizontalPage = false;
       // Returning false lets the default back navigation proceed after the flag is cleared.

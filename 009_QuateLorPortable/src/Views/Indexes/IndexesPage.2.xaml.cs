@@ -9,7 +9,6 @@
 namespace QuateLor.Portable.Views.Indexes
 {
 	[global::Xamarin.Forms.Xaml.XamlFilePath("Views/Info/Index/IndexesPage.xaml")]
-	[global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 	public partial class IndexesPage : global::Xamarin.Forms.ContentPage
 	{
 		private void __InitComponentRuntime()

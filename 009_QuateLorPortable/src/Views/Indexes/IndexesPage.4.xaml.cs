@@ -1,10 +1,77 @@
+using System.ComponentModel;
+using System.Linq;
+using QuateLor.Portable.Helpers;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Indexes
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class IndexesPage : ContentPage
-	{
-	}
+    public partial class IndexesPage : ContentPage
+    {
+        /// <summary>
+        /// Header rows of both exchange lists: the index header template.
+        /// </summary>
+        private sealed class HsxHeaderTemplateLoader
+        {
+            internal object[] parentValues;
+            internal IndexesPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return new IndexHeaderTemplate().LoadDataTemplate();
+            }
+        }
+
+        private sealed class HnxHeaderTemplateLoader
+        {
+            internal object[] parentValues;
+            internal IndexesPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return new IndexHeaderTemplate().LoadDataTemplate();
+            }
+        }
+
+        /// <summary>
+        /// An HNX row: the index item template as built.
+        /// </summary>
+        private sealed class HnxItemTemplateLoader
+        {
+            internal object[] parentValues;
+            internal IndexesPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return root.LoadIndexItemTemplate();
+            }
+        }
+
+        /// <summary>
+        /// An HSX row: the index item template whose star runs the HSX star command.
+        /// </summary>
+        private sealed class HsxItemTemplateLoader
+        {
+            internal object[] parentValues;
+            internal IndexesPage root;
+
+            internal object LoadDataTemplate()
+            {
+                var row = (Grid)root.LoadIndexItemTemplate();
+                var starTap = row.Children.OfType<StackLayout>().SelectMany(s => s.GestureRecognizers).OfType<TapGestureRecognizer>().First();
+                starTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.ItemHsxIndexStarCommand", source: root.HSXListView));
+                return row;
+            }
+        }
+
+        /// <summary>
+        /// Flashes a value label when its text changes.
+        /// </summary>
+        private void Index_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "Text")
+            {
+                BackgroundColorChangerHelper.ChangeBackGroundColorIndex(sender, "C9C9C9", 1d);
+            }
+        }
+    }
 }

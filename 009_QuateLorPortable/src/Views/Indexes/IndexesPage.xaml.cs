@@ -5,6 +5,7 @@ using Xamarin.Forms.Xaml;
 using QuateLor.Portable.Helpers;
 using Prism.Common;
 using Syncfusion.ListView.XForms;
+using SelectionMode = Syncfusion.ListView.XForms.SelectionMode;
 using Syncfusion.XForms.TabView;
 
 namespace QuateLor.Portable.Views.Indexes
