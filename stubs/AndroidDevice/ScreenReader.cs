@@ -603,7 +603,9 @@ namespace AndroidDevice
                 case FontImageSource font:
                     return font.Glyph;
                 default:
-                    return source?.GetType().Name;
+                    // A source that names itself (an SVG resource) shows its name, any other its type.
+                    var text = source?.ToString();
+                    return text == source?.GetType().FullName ? source?.GetType().Name : text;
             }
         }
 

@@ -20,5 +20,11 @@ namespace FFImageLoading.Svg.Forms
                 Stream = token => Task.FromResult(assembly?.GetManifestResourceStream(resource))
             };
         }
+
+        /// <summary>The resource name, as the device's screen shows an image.</summary>
+        public override string ToString()
+        {
+            return Resource;
+        }
     }
 }

@@ -47,7 +47,8 @@ namespace QuateLor.Portable.Views.Indexes
         }
 
         /// <summary>
-        /// An HSX row: the index item template whose star runs the HSX star command.
+        /// An HSX row: the index item template with its taps bound through the HSX list, the star
+        /// running the HSX star command.
         /// </summary>
         private sealed class HsxItemTemplateLoader
         {
@@ -57,6 +58,8 @@ namespace QuateLor.Portable.Views.Indexes
             internal object LoadDataTemplate()
             {
                 var row = (Grid)root.LoadIndexItemTemplate();
+                var indexTap = row.Children.OfType<Grid>().SelectMany(g => g.GestureRecognizers).OfType<TapGestureRecognizer>().First();
+                indexTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.IndexItemCommand", source: root.HSXListView));
                 var starTap = row.Children.OfType<StackLayout>().SelectMany(s => s.GestureRecognizers).OfType<TapGestureRecognizer>().First();
                 starTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.ItemHsxIndexStarCommand", source: root.HSXListView));
                 return row;
