@@ -12,6 +12,7 @@ namespace QuateLor.Portable
             containerRegistry.RegisterSingleton<Services.PutThroughs.IPutThroughService, Services.PutThroughs.PutThroughService>();
             containerRegistry.RegisterSingleton<Services.Chart.IChartService, Services.Chart.ChartService>();
             containerRegistry.RegisterForNavigation<Views.Info.StockDetail.StockDetailPage, ViewModels.Info.StockDetail.StockDetailPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Info.StockDetail.ChartStockDetailPage, ViewModels.Info.StockDetail.ChartStockDetailPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Indexes.IndexesPage, ViewModels.Info.Index.IndexesPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Indexes.IndexDetailPage, ViewModels.IndexDetailPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.WorldIndexes.WorldIndexesPage, ViewModels.WorldIndexes.WorldIndexesPageViewModel>();

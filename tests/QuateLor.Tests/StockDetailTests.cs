@@ -1,3 +1,4 @@
+using System.Net.Http;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -56,7 +57,7 @@ namespace QuateLor.Tests
         }
 
         [Fact]
-        public void IndexDetailShowsTheIndexAndItsTopLists()
+        public void IndexDetailFollowsTheMarketAndShowsItsTopLists()
         {
             using var phone = new Phone();
             LogIn(phone);
@@ -64,6 +65,11 @@ namespace QuateLor.Tests
             phone.WaitFor("page IndexesPage", "- VN30 |");
             phone.Tap("VN30");
             phone.WaitFor("page IndexDetailPage", "#LabelIndexValue: 1326.17", "web #Chart:", "symbol=VN30");
+            using (var client = new HttpClient())
+            {
+                client.PostAsync(phone.Server + "/_admin/price?code=VSM&price=72&qty=1000", null).Result.EnsureSuccessStatusCode();
+            }
+            phone.WaitFor("#LabelIndexValue: 1335.45");
             phone.Tap("Tăng giá");
             phone.WaitFor("list #DataGridUp:", "- GSA | 72.10 | 1.55 |");
             phone.Tap("GD nhiều nhất");
