@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinanceContentView : ContentView
     {
         /// <summary>
@@ -29,7 +28,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
             throw new KeyNotFoundException($"StaticResource not found for key {key}");
         }
 
-        private DataTemplate CreateMoneyCellTemplate()
+        private DataTemplate CreateCol3CellTemplate()
         {
             return new DataTemplate(() =>
             {

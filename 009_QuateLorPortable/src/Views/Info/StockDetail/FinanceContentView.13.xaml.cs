@@ -9,14 +9,13 @@ using Xamarin.Forms.Xaml;
 namespace QuateLor.Portable.Views.Info.StockDetail {
 
     [XamlFilePath("Views/Info/StockDetail/FinanceContentView.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinanceContentView : ContentView {
 
         /// <summary>
         /// Builds the cell for one row. The label text comes from that row's "col6" field, and
         /// top-level rows show it in a different colour.
         /// </summary>
-        private object LoadDataTemplate() {
+        private object LoadCol6CellTemplate() {
             var label = new Label();
             // The trigger compares the bound "level" with the string "1", so it fires only when
             // the row holds that exact value. Other levels keep the label's default colour.

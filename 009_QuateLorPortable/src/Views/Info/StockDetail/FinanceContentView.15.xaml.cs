@@ -8,7 +8,6 @@ using QuateLor.Portable.Helpers;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class FinanceContentView : ContentView
 	{
 		/// <summary>
@@ -22,7 +21,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 			return Application.Current.Resources[key];
 		}
 
-		private DataTemplate CreateMoneyCellTemplate()
+		private DataTemplate CreateCol8CellTemplate()
 		{
 			return new DataTemplate(() =>
 			{

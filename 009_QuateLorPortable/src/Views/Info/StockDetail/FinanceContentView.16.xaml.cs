@@ -7,15 +7,8 @@ using QuateLor.Portable.ViewModels;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class FinanceContentView : ContentView
 	{
-		FinanceViewModel _viewModel;
-		public FinanceContentView()
-		{
-			// The full-year column header binds to Col10 on this view's BindingContext through the
-			// ViewAll reference.
-			InitializeComponent();
-		}
+		FinanceContentViewViewModel _viewModel;
 	}
 }

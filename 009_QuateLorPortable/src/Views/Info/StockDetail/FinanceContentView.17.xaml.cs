@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class FinanceContentView : ContentView
 	{
-		public FinanceContentView()
-		{
-			InitializeComponent();
-		}
-
 		private Label CreateValueLabel()
 		{
 			var valueLabel = new Label();

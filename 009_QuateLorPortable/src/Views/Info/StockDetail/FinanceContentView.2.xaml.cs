@@ -11,6 +11,12 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 {
     public partial class FinanceContentView : ContentView
     {
+        private FinanceContentView view;
+        private SfPopupLayout PopupDateType;
+        private AbsoluteLayout ViewAll;
+        private StackLayout StackLayoutView;
+        private SfDataGrid DataGrid;
+
         private void InitializeComponent()
         {
             view = this;
@@ -40,7 +46,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
             popupStyle.SetValue(PopupStyle.BorderColorProperty, Color.White);
             popupView.SetValue(PopupView.PopupStyleProperty, popupStyle);
             popupView.SetValue(PopupView.ContentTemplateProperty,
-                CreateFinanceTemplate(v => new ays { parentValues = v, root = this }.LoadDataTemplate, popupView, PopupDateType, this));
+                CreateFinanceTemplate(v => LoadDataTemplate, popupView, PopupDateType, this));
             PopupDateType.SetValue(SfPopupLayout.PopupViewProperty, popupView);
 
             // Page container
@@ -123,23 +129,23 @@ namespace QuateLor.Portable.Views.Info.StockDetail
             descriptionColumn.SetValue(GridColumn.MappingNameProperty, "description");
             descriptionColumn.SetValue(GridColumn.MaximumWidthProperty, 240d);
             descriptionColumn.SetValue(GridColumn.HeaderTemplateProperty,
-                CreateFinanceTemplate(v => new ayt { parentValues = v, root = this }.LoadDataTemplate,
+                CreateFinanceTemplate(v => LoadReportingPeriodHeader,
                     descriptionColumn, DataGrid, StackLayoutView, ViewAll, PopupDateType, this));
             descriptionColumn.CellTemplate =
-                CreateFinanceTemplate(v => new ayu { parentValues = v, root = this }.LoadDataTemplate,
+                CreateFinanceTemplate(v => CreateFinanceItemTemplate().CreateContent,
                     descriptionColumn, DataGrid, StackLayoutView, ViewAll, PopupDateType, this);
             DataGrid.Columns.Add(descriptionColumn);
 
-            AddFinanceValueColumn("col1", v => new ayv { parentValues = v, root = this }.LoadDataTemplate, v => new ayw { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col2", v => new ayx { parentValues = v, root = this }.LoadDataTemplate, v => new ayy { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col3", v => new ayz { parentValues = v, root = this }.LoadDataTemplate, v => new aza { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col4", v => new azb { parentValues = v, root = this }.LoadDataTemplate, v => new azc { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col5", v => new azd { parentValues = v, root = this }.LoadDataTemplate, v => new aze { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col6", v => new azf { parentValues = v, root = this }.LoadDataTemplate, v => new azg { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col7", v => new azh { parentValues = v, root = this }.LoadDataTemplate, v => new azi { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col8", v => new azj { parentValues = v, root = this }.LoadDataTemplate, v => new azk { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col9", v => new azl { parentValues = v, root = this }.LoadDataTemplate, v => new azm { parentValues = v, root = this }.LoadDataTemplate);
-            AddFinanceValueColumn("col10", v => new azn { parentValues = v, root = this }.LoadDataTemplate, v => new azo { parentValues = v, root = this }.LoadDataTemplate);
+            AddFinanceValueColumn("col1", v => CreateFirstColumnHeaderTemplate().CreateContent, v => CreateFirstColumnValueTemplate().CreateContent);
+            AddFinanceValueColumn("col2", v => CreateSecondColumnHeaderTemplate().CreateContent, v => CreateCol2CellTemplate().CreateContent);
+            AddFinanceValueColumn("col3", v => CreateViewAllHeaderTemplate().CreateContent, v => CreateCol3CellTemplate().CreateContent);
+            AddFinanceValueColumn("col4", v => CreateCol4HeaderTemplate().CreateContent, v => CreateLevelMoneyCellTemplate("col4").CreateContent);
+            AddFinanceValueColumn("col5", v => CreatePeriodHeaderTemplate("Col5").CreateContent, v => new AmountCellTemplate().LoadDataTemplate);
+            AddFinanceValueColumn("col6", v => new Col6HeaderTemplate { parentValues = v, root = this }.LoadDataTemplate, v => LoadCol6CellTemplate);
+            AddFinanceValueColumn("col7", v => LoadHeaderTemplate, v => CreateCol7CellTemplate().CreateContent);
+            AddFinanceValueColumn("col8", v => CreateViewAllCellTemplate().CreateContent, v => CreateCol8CellTemplate().CreateContent);
+            AddFinanceValueColumn("col9", v => CreateCol9HeaderTemplate().CreateContent, v => CreateLevelMoneyCellTemplate("col9").CreateContent);
+            AddFinanceValueColumn("col10", v => CreatePeriodHeaderTemplate("Col10").CreateContent, v => CreateValueLabel);
 
             StackLayoutView.Children.Add(DataGrid);
             ViewAll.Children.Add(StackLayoutView);

@@ -11,33 +11,9 @@ using QuateLor.Portable.ViewModels.Info.StockDetail;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class FinanceContentView : ContentView
 	{
 
-		/// <summary>
-		/// Identifies the <see cref="DataSource"/> dependency property.
-		/// </summary>
-		public static readonly BindableProperty DataSourceProperty = BindableProperty.Create(
-			"DataSource", typeof(FinanceContentViewViewModel), typeof(FinanceContentView));
-
-		/// <summary>
-		/// Get or set the DataSource value.
-		/// </summary>		
-		public FinanceContentViewViewModel DataSource
-		{
-			// Returns null until a view model is bound or assigned, so bindings inside the view
-			// must tolerate a missing source.
-			get { return (FinanceContentViewViewModel)GetValue(DataSourceProperty); }
-			// Routing through SetValue lets XAML bindings and styles set this value and raises
-			// property-change notifications.
-			set { SetValue(DataSourceProperty, value); }
-		}
-
-		public FinanceContentView()
-		{
-			InitializeComponent();
-		}
 		/// <summary>
 		/// The grid calls these overrides to draw itself, so each return value applies to every row
 		/// and header of any grid using this style.

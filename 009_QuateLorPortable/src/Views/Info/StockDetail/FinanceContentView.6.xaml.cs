@@ -5,17 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinanceContentView : ContentView
     {
-        public FinanceContentView()
-        {
-            InitializeComponent();
-            // The view builds its own view model here, which replaces any BindingContext a parent
-            // would otherwise pass down.
-            BindingContext = new ViewModels.Info.StockDetail.FinanceContentViewModel();
-        }
-
         private View LoadReportingPeriodHeader()
         {
             var header = new StackLayout

@@ -5,14 +5,8 @@ using QuateLor.Portable.ViewModels.Info.StockDetail;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinanceContentView : ContentView
     {
-        public FinanceContentView()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateFinanceItemTemplate()
         {
             return new DataTemplate(() =>
@@ -72,19 +66,10 @@ namespace QuateLor.Portable.Views.Info.StockDetail
             };
             trigger.Setters.Add(new Setter
             {
-                Property = Layout.PaddingProperty,
+                Property = Xamarin.Forms.Layout.PaddingProperty,
                 Value = padding
             });
             return trigger;
-        }
-
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            // Falls back to the application dictionary; a key missing from both makes the indexer
-            // throw.
-            return Application.Current.Resources[key];
         }
     }
 }

@@ -4,8 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views/Info/StockDetail/FinanceContentView.xaml")]
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 	public partial class FinanceContentView : global::Xamarin.Forms.ContentView
 	{
 		private DataTemplate CreateFirstColumnHeaderTemplate()
@@ -55,20 +53,6 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 				label.FontFamily = (string)FindStaticResource("FontFamilyLight");
 				return label;
 			});
-		}
-
-		/// <summary>
-		/// Looks the key up in this view's own resources first, then in the application's. Returns
-		/// null when neither has it or no application exists, so callers casting the result get
-		/// null rather than an exception.
-		/// </summary>
-		private object FindStaticResource(string key)
-		{
-			if (Resources != null && Resources.TryGetValue(key, out object value))
-				return value;
-			if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-				return value;
-			return null;
 		}
 	}
 }

@@ -2,7 +2,6 @@ using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.Data.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xamarin.Forms.PlatformConfiguration.WindowsSpecific;
 using Xamarin.Essentials;
 using QuateLor.Portable.ViewModels.Info.StockDetail;
 using Syncfusion.SfDataGrid.XForms;
@@ -10,10 +9,9 @@ using QuateLor.Portable.ViewModels.Info;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinanceContentView : ContentView
     {
-        private DataTemplate CreateMoneyCellTemplate()
+        private DataTemplate CreateCol2CellTemplate()
         {
             return new DataTemplate(() =>
             {
@@ -51,25 +49,6 @@ namespace QuateLor.Portable.Views.Info.StockDetail
                 label.FontFamily = (string)FindStaticResource("FontFamilyLight");
                 return label;
             });
-        }
-
-        /// <summary>
-        /// Walks from this view up through its parents, then falls back to application resources,
-        /// so the nearest definition of a key wins. Returns null when no level defines it, so
-        /// callers that cast the result get null rather than an exception.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            for (Element element = this; element != null; element = element.Parent)
-            {
-                if (element is VisualElement visual && visual.Resources != null && visual.Resources.TryGetValue(key, out var value))
-                    return value;
-            }
-
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out var appValue))
-                return appValue;
-
-            return null;
         }
     }
 }

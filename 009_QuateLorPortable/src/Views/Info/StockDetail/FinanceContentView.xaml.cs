@@ -73,5 +73,37 @@ namespace QuateLor.Portable.Views.Info.StockDetail
                 }
             }
         }
+
+        /// <summary>
+        /// The col4 and col9 cells as the XAML files write them: the value through StringToMoney,
+        /// blue on level-1 rows.
+        /// </summary>
+        private DataTemplate CreateLevelMoneyCellTemplate(string path)
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label();
+                label.SetBinding(Label.TextProperty, new Binding(path, BindingMode.OneWay, (IValueConverter)FindStaticResource("StringToMoney"), "2"));
+                var levelTrigger = new DataTrigger(typeof(Label)) { Binding = new Binding("level"), Value = "1" };
+                levelTrigger.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = new Xamarin.Forms.Internals.DynamicResource("ColorFENNEVOBlue") });
+                label.Triggers.Add(levelTrigger);
+                return label;
+            });
+        }
+
+        /// <summary>
+        /// The Col5 and Col10 headers as the XAML files write them: the period title from ViewAll's
+        /// view model.
+        /// </summary>
+        private DataTemplate CreatePeriodHeaderTemplate(string path)
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label();
+                label.SetBinding(Label.TextProperty, new Binding("BindingContext." + path, source: ViewAll));
+                label.FontFamily = (string)FindStaticResource("FontFamilyLight");
+                return label;
+            });
+        }
     }
 }

@@ -3,21 +3,9 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
-        private object FindStaticResource(string key)
-        {
-            // Local resources take precedence over application-wide ones; a key found in neither
-            // returns null.
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
-        }
-
-        private DataTemplate CreateCol5Template()
+        private DataTemplate CreateCol5CellTemplate()
         {
             return new DataTemplate(() =>
             {

@@ -6,7 +6,6 @@ using QuateLor.Portable.Controls;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
         private DataTemplate CreateCol6CellTemplate()

@@ -5,11 +5,6 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 {
 	public partial class FinancialFigContentView : ContentView
 	{
-		public FinancialFigContentView()
-		{
-			this.InitializeComponent();
-		}
-
 		private DataTemplate CreateMoneyCellTemplate()
 		{
 			return new DataTemplate(() =>

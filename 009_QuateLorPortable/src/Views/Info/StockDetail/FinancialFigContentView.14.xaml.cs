@@ -2,41 +2,16 @@ using System.Drawing;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuateLor.Portable.Models;
-using QuateLor.Portable.Core.Models.Api.Response;
 using Syncfusion.SfDataGrid.XForms.RowsGenerator;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.SfDataGrid.XForms.Renderers;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
-        public FinancialFigContentView ()
-		{
-			InitializeComponent ();
-		}
-
-        public void SetData(StockDetailDataEntity stockDetail)
-        {
-            // Replaces both grids' sources on every call. stockDetail must be non-null.
-            this.dgFinancialFig.ItemsSource = stockDetail.Fin;
-            this.dgFinancialRatio.ItemsSource = stockDetail.Ratio;
-        }
-
         public void ViewAllCallback()
         {
-        }
-
-        private object FindResource(string key)
-        {
-            if (this.Resources != null && this.Resources.TryGetValue(key, out var value))
-                return value;
-
-            // Fallback when the key is not in this view's own resources. The indexer on
-            // Application.Current.Resources throws KeyNotFoundException for an unknown key, so
-            // every key passed here must exist in one of the two dictionaries.
-            return Application.Current.Resources[key];
         }
 
         private DataTemplate CreateCol9CellTemplate()

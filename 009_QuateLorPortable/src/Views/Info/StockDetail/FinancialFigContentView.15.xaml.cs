@@ -8,6 +8,8 @@ namespace QuateLor.Portable.Views.Info.StockDetail
     {
         private sealed partial class bal
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var label = new Label();

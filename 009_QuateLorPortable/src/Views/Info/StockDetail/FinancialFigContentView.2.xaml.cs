@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
         private FinancialFigContentView view;
@@ -18,11 +17,6 @@ namespace QuateLor.Portable.Views.Info.StockDetail
         private AbsoluteLayout ViewAll;
         private SfDataGrid dataGrid;
         private GridGroupSummaryRow groupSummarRow;
-
-        public FinancialFigContentView()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the whole view tree in code. The popup host wraps an absolute layout bound to
@@ -44,7 +38,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
                     CornerRadius = 0,
                     BorderThickness = 0
                 },
-                ContentTemplate = new DataTemplate(LoadPopupContentTemplate)
+                ContentTemplate = CreatePeriodSelectorTemplate()
             };
 
             PopupDateType = new SfPopupLayout
@@ -101,88 +95,88 @@ namespace QuateLor.Portable.Views.Info.StockDetail
             {
                 MappingName = "description",
                 MaximumWidth = 260,
-                HeaderTemplate = new DataTemplate(LoadDescriptionHeaderTemplate),
-                CellTemplate = new DataTemplate(LoadDescriptionCellTemplate)
+                HeaderTemplate = ReportingPeriodHeaderTemplate,
+                CellTemplate = CreateDescriptionTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col1",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol1HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol1CellTemplate)
+                HeaderTemplate = CreateCol1HeaderTemplate(),
+                CellTemplate = CreateCol1Template()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col2",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol2HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol2CellTemplate)
+                HeaderTemplate = CreateCol2Template(),
+                CellTemplate = CreateCol2CellTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col3",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol3HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol3CellTemplate)
+                HeaderTemplate = CreateCol3HeaderTemplate(),
+                CellTemplate = CreateColumn3CellTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col4",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol4HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol4CellTemplate)
+                HeaderTemplate = CreateColumn4CellTemplate(),
+                CellTemplate = CreateCol4Template()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col5",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol5HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol5CellTemplate)
+                HeaderTemplate = CreateCol5Template(),
+                CellTemplate = CreateCol5CellTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col6",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol6HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol6CellTemplate)
+                HeaderTemplate = CreateViewAllCol6Template(),
+                CellTemplate = CreateCol6CellTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col7",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol7HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol7CellTemplate)
+                HeaderTemplate = CreateCol7HeaderTemplate(),
+                CellTemplate = CreateCol7CellTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col8",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol8HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol8CellTemplate)
+                HeaderTemplate = CreateCol8HeaderTemplate(),
+                CellTemplate = CreateMoneyCellTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col9",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol9HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol9CellTemplate)
+                HeaderTemplate = CreateViewAllCellTemplate(),
+                CellTemplate = CreateCol9CellTemplate()
             });
             dataGrid.Columns.Add(new GridTemplateColumn
             {
                 MappingName = "col10",
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
-                HeaderTemplate = new DataTemplate(LoadCol10HeaderTemplate),
-                CellTemplate = new DataTemplate(LoadCol10CellTemplate)
+                HeaderTemplate = CreateCol10HeaderTemplate(),
+                CellTemplate = new DataTemplate(new bal { parentValues = new object[] { dataGrid, ViewAll, PopupDateType, this } }.LoadDataTemplate)
             });
 
             contentLayout.Children.Add(dataGrid);

@@ -6,7 +6,6 @@ using QuateLor.Portable.Configurations;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
         /// <summary>

@@ -8,16 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
-        public FinancialFigContentView()
-        {
-           
-            InitializeComponent();
-
-        }
-
         private DataTemplate CreatePeriodSelectorTemplate()
         {
             // The factory runs per instance, so each built selector gets its own labels and tap
@@ -76,30 +68,6 @@ namespace QuateLor.Portable.Views.Info.StockDetail
             label.GestureRecognizers.Add(tapGesture);
 
             return label;
-        }
-
-        private void ClickTappedQuarterTapped(object sender, EventArgs e)
-        {
-            // Each tap builds a fresh view model, so tapping the already selected period still
-            // reloads its figures.
-            BindingContext = new FinancialFigContentViewModel();
-            // Left and right styling must always be set as a pair, one bold and one plain, or both
-            // periods could look selected at once.
-            LblLeftName.FontAttributes = FontAttributes.Bold;
-            LblRightName.FontAttributes = FontAttributes.None;
-            VSLeftName.BackgroundColor = Color.FromHex("#1677CB");
-            VSRightName.BackgroundColor = Color.FromHex("#BAC3CD");
-        }
-
-        private void ClickTappedYearTapped(object sender, EventArgs e)
-        {
-            // Replacing BindingContext swaps the whole data source, so every binding in the panel
-            // re-evaluates against the yearly view model; the previous model instance is dropped.
-            BindingContext = new FinancialFigYearContentViewModel();
-            LblLeftName.FontAttributes = FontAttributes.None;
-            LblRightName.FontAttributes = FontAttributes.Bold;
-            VSLeftName.BackgroundColor = Color.FromHex("#BAC3CD");
-            VSRightName.BackgroundColor = Color.FromHex("#1677CB");
         }
     }
 }

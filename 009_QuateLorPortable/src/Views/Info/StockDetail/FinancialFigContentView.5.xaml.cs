@@ -6,14 +6,8 @@ using QuateLor.Portable.Helpers;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
-        public FinancialFigContentView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Returns a new DataTemplate on every read; each template calls
         /// CreateReportingPeriodHeader once per header it builds, so no view is ever shared between

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FinancialFigContentView : ContentView
     {
         /// <summary>
@@ -55,20 +54,6 @@ namespace QuateLor.Portable.Views.Info.StockDetail
                 label.SetBinding(Label.TextProperty, new Binding("BindingContext.Col1", source: this.FindByName<Element>("ViewAll")));
                 return label;
             });
-        }
-
-        private string GetFontFamilyLight()
-        {
-            object value;
-            // The view's own resources take precedence over the application's; a value that is not
-            // a string yields null rather than falling through to the next lookup.
-            if (Resources != null && Resources.TryGetValue("FontFamilyLight", out value))
-                return value as string;
-            if (Application.Current != null && Application.Current.Resources != null
-                && Application.Current.Resources.TryGetValue("FontFamilyLight", out value))
-                return value as string;
-            // A null font family leaves the platform default font in place.
-            return null;
         }
     }
 }

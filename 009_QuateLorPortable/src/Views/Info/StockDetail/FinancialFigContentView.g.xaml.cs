@@ -40,19 +40,5 @@ namespace QuateLor.Portable.Views.Info.StockDetail {
 				return label;
 			});
 		}
-
-		/// <summary>
-		/// Searches this view, then each parent, then application resources; the nearest match
-		/// wins, null if none.
-		/// </summary>
-		private object FindStaticResource(string key) {
-			for (Element element = this; element != null; element = element.Parent) {
-				if (element is VisualElement visual && visual.Resources != null && visual.Resources.TryGetValue(key, out var value))
-					return value;
-			}
-			if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out var appValue))
-				return appValue;
-			return null;
-		}
 	}
 }

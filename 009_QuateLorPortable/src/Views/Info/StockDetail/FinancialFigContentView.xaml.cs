@@ -101,5 +101,44 @@ namespace QuateLor.Portable.Views.Info.StockDetail
                 PopupDateType.Dismiss();
             }
         }
+
+        /// <summary>
+        /// The col7 cell and the Col8 header as FinancialFigContentView.xaml writes them.
+        /// </summary>
+        private DataTemplate CreateCol7CellTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    FontFamily = (string)FindStaticResource("FontFamilyLight"),
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    HorizontalTextAlignment = TextAlignment.End,
+                    VerticalTextAlignment = TextAlignment.Center,
+                    FontSize = 12
+                };
+                label.SetBinding(Label.TextProperty, new Binding("col7", BindingMode.OneWay, (IValueConverter)FindStaticResource("StringToMoney"), "2"));
+                return label;
+            });
+        }
+
+        private DataTemplate CreateCol8HeaderTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    FontFamily = (string)FindStaticResource("FontFamilyLight"),
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    HorizontalTextAlignment = TextAlignment.End,
+                    VerticalTextAlignment = TextAlignment.Center,
+                    FontSize = 13
+                };
+                label.SetBinding(Label.TextProperty, new Binding("BindingContext.Col8", source: ViewAll));
+                return label;
+            });
+        }
     }
 }
