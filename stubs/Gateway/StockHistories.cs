@@ -139,9 +139,10 @@ namespace Gateway
                 case "GetFinancial_RatiosDetails":
                     return new List<(string, string, int, string, string, decimal)>
                     {
-                        ("1", "", 1, "Biên lợi nhuận gộp (%)", "Gross margin (%)", 0.31m),
-                        ("2", "", 1, "Biên lợi nhuận ròng (%)", "Net margin (%)", 0.115m),
-                        ("3", "", 1, "ROE (%)", "ROE (%)", 0.142m)
+                        ("1", "", 1, "Khả năng sinh lời", "Profitability", 0m),
+                        ("2", "1", 2, "Biên lợi nhuận gộp (%)", "Gross margin (%)", 0.31m),
+                        ("3", "1", 2, "Biên lợi nhuận ròng (%)", "Net margin (%)", 0.115m),
+                        ("4", "1", 2, "ROE (%)", "ROE (%)", 0.142m)
                     };
                 default:
                     return null;

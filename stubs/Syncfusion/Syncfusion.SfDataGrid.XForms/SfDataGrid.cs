@@ -1,8 +1,8 @@
 // Stand-in for Syncfusion.SfDataGrid.XForms.SfDataGrid (not served): a grid built as plain Xamarin.Forms views.
-// Its content is a vertical StackLayout: a header row, then one horizontal StackLayout row per item holding a
-// cell per visible column (a Label bound to MappingName, or CellTemplate's view); grouped grids put a tappable
-// caption row over each group. Tapping a row selects it and raises GridTapped / GridTappedCommand. Rows are
-// rebuilt when ItemsSource, the columns or the collection change.
+// It is a Grid (views set Grid's spacing on it) whose one child is a vertical StackLayout: a header row, then one
+// horizontal StackLayout row per item holding a cell per visible column (a Label bound to MappingName, or
+// CellTemplate's view); grouped grids put a tappable caption row over each group. Tapping a row selects it and
+// raises GridTapped / GridTappedCommand. Rows are rebuilt when ItemsSource, the columns or the collection change.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfDataGrid.XForms
 {
-    public partial class SfDataGrid : ContentView
+    public partial class SfDataGrid : Grid
     {
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(SfDataGrid), null,
@@ -72,7 +72,7 @@ namespace Syncfusion.SfDataGrid.XForms
             StackedHeaderRows = new ObservableCollection<StackedHeaderRow>();
             View = new CollectionViewAdv(Refresh);
             SelectionController = new SelectionController(this);
-            Content = _rows;
+            Children.Add(_rows);
         }
 
         public event EventHandler<GridTappedEventArgs> GridTapped;

@@ -1,3 +1,4 @@
+using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Helpers;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
@@ -41,9 +42,9 @@ namespace QuateLor.Portable.Views.Info.StockDetail
                 FontFamily = (string)FindResource("FontFamilyLight")
             };
             // A DataTrigger's setter applies only while the bound value equals Value, so any
-            // DateType other than "Y" or "Q" leaves the "QUARTER" text set above.
-            periodLabel.Triggers.Add(CreatePeriodTrigger("Y", "YEAR"));
-            periodLabel.Triggers.Add(CreatePeriodTrigger("Q", "QUARTER"));
+            // DateType other than the year or quarter value leaves the "QUARTER" text set above.
+            periodLabel.Triggers.Add(CreatePeriodTrigger(AppSettings.DateTypeYear, "YEAR"));
+            periodLabel.Triggers.Add(CreatePeriodTrigger(AppSettings.DateTypeQuarter, "QUARTER"));
             periodSelector.Children.Add(periodLabel);
 
             // The width is held at 8 while both fill options let the icon stretch across the

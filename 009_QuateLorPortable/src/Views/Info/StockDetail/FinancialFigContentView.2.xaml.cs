@@ -6,6 +6,7 @@ using Syncfusion.XForms.PopupLayout;
 using System.Linq;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info.StockDetail
@@ -48,6 +49,9 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 
             ViewAll = new AbsoluteLayout();
             ViewAll.SetBinding(BindingContextProperty, new Binding("DataSource", source: view));
+            INameScope nameScope = new NameScope();
+            NameScope.SetNameScope(this, nameScope);
+            nameScope.RegisterName("ViewAll", ViewAll);
 
             var contentLayout = new StackLayout
             {
