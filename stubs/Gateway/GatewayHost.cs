@@ -71,6 +71,7 @@ namespace Gateway
             TradeEndpoints.Map(sg, store, gate);
             ReportEndpoints.Map(sg, store, gate);
             TransferEndpoints.Map(sg, store, gate);
+            MarginEndpoints.Map(sg, store, gate);
             CustodyEndpoints.Map(app, sg, store, gate);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
