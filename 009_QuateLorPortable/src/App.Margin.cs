@@ -7,7 +7,10 @@ namespace QuateLor.Portable
         /// <summary>Margin and MarPro.</summary>
         partial void RegisterMargin(IContainerRegistry containerRegistry)
         {
-
+            containerRegistry.RegisterForNavigation<Views.Margin.ManageMarginPage, ViewModels.Margin.ManageMarginPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Margin.Detail.DetailContractMarginPage, ViewModels.Margin.DetailContractMarginPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Margin.Detail.DetailContractPayPage, ViewModels.Margin.DetailContractPayPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Margin.Detail.DetailContractRenewPage, ViewModels.Margin.DetailContractRenewPageViewModel>();
         }
     }
 }

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Margin
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PayView : ContentView
     {
         /// <summary>

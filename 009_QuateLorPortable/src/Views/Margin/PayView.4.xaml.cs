@@ -5,11 +5,6 @@ namespace QuateLor.Portable.Views.Margin
 {
     public partial class PayView : ContentView
     {
-        public PayView()
-        {
-            InitializeComponent();
-        }
-
         private object LoadContractNoCell()
         {
             // Builds one contract-number cell in code: a white outer layout holding a padded,

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuateLor.Portable.Controls;
+using QuateLor.Portable.Converters;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.ViewModels;
 using Syncfusion.SfDataGrid.XForms;
@@ -20,6 +21,11 @@ namespace QuateLor.Portable.Views.Margin
         public PayView()
         {
             InitializeComponent();
+            DataGrid.Columns[0].CellTemplate = CreatePayItemTemplate();
+            DataGrid.Columns[1].HeaderTemplate = CreateContractNumberTitleTemplate();
+            DataGrid.Columns[1].CellTemplate = new DataTemplate(LoadContractNoCell);
+            DataGrid.Columns[4].CellTemplate = new DataTemplate(() => new auv { parentValues = new object[] { this } }.LoadDataTemplate());
+            ScripList.ItemTemplate = new DataTemplate(new ItemTemplateLoader { root = this }.LoadDataTemplate);
             // Column positions are fixed by the XAML; reordering columns there breaks these money
             // bindings.
             DataGrid.Columns[3].DisplayBinding = new Binding { Path = "PayPending", Mode = BindingMode.OneWay, Converter = new StringToMoneyConvert() };
@@ -146,6 +152,12 @@ namespace QuateLor.Portable.Views.Margin
                 _isCheckViewUp = true;
                 ArrowDown.RotateTo(0);
             }
+        }
+
+        /// <summary>The amount column's row template; its views look up resources and "Page" from these parents.</summary>
+        private sealed partial class auv
+        {
+            internal object[] parentValues;
         }
 
         private void PaySearchStockCodeEntry_OnUnfocused(object sender, FocusEventArgs e)

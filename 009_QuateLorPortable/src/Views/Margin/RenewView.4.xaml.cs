@@ -3,14 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Margin
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class RenewView : ContentView
 	{
-		public RenewView ()
-		{
-			InitializeComponent ();
-		}
-
 		/// <summary>
 		/// Builds one list row for a bound contract item.
 		/// </summary>

@@ -3,8 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Margin;
 
-[XamlFilePath("Views/Margin/RenewView.xaml")]
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class RenewView : ContentView
 {
     /// <summary>

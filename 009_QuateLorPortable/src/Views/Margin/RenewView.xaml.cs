@@ -7,6 +7,7 @@ using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuateLor.Portable.Controls;
+using QuateLor.Portable.Converters;
 
 namespace QuateLor.Portable.Views.Margin
 {
@@ -27,6 +28,10 @@ namespace QuateLor.Portable.Views.Margin
         public RenewView()
         {
             InitializeComponent();
+            DataGrid.Columns[0].CellTemplate = CreateRenewItemTemplate();
+            DataGrid.Columns[1].HeaderTemplate = CreateTitleTemplate();
+            DataGrid.Columns[1].CellTemplate = new DataTemplate(LoadContractNoTemplate);
+            ScripList.ItemTemplate = CreateItemTemplate();
             DataGrid.Columns[4].DisplayBinding = new Binding("ChargeRenew")
             {
                 Mode = BindingMode.OneWay,

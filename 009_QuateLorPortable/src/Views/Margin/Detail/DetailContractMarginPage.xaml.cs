@@ -7,5 +7,9 @@ namespace QuateLor.Portable.Views.Margin.Detail
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DetailContractMarginPage : PopupPage
     {
+        public DetailContractMarginPage()
+        {
+            InitializeComponent();
+        }
     }
 }

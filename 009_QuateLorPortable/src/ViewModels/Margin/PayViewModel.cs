@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Prism.Commands;
+using Prism.Mvvm;
+using Prism.Navigation;
+using Prism.Services;
+using QuateLor.Portable.Core;
+using QuateLor.Portable.Helpers;
+using QuateLor.Portable.Helpers.Appcenter;
+using QuateLor.Portable.Models.Dto;
+using QuateLor.Portable.Resources;
+using QuateLor.Portable.Services.Account;
+using QuateLor.Portable.Services.Cache;
+using QuateLor.Portable.Services.Margin;
+using QuateLor.Portable.Views.Margin;
+using Xamarin.Forms;
+
+namespace QuateLor.Portable.ViewModels.Margin
+{
+    /// <summary>
+    /// The pay tab of the margin contract screen: the contracts to repay, filtered by scrip and
+    /// state, the chosen ones with the amount typed for each, their interest and the total, and the
+    /// repayment sent with the trading password.
+    /// </summary>
+    public class PayViewModel : BindableBase
+    {
+        private readonly List<ListAllStockBalanceDto> _contractItems;
+        private readonly INavigationService _navigationService;
+        private readonly IPageDialogService _dialogService;
+        private readonly IMarginService _marginService;
+        private readonly IPropertyService _propertyService;
+        private readonly ICacheService _cacheService;
+        private readonly IAccountService _accountService;
+        private List<ListAllStockBalanceDto> _contractItemPays;
+        private string _textScripSearch;
+        private string _stockCode;
+        private bool _isShowSearch;
+        private bool _isProcessing;
+        private bool _isExecute;
+        private bool _isExpire;
+        private long _cash;
+        private long _totalpayCash;
+        private string _password;
+        private List<string> _listScrip;
+
+        public PayViewModel(List<ListAllStockBalanceDto> contractItems, INavigationService navigationService,
+            IPageDialogService dialogService, IMarginService marginService, IPropertyService propertyService,
+            ICacheService cacheService, IAccountService accountService)
+        {
+            _contractItems = contractItems;
+            _navigationService = navigationService;
+            _dialogService = dialogService;
+            _marginService = marginService;
+            _propertyService = propertyService;
+            _cacheService = cacheService;
+            _accountService = accountService;
+            foreach (var item in contractItems)
+            {
+                item.PropertyChanged += OnItemChanged;
+            }
+            StockCode = AppResources.ALL;
+            ContractItemPays = contractItems;
+            ContractItemPaysOld = contractItems;
+            ListScrip = contractItems.Select(e => e.Scrip).Distinct().ToList();
+            SelectItemCommand = new DelegateCommand<ListAllStockBalanceDto>(SelectItem);
+            UnfocusedQttyCommand = new DelegateCommand<ListAllStockBalanceDto>(e => Calculate());
+            DetailCommand = new DelegateCommand<ListAllStockBalanceDto>(async e => await Detail(e));
+            ShowSearchCommand = new DelegateCommand(() => IsShowSearch = !IsShowSearch);
+        }
+
+        public ICommand SelectItemCommand { get; }
+        public ICommand UnfocusedQttyCommand { get; }
+        public ICommand DetailCommand { get; }
+        public ICommand ShowSearchCommand { get; }
+
+        public List<ListAllStockBalanceDto> ContractItemPays
+        {
+            get => _contractItemPays;
+            set => SetProperty(ref _contractItemPays, value);
+        }
+
+        /// <summary>The list as the scrip and state filters left it; the scrip search narrows it.</summary>
+        public List<ListAllStockBalanceDto> ContractItemPaysOld { get; set; }
+
+        public List<string> ListScrip
+        {
+            get => _listScrip;
+            set => SetProperty(ref _listScrip, value);
+        }
+
+        /// <summary>Typing a scrip shows the scrips that start with it.</summary>
+        public string TextScripSearch
+        {
+            get => _textScripSearch;
+            set
+            {
+                if (SetProperty(ref _textScripSearch, value))
+                {
+                    ListScrip = _contractItems.Select(e => e.Scrip).Distinct()
+                        .Where(e => string.IsNullOrEmpty(value) || e.StartsWith(value.ToUpper())).ToList();
+                }
+            }
+        }
+
+        public string StockCode
+        {
+            get => _stockCode;
+            set => SetProperty(ref _stockCode, value);
+        }
+
+        public bool IsShowSearch
+        {
+            get => _isShowSearch;
+            set => SetProperty(ref _isShowSearch, value);
+        }
+
+        public bool IsProcessing
+        {
+            get => _isProcessing;
+            set => SetProperty(ref _isProcessing, value);
+        }
+
+        public bool IsExecute
+        {
+            get => _isExecute;
+            set => SetProperty(ref _isExecute, value);
+        }
+
+        public bool IsExpire
+        {
+            get => _isExpire;
+            set => SetProperty(ref _isExpire, value);
+        }
+
+        /// <summary>The cash left after the chosen payments.</summary>
+        public long Cash
+        {
+            get => _cash;
+            set => SetProperty(ref _cash, value);
+        }
+
+        /// <summary>Principal and interest of every chosen contract.</summary>
+        public long TotalpayCash
+        {
+            get => _totalpayCash;
+            set
+            {
+                var before = _totalpayCash;
+                if (SetProperty(ref _totalpayCash, value))
+                {
+                    Cash += before - value;
+                }
+            }
+        }
+
+        public string Password
+        {
+            get => _password;
+            set => SetProperty(ref _password, value);
+        }
+
+        private void OnItemChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(ListAllStockBalanceDto.PrincipalAmount))
+            {
+                Calculate();
+            }
+        }
+
+        /// <summary>Interest of each chosen contract on its amount over its days, and the total.</summary>
+        private void Calculate()
+        {
+            foreach (var item in _contractItems)
+            {
+                item.Charge = item.IsChoicePay ? (long)Math.Round(item.PrincipalAmount * item.ChargeRate / 100 * item.DateCount / 365) : 0;
+            }
+            TotalpayCash = _contractItems.Where(e => e.IsChoicePay).Sum(e => e.TotalPayCash);
+        }
+
+        /// <summary>Choosing a contract offers its whole debt; choosing it again drops it.</summary>
+        private void SelectItem(ListAllStockBalanceDto item)
+        {
+            if (item == null)
+                return;
+            item.IsChoicePay = !item.IsChoicePay;
+            item.StringAmount = item.IsChoicePay ? item.PayPending.ToString() : "0";
+            Calculate();
+        }
+
+        public void SelectItemPay(string contractNo)
+        {
+            var item = ContractItemPays?.FirstOrDefault(e => e.ContractNo == contractNo);
+            if (item != null && !item.IsChoicePay)
+            {
+                SelectItem(item);
+                PayView.ScrollRow(ContractItemPays.IndexOf(item));
+            }
+        }
+
+        public void UnCheckAllContractMargin()
+        {
+            foreach (var item in _contractItems.Where(e => e.IsChoicePay))
+            {
+                item.IsChoicePay = false;
+                item.StringAmount = "0";
+            }
+            Calculate();
+        }
+
+        /// <summary>Contracts being processed (call margin) are all chosen at their whole debt.</summary>
+        public void PayProcess()
+        {
+            foreach (var item in ContractItemPays.Where(e => !e.IsChoicePay))
+            {
+                SelectItem(item);
+            }
+        }
+
+        public void UnPayProcess()
+        {
+            UnCheckAllContractMargin();
+        }
+
+        private async Task Detail(ListAllStockBalanceDto item)
+        {
+            if (item != null)
+            {
+                await _navigationService.NavigateAsync("DetailContractPayPage", new NavigationParameters { { "contract", item } });
+            }
+        }
+
+        /// <summary>
+        /// Sends each chosen contract's amount as typed; the gateway's message shows when one is
+        /// refused. True when every payment went through.
+        /// </summary>
+        public async Task<bool> PayCash(string clientCode)
+        {
+            try
+            {
+                var chosen = _contractItems.Where(e => e.IsChoicePay).ToList();
+                if (!chosen.Any())
+                {
+                    await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.CHOOSECONTRACT, AppResources.CLOSE);
+                    return false;
+                }
+                if (string.IsNullOrEmpty(Password))
+                {
+                    await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.PLEASEINPUTTRADINGPASSWORD, AppResources.CLOSE);
+                    MessagingCenter.Send((App)Application.Current, "PayViewModelErrorPassword");
+                    return false;
+                }
+                var sessionNo = _propertyService.GetValueAsync<string>("SessionToken");
+                foreach (var item in chosen)
+                {
+                    var result = await _marginService.PayMarginContractAsync(sessionNo, item.ContractNo, item.ContractDate, item.DateCount,
+                        item.InputAmount, item.ChargeRate, item.Charge, 1, clientCode, Password, "M");
+                    if (result == null || result.ErrorCode != 0)
+                    {
+                        var message = result == null ? AppResources.THEREWEREANERRORDURINGPROCESSING : await ErrorCodeHelper.GetErrorMessage(result.ErrorCode);
+                        await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, message, AppResources.CLOSE);
+                        return false;
+                    }
+                }
+                Password = "";
+                await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.PAYMARGINSUCCESS, AppResources.CLOSE);
+                return true;
+            }
+            catch (Exception e)
+            {
+                CrashesHelper.TrackError(e);
+                return false;
+            }
+        }
+    }
+}
