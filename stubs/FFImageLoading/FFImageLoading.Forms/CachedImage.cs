@@ -25,7 +25,8 @@ namespace FFImageLoading.Forms
         {
             if (source is UriImageSource uri && uri.Uri.Scheme == "resource")
             {
-                Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString(uri.Uri.OriginalString);
+                // Passed on without setting Source again, which would drop a binding that set it.
+                base.Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString(uri.Uri.OriginalString);
                 return;
             }
             base.Source = source;

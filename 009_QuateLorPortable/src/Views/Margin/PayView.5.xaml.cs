@@ -52,6 +52,7 @@ public partial class PayView: global::Xamarin.Forms.ContentView {
   layout.Children.Add (amountLabel);
 
   var quantityEntry = new CustemEntryQuantity ();
+  quantityEntry.StyleId = "PayAmountEntry";
   quantityEntry.FontFamily = (string)FindResource ("FontFamilyRegular");
   quantityEntry.FontSize = 15;
   quantityEntry.HorizontalOptions = LayoutOptions.FillAndExpand;
