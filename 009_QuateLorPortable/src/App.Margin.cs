@@ -11,6 +11,10 @@ namespace QuateLor.Portable
             containerRegistry.RegisterForNavigation<Views.Margin.Detail.DetailContractMarginPage, ViewModels.Margin.DetailContractMarginPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Margin.Detail.DetailContractPayPage, ViewModels.Margin.DetailContractPayPageViewModel>();
             containerRegistry.RegisterForNavigation<Views.Margin.Detail.DetailContractRenewPage, ViewModels.Margin.DetailContractRenewPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Margin.MorSercurities.MorSecuritiesPage, ViewModels.Margin.MorSecuritiesPageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.Margin.ManagerMarPro.ManagerMarProPage, ViewModels.Margin.ManagerMarPro.MarginMarProPageViewModel>("ManagerMarProPage");
+            containerRegistry.RegisterForNavigation<Views.LimitChange.LimitChangePage, ViewModels.LimitChange.LimitChangePageViewModel>();
+            containerRegistry.RegisterForNavigation<Views.LimitChange.LimitChangeHistoryPage, ViewModels.LimitChange.LimitChangeHistoryPageViewModel>();
         }
     }
 }

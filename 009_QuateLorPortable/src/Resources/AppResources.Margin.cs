@@ -15,6 +15,11 @@ namespace QuateLor.Portable.Resources
             get { return ResourceManager.GetString("PAYMARGINSUCCESS", Culture); }
         }
 
+        public static string REQUESTLIMITCHANGESUCCESS
+        {
+            get { return ResourceManager.GetString("REQUESTLIMITCHANGESUCCESS", Culture); }
+        }
+
         public static string RENEWMARGINSUCCESS
         {
             get { return ResourceManager.GetString("RENEWMARGINSUCCESS", Culture); }

@@ -1,3 +1,4 @@
+using QuateLor.Portable.Converters;
 using QuateLor.Portable.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

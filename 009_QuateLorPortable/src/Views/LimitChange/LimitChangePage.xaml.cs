@@ -12,6 +12,20 @@ namespace QuateLor.Portable.Views.LimitChange
         private const string MenuMarginGrayIcon = "resource://QuateLor.Portable.Resources.Svg.icon_menu_margin_gray.svg";
         private const string MenuMarginWhiteIcon = "resource://QuateLor.Portable.Resources.Svg.icon_menu_margin_white.svg";
 
+        private StackLayout MainLayout;
+        private CustomEntry Password;
+
+        public LimitChangePage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>A tap beside the drop-down menu closes it.</summary>
+        private void MenuOrder_OnTapped(object sender, System.EventArgs e)
+        {
+            MainLayout.IsVisible = false;
+        }
+
         private void InitializeComponent()
         {
             var brandColor = Color.FromHex("#034EA1");
@@ -61,6 +75,7 @@ namespace QuateLor.Portable.Views.LimitChange
 
             var limitNewEntry = new CustemEntryQuantity
             {
+                StyleId = "LimitNewEntry",
                 Margin = new Thickness(10, 0, 10, 0),
                 FontFamily = FromResources<string>("FontFamilyLight"),
                 FontSize = 17,
@@ -79,6 +94,7 @@ namespace QuateLor.Portable.Views.LimitChange
 
             var passwordEntry = new CustomEntry
             {
+                StyleId = "Password",
                 FontFamily = FromResources<string>("FontFamilyLight"),
                 FontSize = 17,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -134,7 +150,7 @@ namespace QuateLor.Portable.Views.LimitChange
             var rootLayout = new RelativeLayout();
             RelativeLayout.SetHeightConstraint(formGrid, Constraint.RelativeToParent(parent => parent.Height));
             RelativeLayout.SetWidthConstraint(formGrid, Constraint.RelativeToParent(parent => parent.Width));
-            rootLayout.Children.Add(formGrid);
+            rootLayout.Children.Add(formGrid, (Constraint)null);
 
             // Drop-down menu
             var menuLabelStyle = new Style(typeof(Label));
@@ -198,7 +214,7 @@ namespace QuateLor.Portable.Views.LimitChange
             menuLayout.GestureRecognizers.Add(menuTap);
             menuLayout.Children.Add(menuFrame);
             MainLayout = menuLayout;
-            rootLayout.Children.Add(menuLayout);
+            rootLayout.Children.Add(menuLayout, (Constraint)null);
 
             Content = rootLayout;
         }

@@ -13,7 +13,7 @@ namespace QuateLor.Portable.Views.Margin.ManagerMarPro
             InitializeComponent();
         }
 
-        private void SelectionTabChanged(object sender, SelectionChangedEventArgs e)
+        private void SelectionTabChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
         {
             var viewModel = (MarginMarProPageViewModel)BindingContext;
 

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Margin.MorSercurities
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MorSecuritiesView : ContentView
     {
         /// <summary>
@@ -102,6 +101,7 @@ namespace QuateLor.Portable.Views.Margin.MorSercurities
             // focus change on this entry reaches both the code-behind and the view model.
             var quantityEntry = new CustemEntryQuantity
             {
+                StyleId = "MorQuantityEntry",
                 FontSize = (double)FindStaticResource("FontSizeMedium"),
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 HorizontalTextAlignment = TextAlignment.End,
@@ -156,17 +156,6 @@ namespace QuateLor.Portable.Views.Margin.MorSercurities
                 default:
                     return default(Thickness);
             }
-        }
-
-        /// <summary>
-        /// A key in this view's own resources overrides the application-wide one. If the key is in
-        /// neither, the indexer on Application.Current.Resources throws instead of returning null.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
         }
     }
 }

@@ -14,7 +14,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Margin.MorSercurities
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MorSecuritiesView : ContentView
 	{
 		/// <summary>
@@ -27,6 +26,13 @@ namespace QuateLor.Portable.Views.Margin.MorSercurities
 			// Must run before any named element is touched; the generated fields stay null until
 			// this call builds the tree.
 			InitializeComponent();
+			DataGrid.Columns[0].CellTemplate = CreateSelectTemplate();
+			DataGrid.Columns[1].CellTemplate = new DataTemplate(() => LoadDataTemplate(new object[] { this }));
+			DataGrid.Columns[2].CellTemplate = new DataTemplate(LoadDataTemplate0);
+			DataGrid.Columns[3].CellTemplate = new DataTemplate(LoadDataTemplate1);
+			DataGrid.Columns[4].CellTemplate = new DataTemplate(LoadDataTemplate);
+			DataGrid.Columns[5].CellTemplate = new DataTemplate(LoadMorSecuritiesItemTemplate);
+			DataGrid.Columns[7].CellTemplate = new DataTemplate(new MessageItemTemplate().LoadDataTemplate);
 		}
 	}
 }

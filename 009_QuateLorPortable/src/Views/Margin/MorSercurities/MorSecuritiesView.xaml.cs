@@ -1,5 +1,6 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
+using QuateLor.Portable.DependencyServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -8,6 +9,18 @@ namespace QuateLor.Portable.Views.Margin.MorSercurities
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MorSecuritiesView : ContentView
     {
+        private void CustemEntryQuantity_Focused(object sender, FocusEventArgs e)
+        {
+        }
+
+        private void CustemEntryQuantity_Unfocused(object sender, FocusEventArgs e)
+        {
+            if (Device.RuntimePlatform == Device.Android)
+            {
+                DependencyService.Get<IKeyboardDismissalService>().DismissKeyboard();
+            }
+        }
+
         /// <summary>
         /// Builds the tappable icon cell. The factory runs once per created cell, so each row gets
         /// its own layout, tap recognizer and icon.
