@@ -150,7 +150,8 @@ namespace QuateLor.Portable.ViewModels.Margin
                 var clientCode = _propertyService.GetValueAsync<string>("ClientCode");
                 foreach (var item in chosen)
                 {
-                    QuantityEntered(item);
+                    if (!item.IsEnableCharge)
+                        QuantityEntered(item);
                     var code = await _marginService.PlaceMortgageOrderAsync(sessionNo, "MOR", clientCode, item.Mor_Stock_Asecabb,
                         item.MorStockQtty, item.Mor_Stock_priceExtend, item.MorStockQtty * item.Mor_Stock_priceExtend, item.RateExtend,
                         item.InputCharge, "", 0, 0, 0, DateTime.Today.ToString("dd/MM/yyyy"), Password, "M", 1);
