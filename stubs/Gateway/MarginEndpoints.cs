@@ -174,8 +174,8 @@ namespace Gateway
                 ADEALRATE = c.ForceSellRatio,
                 AWARNRATE = c.CallRatio,
                 ALEVEL = loan.Seed.Level,
-                ARATE = c.MaintenanceRatio,
-                ARATE1 = c.MaintenanceRatio,
+                ARATE = Rate(store, loan),
+                ARATE1 = Rate(store, loan),
                 ADATECOUNT = days,
                 ALEVELTEXT = "",
                 ALEVELTEXT_EN = ""
@@ -200,8 +200,15 @@ namespace Gateway
                 ACHARGE = Store.Interest(c, c.Debt),
                 ADATECOUNT = Store.InterestDays(c),
                 AISEXTEND = 1,
-                ARATE1 = c.MaintenanceRatio
+                ARATE1 = Rate(store, loan)
             };
+        }
+
+        /// <summary>The lending rate (%) of the stock the contract was lent on.</summary>
+        private static decimal Rate(Store store, Loan loan)
+        {
+            var stock = store.FindStock(loan.Seed.StockCode);
+            return stock == null ? 0 : TradeEndpoints.LendingRate(stock);
         }
 
         private static string Date(string day)
