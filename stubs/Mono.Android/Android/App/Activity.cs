@@ -17,6 +17,9 @@ namespace Android.App
 
         public Window Window { get; } = new Window();
 
+        /// <summary>No Android view takes focus on this phone (the device focuses the Forms views).</summary>
+        public Android.Views.View CurrentFocus => null;
+
         public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
 
         public bool IsFinishing { get; private set; }

@@ -10,6 +10,7 @@ namespace Android.App
     internal sealed class ContextImpl : Context
     {
         private static readonly NotificationManager s_notificationManager = new NotificationManager();
+        private static readonly Android.Views.InputMethods.InputMethodManager s_inputMethodManager = new Android.Views.InputMethods.InputMethodManager();
         private readonly Resources _resources;
 
         public ContextImpl(Configuration configuration)
@@ -21,7 +22,7 @@ namespace Android.App
 
         public override Java.Lang.Object GetSystemService(string name)
         {
-            return name == NotificationService ? s_notificationManager : null;
+            return name == NotificationService ? s_notificationManager : name == InputMethodService ? s_inputMethodManager : null;
         }
 
         public override void StartActivity(Intent intent)

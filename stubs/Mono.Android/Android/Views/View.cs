@@ -23,6 +23,8 @@ namespace Android.Views
         /// <summary>The view's text for accessibility (and UI tests).</summary>
         public string ContentDescription { get; set; }
 
+        public Android.OS.IBinder WindowToken { get; }
+
         /// <summary>No Android view takes focus on this phone (the device focuses the Forms views).</summary>
         public bool RequestFocus()
         {

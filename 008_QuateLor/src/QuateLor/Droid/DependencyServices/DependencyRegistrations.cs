@@ -14,3 +14,4 @@ using Xamarin.Forms;
 
 [assembly: Dependency(typeof(HandleFile))]
 [assembly: Dependency(typeof(CloseApplication))]
+[assembly: Dependency(typeof(KeyboardDismissalService))]

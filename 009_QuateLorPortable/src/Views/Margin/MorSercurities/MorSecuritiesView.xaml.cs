@@ -17,7 +17,7 @@ namespace QuateLor.Portable.Views.Margin.MorSercurities
         {
             if (Device.RuntimePlatform == Device.Android)
             {
-                DependencyService.Get<IKeyboardDismissalService>()?.DismissKeyboard();
+                DependencyService.Get<IKeyboardDismissalService>().DismissKeyboard();
             }
         }
 

@@ -10,6 +10,16 @@ namespace Android.Views.InputMethods
         {
             return false;
         }
+
+        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags)
+        {
+            return false;
+        }
+    }
+
+    public enum HideSoftInputFlags
+    {
+        None = 0
     }
 
     [Flags]
