@@ -1,5 +1,5 @@
-// Stand-in for the stock gateway's margin and MarPro controllers: the client's margin contracts (debit, extend,
-// contract lists), repaying and renewing one, the stocks that can be mortgaged and a mortgage loan, the MarPro detail,
+// Stand-in for the stock gateway's margin and MarPro controllers: the client's margin contracts and mortgage loans
+// (debit, extend, contract lists), repaying and renewing one, the stocks that can be mortgaged and a mortgage loan, the MarPro detail,
 // its limit with the change requests, filing and cancelling one. A refused call carries the error code in Code and in
 // Data.ErrorCode (ERRORCODE for a renewal), with the error table's text.
 using System;
@@ -19,23 +19,23 @@ namespace Gateway
         {
             store.LoadMargin();
 
-            sg.MapGet("margin/debit", gate.Signed((s, f) => Reply.Ok(new { Table = Contracts(store, s.Client).Select(c => Debit(store, c)) })));
-            sg.MapGet("margin/extend", gate.Signed((s, f) => Reply.Ok(new { Table = Contracts(store, s.Client).Select(c => Extend(store, c)) })));
+            sg.MapGet("margin/debit", gate.Signed((s, f) => Reply.Ok(new { Table = store.Loans(s.Client).Select(c => Debit(store, s.Client, c)) })));
+            sg.MapGet("margin/extend", gate.Signed((s, f) => Reply.Ok(new { Table = store.Loans(s.Client).Select(c => Extend(store, c)) })));
             sg.MapGet("margin/contract", gate.Signed((s, f) => Reply.Ok(new
             {
-                Table1 = Contracts(store, s.Client).Select(c => new
+                Table1 = store.Loans(s.Client).Select(c => new
                 {
                     SOTK = s.Client.ClientCode,
-                    MACK = c.Seed.StockCode,
-                    EXCHANGE = store.FindStock(c.Seed.StockCode)?.Exchange,
+                    MACK = c.StockCode,
+                    EXCHANGE = store.FindStock(c.StockCode)?.Exchange,
                     MAKHOANVAY = c.Contract.ContractNo,
                     ASTARTDATE = Date(c.Contract.StartDate),
-                    SODU = c.Seed.Quantity,
+                    SODU = c.Quantity,
                     APAYPENDING = c.Contract.Debt,
                     AMARRATE = c.Contract.InterestRate,
                     ALEVELTEXT_VN = "",
                     ALEVELTEXT_EN = "",
-                    ISSELLABLE = store.FreeShares(s.Client, c.Seed.StockCode) > 0 ? 1 : 0
+                    ISSELLABLE = store.FreeShares(s.Client, c.StockCode) > 0 ? 1 : 0
                 })
             })));
             sg.MapPost("margin/debit", gate.Signed((s, f) =>
@@ -134,33 +134,23 @@ namespace Gateway
             }));
         }
 
-        private record Loan(MarginContract Contract, MarginLoanSeed Seed);
 
-        private static Loan[] Contracts(Store store, Client client)
-        {
-            lock (store.Lock)
-            {
-                var seed = store.LoanOf(client);
-                return seed == null ? new Loan[0] : new[] { new Loan(client.MarginContract, seed) };
-            }
-        }
-
-        private static object Debit(Store store, Loan loan)
+        private static object Debit(Store store, Client client, MarginLoan loan)
         {
             var c = loan.Contract;
             var days = Store.InterestDays(c);
             return new
             {
-                ADPID = loan.Seed.ClientCode,
-                ASECABB = loan.Seed.StockCode,
-                EXCHANGE = store.FindStock(loan.Seed.StockCode)?.Exchange,
+                ADPID = client.ClientCode,
+                ASECABB = loan.StockCode,
+                EXCHANGE = store.FindStock(loan.StockCode)?.Exchange,
                 ACONTNUM = c.ContractNo,
                 ASTARTDATE = Date(c.StartDate),
                 AENDDATE = Date(c.EndDate),
-                ASTARTQUANTITY = loan.Seed.Quantity,
+                ASTARTQUANTITY = loan.Quantity,
                 ACHARGERATE = c.InterestRate,
                 ACHARGE = Store.Interest(c, c.Debt),
-                AQUANTITY = loan.Seed.Quantity,
+                AQUANTITY = loan.Quantity,
                 AMINDATE = 0,
                 APAYPENDING = 0,
                 SOCKDANGDATBAN = 0,
@@ -169,11 +159,11 @@ namespace Gateway
                 AAMOUNT = c.Debt,
                 AMINCHARGE = 0,
                 ACHARGE1 = 0,
-                APRICE = loan.Seed.Price,
-                AVALUE = loan.Seed.Price * loan.Seed.Quantity,
+                APRICE = loan.Price,
+                AVALUE = loan.Price * loan.Quantity,
                 ADEALRATE = c.ForceSellRatio,
                 AWARNRATE = c.CallRatio,
-                ALEVEL = loan.Seed.Level,
+                ALEVEL = loan.Level,
                 ARATE = Rate(store, loan),
                 ARATE1 = Rate(store, loan),
                 ADATECOUNT = days,
@@ -182,14 +172,14 @@ namespace Gateway
             };
         }
 
-        private static object Extend(Store store, Loan loan)
+        private static object Extend(Store store, MarginLoan loan)
         {
             var c = loan.Contract;
             var term = store.RenewalTerm(c);
             return new
             {
                 ACONTNUM = c.ContractNo,
-                ASECABB = loan.Seed.StockCode,
+                ASECABB = loan.StockCode,
                 ASTARTDATE = Date(c.StartDate),
                 AENDDATE = Date(c.EndDate),
                 ACHARGERATE = c.InterestRate,
@@ -205,9 +195,9 @@ namespace Gateway
         }
 
         /// <summary>The lending rate (%) of the stock the contract was lent on.</summary>
-        private static decimal Rate(Store store, Loan loan)
+        private static decimal Rate(Store store, MarginLoan loan)
         {
-            var stock = store.FindStock(loan.Seed.StockCode);
+            var stock = store.FindStock(loan.StockCode);
             return stock == null ? 0 : TradeEndpoints.LendingRate(stock);
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the broker's back office, margin lending: each margin client's contract (data/clients.json) with the
-// stock it was lent on (data/margin.json), repayments that lower its debt and the cash, renewals that move its end
-// date by the rule's term at the rule's rate, mortgage loans on held stocks, and MarPro limit requests.
+// stock it was lent on (data/margin.json) and the mortgage loans on held stocks, which become contracts too;
+// repayments lower a contract's debt and the cash, renewals move its end date by the rule's term at the rule's rate.
+// MarPro limit requests.
 // Interest runs from the contract's start (or its last renewal) at its yearly rate. Results are error codes, 0 on success.
 using System;
 using System.Collections.Generic;
@@ -38,10 +39,25 @@ namespace Gateway
 
         public MarginRenewal RenewalRule => _margin.Renewal;
 
-        /// <summary>The stock the client's contract was lent on; null for a client without margin.</summary>
-        public MarginLoanSeed LoanOf(Client client)
+        /// <summary>The client's contracts with the stock each was lent on: the seed contract, then the mortgage loans.</summary>
+        public List<MarginLoan> Loans(Client client)
         {
-            return client.MarginContract == null ? null : _margin.Contracts.FirstOrDefault(c => c.ClientCode == client.ClientCode);
+            lock (_lock)
+            {
+                var loans = new List<MarginLoan>();
+                var seed = _margin.Contracts.FirstOrDefault(c => c.ClientCode == client.ClientCode);
+                if (client.MarginContract != null && seed != null)
+                {
+                    loans.Add(new MarginLoan { Contract = client.MarginContract, StockCode = seed.StockCode, Quantity = seed.Quantity, Price = seed.Price, Level = seed.Level });
+                }
+                loans.AddRange(_mortgages.Where(m => m.Client == client));
+                return loans;
+            }
+        }
+
+        private MarginContract FindContract(Client client, string contractNo)
+        {
+            return Loans(client).Select(l => l.Contract).FirstOrDefault(c => c.ContractNo == contractNo);
         }
 
         public static DateTime Day(string text)
@@ -67,12 +83,12 @@ namespace Gateway
             lock (_lock)
             {
                 var client = session.Client;
-                var contract = client.MarginContract;
+                var contract = FindContract(client, contractNo);
                 if (tradingPassword != client.TradingPassword)
                 {
                     return WrongTradingPassword;
                 }
-                if (contract == null || contract.ContractNo != contractNo)
+                if (contract == null)
                 {
                     return UnknownContract;
                 }
@@ -108,12 +124,12 @@ namespace Gateway
             lock (_lock)
             {
                 var client = session.Client;
-                var contract = client.MarginContract;
+                var contract = FindContract(client, contractNo);
                 if (tradingPassword != client.TradingPassword)
                 {
                     return WrongTradingPassword;
                 }
-                if (contract == null || contract.ContractNo != contractNo)
+                if (contract == null)
                 {
                     return UnknownContract;
                 }
@@ -174,12 +190,18 @@ namespace Gateway
                 _mortgages.Add(new MortgageLoan
                 {
                     Client = client,
-                    ContractNo = $"MG{client.ClientCode}-{_mortgages.Count(m => m.Client == client) + 1:00}",
                     StockCode = stock.StockCode,
                     Quantity = quantity,
-                    Amount = amount,
-                    Rate = TradeEndpoints.LendingRate(stock),
-                    Date = DateTime.Today
+                    Price = stock.RefPrice * 1000,
+                    Contract = new MarginContract
+                    {
+                        ContractNo = $"MG{client.ClientCode}-{_mortgages.Count(m => m.Client == client) + 1:00}",
+                        StartDate = DateTime.Today.ToString("yyyy-MM-dd"),
+                        EndDate = DateTime.Today.AddDays(_margin.Renewal.TermDays).ToString("yyyy-MM-dd"),
+                        CreditLimit = amount,
+                        Debt = amount,
+                        InterestRate = _margin.Renewal.Rate
+                    }
                 });
                 client.Cash.Balance += amount;
                 return 0;
@@ -247,7 +269,7 @@ namespace Gateway
         public List<ErrorEntry> Errors { get; set; } = new List<ErrorEntry>();
     }
 
-    /// <summary>The stock and quantity a client's margin contract was lent on, its price (VND) and level (0 safe, 1 warning, 2 call).</summary>
+    /// <summary>The stock and quantity a client's margin contract was lent on, its price (VND) and level.</summary>
     public class MarginLoanSeed
     {
         public string ClientCode { get; set; }
@@ -270,15 +292,20 @@ namespace Gateway
         public decimal Quota { get; set; }
     }
 
-    public class MortgageLoan
+    /// <summary>A contract and the stock it was lent on: its quantity, price (VND) and level (0 safe, 1 warning, 2 call).</summary>
+    public class MarginLoan
     {
-        public Client Client { get; set; }
-        public string ContractNo { get; set; }
+        public MarginContract Contract { get; set; }
         public string StockCode { get; set; }
         public long Quantity { get; set; }
-        public decimal Amount { get; set; }
-        public decimal Rate { get; set; }
-        public DateTime Date { get; set; }
+        public decimal Price { get; set; }
+        public int Level { get; set; }
+    }
+
+    /// <summary>A loan on pledged shares, for the rule's term at the rule's rate.</summary>
+    public class MortgageLoan : MarginLoan
+    {
+        public Client Client { get; set; }
     }
 
     public class QuotaChange

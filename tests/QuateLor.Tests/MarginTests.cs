@@ -18,10 +18,19 @@ namespace QuateLor.Tests
             phone.WaitFor("page GuidePoup");
             phone.Tap("Đóng");
             Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
+            OpenMenu(phone, group, item);
+        }
+
+        /// <summary>Opens a menu item, unfolding its group when the menu shows it folded.</summary>
+        private static void OpenMenu(Phone phone, string group, string item)
+        {
             phone.Do("menu");
-            phone.WaitFor("--- menu ---", "- " + group);
-            phone.Tap(group);
-            phone.WaitFor("| " + item);
+            var menu = phone.WaitFor("--- menu ---", "- " + group);
+            if (!menu.Contains("| " + item))
+            {
+                phone.Tap(group);
+                phone.WaitFor("| " + item);
+            }
             phone.Tap(item);
         }
 
@@ -65,7 +74,7 @@ namespace QuateLor.Tests
         }
 
         [Fact]
-        public void MortgagingAStockWithinItsLendingValue()
+        public void MortgagingAStockWithinItsLendingValueAddsALoanContract()
         {
             using var phone = new Phone();
             Open(phone, "Ký quỹ/Cầm cố", "Chứng khoán ký quỹ");
@@ -80,6 +89,8 @@ namespace QuateLor.Tests
             phone.Type("morEntry", "20000000");
             phone.Tap("MortgageButton");
             phone.WaitFor("| 20,000,000 | Gửi lệnh thành công");
+            OpenMenu(phone, "Ký quỹ/Cầm cố", "Danh sách hợp đồng ký quỹ");
+            phone.WaitFor("- MWX | MG068C100002-01 | 20,000,000 |");
         }
 
         [Fact]
@@ -90,9 +101,7 @@ namespace QuateLor.Tests
             phone.WaitFor("page ManagerMarProPage", "300,000,000", "120,000,000");
             phone.Tap("CHỨNG KHOÁN KÝ QUỸ");
             phone.WaitFor("- FTC | 3,000 |");
-            phone.Do("menu");
-            phone.WaitFor("| Thay đổi hạn mức");
-            phone.Tap("Thay đổi hạn mức");
+            OpenMenu(phone, "MarPro", "Thay đổi hạn mức");
             phone.WaitFor("page LimitChangePage", "300,000,000");
             phone.Type("LimitNewEntry", "400000000");
             phone.Type("Password", "445566");
