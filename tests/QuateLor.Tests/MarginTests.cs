@@ -41,8 +41,8 @@ namespace QuateLor.Tests
             Open(phone, "Ký quỹ/Cầm cố", "Danh sách hợp đồng ký quỹ");
             phone.WaitFor("- FTC | " + Contract + " | 120,000,000 |");
             phone.Tap(Contract);
-            phone.WaitFor("page DetailContractMarginPage");
-            phone.Tap("Trả nợ");
+            phone.WaitFor("page DetailContractMarginPage", "button #PayMarginButton");
+            phone.Tap("PayMarginButton");
             phone.WaitFor("icon_cycle_check_green.svg | " + Contract);
             phone.Type("PayAmountEntry", "200000000");
             phone.Type("PasswordEntry", "445566");
