@@ -23,7 +23,7 @@ namespace QuateLor.Portable.Views.Margin
             InitializeComponent();
             DataGrid.Columns[0].CellTemplate = CreatePayItemTemplate();
             DataGrid.Columns[1].HeaderTemplate = CreateContractNumberTitleTemplate();
-            DataGrid.Columns[1].CellTemplate = new DataTemplate(LoadContractNoCell);
+            DataGrid.Columns[1].CellTemplate = new DataTemplate(() => WithDetailTap((View)LoadContractNoCell(), "BindingContext.Pay.DetailCommand"));
             DataGrid.Columns[4].CellTemplate = new DataTemplate(() => new auv { parentValues = new object[] { this } }.LoadDataTemplate());
             ScripList.ItemTemplate = new DataTemplate(new ItemTemplateLoader { root = this }.LoadDataTemplate);
             // Column positions are fixed by the XAML; reordering columns there breaks these money
@@ -49,6 +49,16 @@ namespace QuateLor.Portable.Views.Margin
             // Kept static so ScrollColumn and ScrollRow can reach the grid without an instance; it
             // holds the most recently built PayView.
             _sfDataGrid = DataGrid;
+        }
+
+        /// <summary>A contract number cell that opens the contract's detail when tapped.</summary>
+        private View WithDetailTap(View cell, string command)
+        {
+            var tap = new TapGestureRecognizer();
+            tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(command, source: Page));
+            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("BindingContext", source: cell));
+            cell.GestureRecognizers.Add(tap);
+            return cell;
         }
 
         public static void ScrollColumn()

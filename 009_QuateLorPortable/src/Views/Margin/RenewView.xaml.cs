@@ -30,7 +30,7 @@ namespace QuateLor.Portable.Views.Margin
             InitializeComponent();
             DataGrid.Columns[0].CellTemplate = CreateRenewItemTemplate();
             DataGrid.Columns[1].HeaderTemplate = CreateTitleTemplate();
-            DataGrid.Columns[1].CellTemplate = new DataTemplate(LoadContractNoTemplate);
+            DataGrid.Columns[1].CellTemplate = new DataTemplate(() => WithDetailTap(LoadContractNoTemplate(), "BindingContext.Renew.DetailCommand"));
             ScripList.ItemTemplate = CreateItemTemplate();
             DataGrid.Columns[4].DisplayBinding = new Binding("ChargeRenew")
             {
@@ -54,6 +54,16 @@ namespace QuateLor.Portable.Views.Margin
             _sfDataGrid = DataGrid;
         }
         #endregion
+
+        /// <summary>A contract number cell that opens the contract's detail when tapped.</summary>
+        private View WithDetailTap(View cell, string command)
+        {
+            var tap = new TapGestureRecognizer();
+            tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(command, source: Page));
+            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("BindingContext", source: cell));
+            cell.GestureRecognizers.Add(tap);
+            return cell;
+        }
 
         public static void ScrollRow(int index)
         {
