@@ -19,7 +19,8 @@ namespace QuateLor.Portable.ViewModels.Margin
     /// <summary>
     /// The stocks the client can pledge for a mortgage loan: a chosen stock takes the quantity to
     /// pledge, then the loan amount (at most what that quantity lends); the orders go with the
-    /// trading password and each row shows its result.
+    /// trading password and each row shows its result. The page's menu leads to the contracts and
+    /// the limit change.
     /// </summary>
     public class MorSecuritiesPageViewModel : ViewModelBase
     {
@@ -44,6 +45,11 @@ namespace QuateLor.Portable.ViewModels.Margin
             TextChangedMorChargeCommand = new DelegateCommand<Mor_StockInfoDto>(e => { });
             PlaceMortgageCommand = new DelegateCommand(async () => await PlaceMortgage());
             MenuCommand = new DelegateCommand(() => IsShowMenu = !IsShowMenu);
+            MenuMarginCommand = new DelegateCommand<string>(async tab =>
+            {
+                IsShowMenu = false;
+                await NavigationService.NavigateAsync(tab == "1" ? "/MainPage/NavigationPage/ManageMarginPage" : "/MainPage/NavigationPage/LimitChangePage");
+            });
         }
 
         public ICommand SelectCommand { get; }
@@ -53,6 +59,7 @@ namespace QuateLor.Portable.ViewModels.Margin
         public ICommand TextChangedMorChargeCommand { get; }
         public ICommand PlaceMortgageCommand { get; }
         public ICommand MenuCommand { get; }
+        public ICommand MenuMarginCommand { get; }
 
         public ObservableCollection<Mor_StockInfoDto> MorStocks
         {
