@@ -69,10 +69,13 @@ namespace Gateway
             AccountEndpoints.Map(sg, store, gate);
             WatchlistEndpoints.Map(sg, store, gate);
             TradeEndpoints.Map(sg, store, gate);
+            ConditionalEndpoints.Map(sg, store, gate);
+            OddLotEndpoints.Map(sg, store, gate);
             ReportEndpoints.Map(sg, store, gate);
             TransferEndpoints.Map(sg, store, gate);
             MarginEndpoints.Map(sg, store, gate);
             CustodyEndpoints.Map(app, sg, store, gate);
+            StockDetailEndpoints.Map(app, store);
             MarketEndpoints.Map(app, store);
             NewsEndpoints.Map(app, store);
             NotificationEndpoints.Map(app, sg, store, gate);

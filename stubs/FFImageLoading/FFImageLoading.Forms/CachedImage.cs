@@ -25,7 +25,7 @@ namespace FFImageLoading.Forms
         {
             if (source is UriImageSource uri && uri.Uri.Scheme == "resource")
             {
-                // Passed on without setting Source again, which would drop a binding that set it.
+                // Shown through Image.Source: setting this property again would drop the binding that set it.
                 base.Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString(uri.Uri.OriginalString);
                 return;
             }
