@@ -14,10 +14,7 @@ namespace QuateLor.Tests
         /// <summary>Logs the margin client in, closes the first-run guide and opens a menu item of a group.</summary>
         private static void Open(Phone phone, string group, string item)
         {
-            phone.LogIn("068C100002", "Binh@2024");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("page GuidePoup"), 10000));
+            phone.LogInPastTheGuide("068C100002", "Binh@2024");
             OpenMenu(phone, group, item);
         }
 
