@@ -38,6 +38,7 @@ namespace QuateLor.Portable.ViewModels.Margin
         private string _stockCodeRn;
         private bool _isExpire;
         private bool _isExecute;
+        private bool _isShowSearch;
         private long _cash;
         private long _totalRenewCash;
         private string _password;
@@ -74,12 +75,12 @@ namespace QuateLor.Portable.ViewModels.Margin
             ListScrip = contractItems.Select(e => e.Scrip).Distinct().ToList();
             SelectItemCommand = new DelegateCommand<ListAllStockBalanceDto>(SelectItem);
             DetailCommand = new DelegateCommand<ListAllStockBalanceDto>(async e => await Detail(e));
-            SelectScripCommand = new DelegateCommand<string>(e => { StockCodeRn = e; FilterData(); });
+            ShowSearchCommand = new DelegateCommand(() => IsShowSearch = !IsShowSearch);
         }
 
         public ICommand SelectItemCommand { get; }
         public ICommand DetailCommand { get; }
-        public ICommand SelectScripCommand { get; }
+        public ICommand ShowSearchCommand { get; }
 
         public List<ListAllStockBalanceDto> ContractItemRenews
         {
@@ -103,6 +104,27 @@ namespace QuateLor.Portable.ViewModels.Margin
                     ListScrip = _contractItems.Select(e => e.Scrip).Distinct()
                         .Where(e => string.IsNullOrEmpty(value) || e.StartsWith(value.ToUpper())).ToList();
                 }
+            }
+        }
+
+        public bool IsShowSearch
+        {
+            get => _isShowSearch;
+            set => SetProperty(ref _isShowSearch, value);
+        }
+
+        /// <summary>Choosing a scrip in the search list filters the contracts by it and closes the list.</summary>
+        public string SelectedScrip
+        {
+            get => null;
+            set
+            {
+                if (value == null)
+                    return;
+                StockCodeRn = value;
+                IsShowSearch = false;
+                FilterData();
+                RaisePropertyChanged(nameof(SelectedScrip));
             }
         }
 
