@@ -73,6 +73,7 @@ namespace Gateway
             OddLotEndpoints.Map(sg, store, gate);
             ReportEndpoints.Map(sg, store, gate);
             TransferEndpoints.Map(sg, store, gate);
+            MarginEndpoints.Map(sg, store, gate);
             CustodyEndpoints.Map(app, sg, store, gate);
             StockDetailEndpoints.Map(app, store);
             MarketEndpoints.Map(app, store);

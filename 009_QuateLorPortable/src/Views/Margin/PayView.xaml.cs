@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuateLor.Portable.Controls;
+using QuateLor.Portable.Converters;
 using QuateLor.Portable.DependencyServices;
 using QuateLor.Portable.ViewModels;
 using Syncfusion.SfDataGrid.XForms;
@@ -20,6 +21,11 @@ namespace QuateLor.Portable.Views.Margin
         public PayView()
         {
             InitializeComponent();
+            DataGrid.Columns[0].CellTemplate = CreatePayItemTemplate();
+            DataGrid.Columns[1].HeaderTemplate = CreateContractNumberTitleTemplate();
+            DataGrid.Columns[1].CellTemplate = new DataTemplate(() => WithDetailTap((View)LoadContractNoCell(), "BindingContext.Pay.DetailCommand"));
+            DataGrid.Columns[4].CellTemplate = new DataTemplate(() => new auv { parentValues = new object[] { this } }.LoadDataTemplate());
+            ScripList.ItemTemplate = new DataTemplate(new ItemTemplateLoader { root = this }.LoadDataTemplate);
             // Column positions are fixed by the XAML; reordering columns there breaks these money
             // bindings.
             DataGrid.Columns[3].DisplayBinding = new Binding { Path = "PayPending", Mode = BindingMode.OneWay, Converter = new StringToMoneyConvert() };
@@ -43,6 +49,16 @@ namespace QuateLor.Portable.Views.Margin
             // Kept static so ScrollColumn and ScrollRow can reach the grid without an instance; it
             // holds the most recently built PayView.
             _sfDataGrid = DataGrid;
+        }
+
+        /// <summary>A contract number cell that opens the contract's detail when tapped.</summary>
+        private View WithDetailTap(View cell, string command)
+        {
+            var tap = new TapGestureRecognizer();
+            tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(command, source: Page));
+            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("BindingContext", source: cell));
+            cell.GestureRecognizers.Add(tap);
+            return cell;
         }
 
         public static void ScrollColumn()
@@ -146,6 +162,12 @@ namespace QuateLor.Portable.Views.Margin
                 _isCheckViewUp = true;
                 ArrowDown.RotateTo(0);
             }
+        }
+
+        /// <summary>The amount column's row template; its views look up resources and "Page" from these parents.</summary>
+        private sealed partial class auv
+        {
+            internal object[] parentValues;
         }
 
         private void PaySearchStockCodeEntry_OnUnfocused(object sender, FocusEventArgs e)

@@ -7,6 +7,7 @@ using Syncfusion.SfDataGrid.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuateLor.Portable.Controls;
+using QuateLor.Portable.Converters;
 
 namespace QuateLor.Portable.Views.Margin
 {
@@ -27,6 +28,10 @@ namespace QuateLor.Portable.Views.Margin
         public RenewView()
         {
             InitializeComponent();
+            DataGrid.Columns[0].CellTemplate = CreateRenewItemTemplate();
+            DataGrid.Columns[1].HeaderTemplate = CreateTitleTemplate();
+            DataGrid.Columns[1].CellTemplate = new DataTemplate(() => WithDetailTap(LoadContractNoTemplate(), "BindingContext.Renew.DetailCommand"));
+            ScripList.ItemTemplate = CreateItemTemplate();
             DataGrid.Columns[4].DisplayBinding = new Binding("ChargeRenew")
             {
                 Mode = BindingMode.OneWay,
@@ -49,6 +54,16 @@ namespace QuateLor.Portable.Views.Margin
             _sfDataGrid = DataGrid;
         }
         #endregion
+
+        /// <summary>A contract number cell that opens the contract's detail when tapped.</summary>
+        private View WithDetailTap(View cell, string command)
+        {
+            var tap = new TapGestureRecognizer();
+            tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(command, source: Page));
+            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("BindingContext", source: cell));
+            cell.GestureRecognizers.Add(tap);
+            return cell;
+        }
 
         public static void ScrollRow(int index)
         {
