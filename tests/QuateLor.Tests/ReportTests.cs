@@ -75,8 +75,18 @@ namespace QuateLor.Tests
             phone.Tap("Source3");
             phone.Tap("Xuất file Excel");
             var folder = Path.Combine(phone.DataFolder, "QuateLor", "Download");
-            Assert.True(SpinWait(() => Directory.Exists(folder) && Directory.GetFiles(folder, "SaoKeChungKhoan_*.xlsx").Any()));
-            Assert.Contains("Mua 100 VCK", File.ReadAllText(Directory.GetFiles(folder, "SaoKeChungKhoan_*.xlsx")[0]));
+            // The file shows before its lines are written: wait for them.
+            Assert.True(SpinWait(() =>
+            {
+                try
+                {
+                    return Directory.GetFiles(folder, "SaoKeChungKhoan_*.xlsx").Any(f => File.ReadAllText(f).Contains("Mua 100 VCK"));
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
+            }));
         }
 
         [Fact]
