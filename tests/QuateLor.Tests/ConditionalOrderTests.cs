@@ -17,10 +17,7 @@ namespace QuateLor.Tests
         private static Phone Open(string item)
         {
             var phone = new Phone();
-            phone.LogIn("068C100002", "Binh@2024");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
-            phone.WaitFor("page OverviewPage");
+            phone.LogInPastTheGuide("068C100002", "Binh@2024");
             phone.Do("menu");
             phone.WaitFor("--- menu ---", item);
             phone.Tap(item);

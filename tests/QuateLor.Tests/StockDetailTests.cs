@@ -13,9 +13,7 @@ namespace QuateLor.Tests
         /// <summary>Logs the cash client in and closes the guide a fresh install shows over the overview.</summary>
         private static void LogIn(Phone phone)
         {
-            phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page GuidePoup");
-            phone.Tap("Đóng");
+            phone.LogInPastTheGuide();
             phone.WaitFor("page OverviewPage", "- VSM |");
         }
 
