@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Prism.Commands;
-using Prism.Mvvm;
 using Prism.Navigation;
 using Prism.Services;
 using QuateLor.Portable.Core;
@@ -17,7 +16,6 @@ using QuateLor.Portable.Services.Account;
 using QuateLor.Portable.Services.Cache;
 using QuateLor.Portable.Services.Margin;
 using QuateLor.Portable.Views.Margin;
-using Xamarin.Forms;
 
 namespace QuateLor.Portable.ViewModels.Margin
 {
@@ -26,38 +24,18 @@ namespace QuateLor.Portable.ViewModels.Margin
     /// state, the chosen ones with the amount typed for each, their interest and the total, and the
     /// repayment sent with the trading password.
     /// </summary>
-    public class PayViewModel : BindableBase
+    public class PayViewModel : MarginContractTabViewModel
     {
-        private readonly List<ListAllStockBalanceDto> _contractItems;
-        private readonly INavigationService _navigationService;
-        private readonly IPageDialogService _dialogService;
-        private readonly IMarginService _marginService;
-        private readonly IPropertyService _propertyService;
-        private readonly ICacheService _cacheService;
-        private readonly IAccountService _accountService;
         private List<ListAllStockBalanceDto> _contractItemPays;
-        private string _textScripSearch;
         private string _stockCode;
-        private bool _isShowSearch;
         private bool _isProcessing;
-        private bool _isExecute;
-        private bool _isExpire;
-        private long _cash;
         private long _totalpayCash;
-        private string _password;
-        private List<string> _listScrip;
 
         public PayViewModel(List<ListAllStockBalanceDto> contractItems, INavigationService navigationService,
             IPageDialogService dialogService, IMarginService marginService, IPropertyService propertyService,
             ICacheService cacheService, IAccountService accountService)
+            : base(contractItems, "DetailContractPayPage", navigationService, dialogService, marginService, propertyService)
         {
-            _contractItems = contractItems;
-            _navigationService = navigationService;
-            _dialogService = dialogService;
-            _marginService = marginService;
-            _propertyService = propertyService;
-            _cacheService = cacheService;
-            _accountService = accountService;
             foreach (var item in contractItems)
             {
                 item.PropertyChanged += OnItemChanged;
@@ -65,17 +43,12 @@ namespace QuateLor.Portable.ViewModels.Margin
             StockCode = AppResources.ALL;
             ContractItemPays = contractItems;
             ContractItemPaysOld = contractItems;
-            ListScrip = contractItems.Select(e => e.Scrip).Distinct().ToList();
             SelectItemCommand = new DelegateCommand<ListAllStockBalanceDto>(SelectItem);
             UnfocusedQttyCommand = new DelegateCommand<ListAllStockBalanceDto>(e => Calculate());
-            DetailCommand = new DelegateCommand<ListAllStockBalanceDto>(async e => await Detail(e));
-            ShowSearchCommand = new DelegateCommand(() => IsShowSearch = !IsShowSearch);
         }
 
         public ICommand SelectItemCommand { get; }
         public ICommand UnfocusedQttyCommand { get; }
-        public ICommand DetailCommand { get; }
-        public ICommand ShowSearchCommand { get; }
 
         public List<ListAllStockBalanceDto> ContractItemPays
         {
@@ -86,61 +59,16 @@ namespace QuateLor.Portable.ViewModels.Margin
         /// <summary>The list as the scrip and state filters left it; the scrip search narrows it.</summary>
         public List<ListAllStockBalanceDto> ContractItemPaysOld { get; set; }
 
-        public List<string> ListScrip
-        {
-            get => _listScrip;
-            set => SetProperty(ref _listScrip, value);
-        }
-
-        /// <summary>Typing a scrip shows the scrips that start with it.</summary>
-        public string TextScripSearch
-        {
-            get => _textScripSearch;
-            set
-            {
-                if (SetProperty(ref _textScripSearch, value))
-                {
-                    ListScrip = _contractItems.Select(e => e.Scrip).Distinct()
-                        .Where(e => string.IsNullOrEmpty(value) || e.StartsWith(value.ToUpper())).ToList();
-                }
-            }
-        }
-
         public string StockCode
         {
             get => _stockCode;
             set => SetProperty(ref _stockCode, value);
         }
 
-        public bool IsShowSearch
-        {
-            get => _isShowSearch;
-            set => SetProperty(ref _isShowSearch, value);
-        }
-
         public bool IsProcessing
         {
             get => _isProcessing;
             set => SetProperty(ref _isProcessing, value);
-        }
-
-        public bool IsExecute
-        {
-            get => _isExecute;
-            set => SetProperty(ref _isExecute, value);
-        }
-
-        public bool IsExpire
-        {
-            get => _isExpire;
-            set => SetProperty(ref _isExpire, value);
-        }
-
-        /// <summary>The cash left after the chosen payments.</summary>
-        public long Cash
-        {
-            get => _cash;
-            set => SetProperty(ref _cash, value);
         }
 
         /// <summary>Principal and interest of every chosen contract.</summary>
@@ -155,12 +83,6 @@ namespace QuateLor.Portable.ViewModels.Margin
                     Cash += before - value;
                 }
             }
-        }
-
-        public string Password
-        {
-            get => _password;
-            set => SetProperty(ref _password, value);
         }
 
         private void OnItemChanged(object sender, PropertyChangedEventArgs e)
@@ -225,14 +147,6 @@ namespace QuateLor.Portable.ViewModels.Margin
             UnCheckAllContractMargin();
         }
 
-        private async Task Detail(ListAllStockBalanceDto item)
-        {
-            if (item != null)
-            {
-                await _navigationService.NavigateAsync("DetailContractPayPage", new NavigationParameters { { "contract", item } });
-            }
-        }
-
         /// <summary>
         /// Sends each chosen contract's amount as typed; the gateway's message shows when one is
         /// refused. True when every payment went through.
@@ -242,15 +156,8 @@ namespace QuateLor.Portable.ViewModels.Margin
             try
             {
                 var chosen = _contractItems.Where(e => e.IsChoicePay).ToList();
-                if (!chosen.Any())
+                if (!await CanSend(chosen, "PayViewModelErrorPassword"))
                 {
-                    await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.CHOOSECONTRACT, AppResources.CLOSE);
-                    return false;
-                }
-                if (string.IsNullOrEmpty(Password))
-                {
-                    await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.PLEASEINPUTTRADINGPASSWORD, AppResources.CLOSE);
-                    MessagingCenter.Send((App)Application.Current, "PayViewModelErrorPassword");
                     return false;
                 }
                 var sessionNo = _propertyService.GetValueAsync<string>("SessionToken");

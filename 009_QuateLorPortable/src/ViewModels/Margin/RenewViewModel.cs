@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Prism.Commands;
-using Prism.Mvvm;
 using Prism.Navigation;
 using Prism.Services;
 using QuateLor.Portable.Core;
@@ -16,7 +15,6 @@ using QuateLor.Portable.Resources;
 using QuateLor.Portable.Services.Account;
 using QuateLor.Portable.Services.Margin;
 using QuateLor.Portable.Views.Margin;
-using Xamarin.Forms;
 
 namespace QuateLor.Portable.ViewModels.Margin
 {
@@ -25,35 +23,17 @@ namespace QuateLor.Portable.ViewModels.Margin
     /// gateway offers and the interest to pay now, filtered by scrip and state; the chosen ones are
     /// renewed with the trading password.
     /// </summary>
-    public class RenewViewModel : BindableBase
+    public class RenewViewModel : MarginContractTabViewModel
     {
-        private readonly List<ListAllStockBalanceDto> _contractItems;
-        private readonly INavigationService _navigationService;
-        private readonly IPageDialogService _dialogService;
-        private readonly IMarginService _marginService;
-        private readonly IPropertyService _propertyService;
-        private readonly IAccountService _accountService;
         private List<ListAllStockBalanceDto> _contractItemRenews;
-        private string _textScripSearch;
         private string _stockCodeRn;
-        private bool _isExpire;
-        private bool _isExecute;
-        private bool _isShowSearch;
-        private long _cash;
         private long _totalRenewCash;
-        private string _password;
-        private List<string> _listScrip;
 
         public RenewViewModel(List<ListAllStockBalanceDto> contractItems, IEnumerable<MarginContractRenewInfo> renewInfos,
             INavigationService navigationService, IPageDialogService dialogService, IMarginService marginService,
             IPropertyService propertyService, IAccountService accountService)
+            : base(contractItems, "DetailContractRenewPage", navigationService, dialogService, marginService, propertyService)
         {
-            _contractItems = contractItems;
-            _navigationService = navigationService;
-            _dialogService = dialogService;
-            _marginService = marginService;
-            _propertyService = propertyService;
-            _accountService = accountService;
             foreach (var item in contractItems)
             {
                 var info = renewInfos.FirstOrDefault(e => e.ContractNo == item.ContractNo);
@@ -72,45 +52,15 @@ namespace QuateLor.Portable.ViewModels.Margin
             }
             StockCodeRn = AppResources.ALL;
             ContractItemRenews = contractItems;
-            ListScrip = contractItems.Select(e => e.Scrip).Distinct().ToList();
             SelectItemCommand = new DelegateCommand<ListAllStockBalanceDto>(SelectItem);
-            DetailCommand = new DelegateCommand<ListAllStockBalanceDto>(async e => await Detail(e));
-            ShowSearchCommand = new DelegateCommand(() => IsShowSearch = !IsShowSearch);
         }
 
         public ICommand SelectItemCommand { get; }
-        public ICommand DetailCommand { get; }
-        public ICommand ShowSearchCommand { get; }
 
         public List<ListAllStockBalanceDto> ContractItemRenews
         {
             get => _contractItemRenews;
             set => SetProperty(ref _contractItemRenews, value);
-        }
-
-        public List<string> ListScrip
-        {
-            get => _listScrip;
-            set => SetProperty(ref _listScrip, value);
-        }
-
-        public string TextScripSearch
-        {
-            get => _textScripSearch;
-            set
-            {
-                if (SetProperty(ref _textScripSearch, value))
-                {
-                    ListScrip = _contractItems.Select(e => e.Scrip).Distinct()
-                        .Where(e => string.IsNullOrEmpty(value) || e.StartsWith(value.ToUpper())).ToList();
-                }
-            }
-        }
-
-        public bool IsShowSearch
-        {
-            get => _isShowSearch;
-            set => SetProperty(ref _isShowSearch, value);
         }
 
         /// <summary>Choosing a scrip in the search list filters the contracts by it and closes the list.</summary>
@@ -134,25 +84,6 @@ namespace QuateLor.Portable.ViewModels.Margin
             set => SetProperty(ref _stockCodeRn, value);
         }
 
-        public bool IsExpire
-        {
-            get => _isExpire;
-            set => SetProperty(ref _isExpire, value);
-        }
-
-        public bool IsExecute
-        {
-            get => _isExecute;
-            set => SetProperty(ref _isExecute, value);
-        }
-
-        /// <summary>The cash left after the chosen renewals' interest.</summary>
-        public long Cash
-        {
-            get => _cash;
-            set => SetProperty(ref _cash, value);
-        }
-
         public long TotalRenewCash
         {
             get => _totalRenewCash;
@@ -164,12 +95,6 @@ namespace QuateLor.Portable.ViewModels.Margin
                     Cash += before - value;
                 }
             }
-        }
-
-        public string Password
-        {
-            get => _password;
-            set => SetProperty(ref _password, value);
         }
 
         /// <summary>The scrip chosen (all when ALL or SYMBOL) and the expire or execute (call margin) filter.</summary>
@@ -204,29 +129,14 @@ namespace QuateLor.Portable.ViewModels.Margin
             }
         }
 
-        private async Task Detail(ListAllStockBalanceDto item)
-        {
-            if (item != null)
-            {
-                await _navigationService.NavigateAsync("DetailContractRenewPage", new NavigationParameters { { "contract", item } });
-            }
-        }
-
         /// <summary>Renews each chosen contract; the gateway's message shows when one is refused.</summary>
         public async Task<bool> RenewContract(string clientCode)
         {
             try
             {
                 var chosen = _contractItems.Where(e => e.IsChoiceRenew).ToList();
-                if (!chosen.Any())
+                if (!await CanSend(chosen, "RenewViewModelErrorPassword"))
                 {
-                    await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.CHOOSECONTRACT, AppResources.CLOSE);
-                    return false;
-                }
-                if (string.IsNullOrEmpty(Password))
-                {
-                    await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.PLEASEINPUTTRADINGPASSWORD, AppResources.CLOSE);
-                    MessagingCenter.Send((App)Application.Current, "RenewViewModelErrorPassword");
                     return false;
                 }
                 var sessionNo = _propertyService.GetValueAsync<string>("SessionToken");
