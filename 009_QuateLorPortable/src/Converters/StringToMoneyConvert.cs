@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using QuateLor.Portable.Configurations;
 using Xamarin.Forms;
 
 namespace QuateLor.Portable.Converters
@@ -12,7 +13,6 @@ namespace QuateLor.Portable.Converters
     /// </summary>
     public class StringToMoneyConvert : IValueConverter
     {
-        private static readonly CultureInfo English = new CultureInfo("en-US");
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -25,7 +25,7 @@ namespace QuateLor.Portable.Converters
                 return value.ToString();
             }
             int.TryParse(parameter?.ToString(), out var decimals);
-            var text = number.ToString("N" + Math.Max(0, decimals), English);
+            var text = number.ToString("N" + Math.Max(0, decimals), AppSettings.EnglishCultureInfo);
             return decimals > 0 ? text.Replace("." + new string('0', decimals), "") : text;
         }
 
@@ -58,7 +58,7 @@ namespace QuateLor.Portable.Converters
                     return true;
             }
             var styles = NumberStyles.Float | NumberStyles.AllowThousands;
-            return double.TryParse(value.ToString().Trim(), styles, English, out number);
+            return double.TryParse(value.ToString().Trim(), styles, AppSettings.EnglishCultureInfo, out number);
         }
     }
 }

@@ -24,7 +24,6 @@ namespace QuateLor.Portable.ViewModels.ConditionalOrder
     /// </summary>
     public class ConditionalOrderPageViewModel : ViewModelBase
     {
-        private static readonly CultureInfo PriceCulture = new CultureInfo("en-US");
 
         private readonly IConditionalOrderService _conditionalOrderService;
         private readonly ICacheService _cacheService;
@@ -223,7 +222,7 @@ namespace QuateLor.Portable.ViewModels.ConditionalOrder
                 await Alert(AppResources.INVALIDSTOCKCODE);
                 return;
             }
-            var summary = $"{TypeText}: {SideText} {quantity.ToString("N0", PriceCulture)} {code} - {AppResources.PRICE}: {(price == 0 ? "MP" : Price)}";
+            var summary = $"{TypeText}: {SideText} {quantity.ToString("N0", AppSettings.EnglishCultureInfo)} {code} - {AppResources.PRICE}: {(price == 0 ? "MP" : Price)}";
             if (!await _pageDialogService.DisplayAlertAsync(AppResources.CONFIRMORDER, summary, AppResources.CONFIRM, AppResources.CANCEL))
             {
                 return;

@@ -32,7 +32,6 @@ namespace QuateLor.Portable.ViewModels.Order
     public class PlaceOrderPageViewModel : ViewModelBase, IActiveAware
     {
         private const string DisplayKey = "IsPlaceOrderDisplayDefault";
-        private static readonly CultureInfo PriceCulture = new CultureInfo("en-US");
 
         private readonly IPropertyService _propertyService;
         private readonly IPageDialogService _pageDialogService;
@@ -394,7 +393,7 @@ namespace QuateLor.Portable.ViewModels.Order
                 var rate = AppSettings.ProductTypes[SelectedProductIndex] == AppSettings.MarProProductType
                     ? (await _marProService.GetMarProStockRateAsync(StockCode))?.Rate ?? 0
                     : await _marginService.GetMarginRateByStockAsync(StockCode);
-                LendingRate = rate.ToString("0.##", PriceCulture) + "%";
+                LendingRate = rate.ToString("0.##", AppSettings.EnglishCultureInfo) + "%";
             }
             catch (Exception e)
             {
@@ -464,7 +463,7 @@ namespace QuateLor.Portable.ViewModels.Order
                 await Alert(AppResources.PLEASEINPUTTRADINGPASSWORD);
                 return;
             }
-            var summary = $"{SideText} {quantity.ToString("N0", PriceCulture)} {code} - {AppResources.PRICE}: {(IsLimitOrder ? Price : PriceType)}";
+            var summary = $"{SideText} {quantity.ToString("N0", AppSettings.EnglishCultureInfo)} {code} - {AppResources.PRICE}: {(IsLimitOrder ? Price : PriceType)}";
             if (!await _pageDialogService.DisplayAlertAsync(AppResources.CONFIRMORDER, summary, AppResources.CONFIRM, AppResources.CANCEL))
             {
                 return;
@@ -519,7 +518,7 @@ namespace QuateLor.Portable.ViewModels.Order
 
         private static string Thousands(double vnd)
         {
-            return (vnd / 1000).ToString("0.00", PriceCulture);
+            return (vnd / 1000).ToString("0.00", AppSettings.EnglishCultureInfo);
         }
 
         /// <summary>Keys "1"/"2": today's orders or matches, "3"/"4": order or match history.</summary>

@@ -23,7 +23,6 @@ namespace QuateLor.Portable.ViewModels.Order.ModifyOrder
     /// </summary>
     public class DetailOrderPageViewModel : ViewModelBase
     {
-        private static readonly CultureInfo PriceCulture = new CultureInfo("en-US");
 
         private readonly IPropertyService _propertyService;
         private readonly IPageDialogService _pageDialogService;
@@ -106,7 +105,7 @@ namespace QuateLor.Portable.ViewModels.Order.ModifyOrder
                 var band = (await _cacheService.GetCachePrice(order.StockCode))?.FirstOrDefault();
                 if (band != null)
                 {
-                    RangePrice = $"{(band.FloorPrice / 1000).ToString("0.00", PriceCulture)} - {(band.CeilPrice / 1000).ToString("0.00", PriceCulture)}";
+                    RangePrice = $"{(band.FloorPrice / 1000).ToString("0.00", AppSettings.EnglishCultureInfo)} - {(band.CeilPrice / 1000).ToString("0.00", AppSettings.EnglishCultureInfo)}";
                 }
             }
             catch (Exception e)
@@ -146,7 +145,7 @@ namespace QuateLor.Portable.ViewModels.Order.ModifyOrder
                 }
                 price = (long)Math.Round(thousands * 1000);
             }
-            var summary = $"{SideText} {quantity.ToString("N0", PriceCulture)} {Order.StockCode} - {AppResources.PRICE}: {(IsUnEnablePrice ? Order.PriceType : NewPrice)}";
+            var summary = $"{SideText} {quantity.ToString("N0", AppSettings.EnglishCultureInfo)} {Order.StockCode} - {AppResources.PRICE}: {(IsUnEnablePrice ? Order.PriceType : NewPrice)}";
             if (!await _pageDialogService.DisplayAlertAsync(AppResources.MODIFYORDER, summary, AppResources.CONFIRM, AppResources.CANCEL))
             {
                 return;
