@@ -15,20 +15,7 @@ namespace QuateLor.Tests
         private static void Open(Phone phone, string group, string item)
         {
             phone.LogInPastTheGuide("068C100002", "Binh@2024");
-            OpenMenu(phone, group, item);
-        }
-
-        /// <summary>Opens a menu item, unfolding its group when the menu shows it folded.</summary>
-        private static void OpenMenu(Phone phone, string group, string item)
-        {
-            phone.Do("menu");
-            var menu = phone.WaitFor("--- menu ---", "- " + group);
-            if (!menu.Contains("| " + item))
-            {
-                phone.Tap(group);
-                phone.WaitFor("| " + item);
-            }
-            phone.Tap(item);
+            phone.OpenMenuItem(group, item);
         }
 
         [Fact]
@@ -86,7 +73,7 @@ namespace QuateLor.Tests
             phone.Type("morEntry", "20000000");
             phone.Tap("MortgageButton");
             phone.WaitFor("| 20,000,000 | Gửi lệnh thành công");
-            OpenMenu(phone, "Ký quỹ/Cầm cố", "Danh sách hợp đồng ký quỹ");
+            phone.OpenMenuItem("Ký quỹ/Cầm cố", "Danh sách hợp đồng ký quỹ");
             phone.WaitFor("- MWX | MG068C100002-01 | 20,000,000 |");
         }
 
@@ -98,7 +85,7 @@ namespace QuateLor.Tests
             phone.WaitFor("page ManagerMarProPage", "300,000,000", "120,000,000");
             phone.Tap("CHỨNG KHOÁN KÝ QUỸ");
             phone.WaitFor("- FTC | 3,000 |");
-            OpenMenu(phone, "MarPro", "Thay đổi hạn mức");
+            phone.OpenMenuItem("MarPro", "Thay đổi hạn mức");
             phone.WaitFor("page LimitChangePage", "300,000,000");
             phone.Type("LimitNewEntry", "400000000");
             phone.Type("Password", "445566");

@@ -15,7 +15,6 @@ namespace QuateLor.Tests
             client.PostAsync(phone.Server + path, null).Result.EnsureSuccessStatusCode();
         }
 
-
         /// <summary>Opens the side menu once its items are built and taps one.</summary>
         private static string Open(Phone phone, string item)
         {

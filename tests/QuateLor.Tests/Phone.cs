@@ -129,6 +129,19 @@ namespace QuateLor.Tests
             Assert.True(SpinWait.SpinUntil(() => !Screen.Contains("page GuidePoup"), 10000));
         }
 
+        /// <summary>Opens a menu item, unfolding its group when the menu shows it folded.</summary>
+        public void OpenMenuItem(string group, string item)
+        {
+            Do("menu");
+            var menu = WaitFor("--- menu ---", "- " + group);
+            if (!menu.Contains("| " + item))
+            {
+                Tap(group);
+                WaitFor("| " + item);
+            }
+            Tap(item);
+        }
+
         private void Read(string line)
         {
             if (line == null)

@@ -31,18 +31,7 @@ namespace QuateLor.Tests
             Assert.Equal(0, JsonDocument.Parse(order).RootElement.GetProperty("Data").GetProperty("ErrorCode").GetInt32());
         }
 
-
-        private static void OpenReport(Phone phone, string item)
-        {
-            phone.Do("menu");
-            var menu = phone.WaitFor("--- menu ---", "- Báo cáo");
-            if (!menu.Contains("| " + item))
-            {
-                phone.Tap("Báo cáo");
-                phone.WaitFor(item);
-            }
-            phone.Tap(item);
-        }
+        private static void OpenReport(Phone phone, string item) => phone.OpenMenuItem("Báo cáo", item);
 
         [Fact]
         public void AssetTabShowsANewHoldingAndTheLowerCash()
