@@ -81,6 +81,9 @@ namespace QuateLor.Portable
             InitializeComponent();
             IsAppInit = true;
             Microsoft.AppCenter.AppCenter.Start(AppCenterConfigurations.AndroidAppSecrect, typeof(Microsoft.AppCenter.Crashes.Crashes), typeof(Microsoft.AppCenter.Analytics.Analytics));
+            // The push service: a push received while the app runs refreshes the notifications page, an opened one opens it.
+            Com.OneSignal.OneSignal.Start(notification => MessagingCenter.Send(this, ParameterConstants.ReceivedNotification), NotificationOpened);
+            DeviceIdPlayer = Com.OneSignal.OneSignal.PlayerId;
             AppResources.Culture = LanguageHelper.CurrentCulture();
             Xamarin.Essentials.Connectivity.ConnectivityChanged += OnConnectivityChanged;
             await NavigationService.NavigateAsync("/LoginPage");

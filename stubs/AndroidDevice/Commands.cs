@@ -9,6 +9,7 @@
 //   back | menu | screen | wait <ms> | quit
 //   intent key=value ...          the app is brought back by a notification carrying these string extras
 //   broadcast <action> key=value ...   the app's receivers of the action get a broadcast with these string extras
+//   push key=value ...            a push notification with this data arrives while the app runs
 //   query <content uri>           another app queries a content provider; prints "ROW col=value | ..." per row
 using System;
 using System.Collections.Generic;
@@ -51,6 +52,9 @@ namespace AndroidDevice
                     break;
                 case "broadcast":
                     Broadcast(rest);
+                    break;
+                case "push":
+                    Com.OneSignal.OneSignal.Receive(Pairs(rest).ToDictionary(p => p.Key, p => (object)p.Value));
                     break;
                 case "query":
                     Query(rest);
@@ -249,8 +253,18 @@ namespace AndroidDevice
             cursor.Close();
         }
 
-        /// <summary>Puts "key=value ..." into the intent as string extras; a value runs up to the next key.</summary>
+        /// <summary>Puts "key=value ..." into the intent as string extras.</summary>
         private static Intent Extras(Intent intent, string rest)
+        {
+            foreach (var extra in Pairs(rest))
+            {
+                intent.PutExtra(extra.Key, extra.Value);
+            }
+            return intent;
+        }
+
+        /// <summary>"key=value ..." as pairs; a value runs up to the next key.</summary>
+        private static List<KeyValuePair<string, string>> Pairs(string rest)
         {
             string key = null;
             var extras = new List<KeyValuePair<string, string>>();
@@ -271,11 +285,7 @@ namespace AndroidDevice
                     throw new DeviceException("intent extras are key=value: " + word);
                 }
             }
-            foreach (var extra in extras)
-            {
-                intent.PutExtra(extra.Key, extra.Value);
-            }
-            return intent;
+            return extras;
         }
 
         private void Focus(VisualElement element)

@@ -17,18 +17,24 @@ namespace Microsoft.AppCenter
 
         public static Task<Guid?> GetInstallIdAsync()
         {
+            return Task.FromResult<Guid?>(KeptId("appcenter-install-id"));
+        }
+
+        /// <summary>An id made once and kept in the named file of the app-data folder (also OneSignal's player id).</summary>
+        internal static Guid KeptId(string name)
+        {
             lock (s_lock)
             {
                 var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "QuateLor");
-                var file = Path.Combine(folder, "appcenter-install-id");
+                var file = Path.Combine(folder, name);
                 if (File.Exists(file) && Guid.TryParse(File.ReadAllText(file).Trim(), out var id))
                 {
-                    return Task.FromResult<Guid?>(id);
+                    return id;
                 }
                 id = Guid.NewGuid();
                 Directory.CreateDirectory(folder);
                 File.WriteAllText(file, id.ToString());
-                return Task.FromResult<Guid?>(id);
+                return id;
             }
         }
     }

@@ -86,7 +86,7 @@ namespace QuateLor.Tests
             phone.WaitFor("page ChangePasswordPage", "path: /account/changePassword", "session: 068C100001");
             Admin(phone, "/_admin/expire?client=068C100001");
             Open(phone, "Góp ý");
-            phone.WaitFor("page LoginPage");
+            phone.WaitFor("page LoginPage", "Phiên đăng nhập đã hết hạn. Vui lòng đăng nhập lại.");
         }
 
         [Fact]
@@ -105,7 +105,7 @@ namespace QuateLor.Tests
         {
             using var phone = new Phone();
             phone.LogInPastTheGuide();
-            Open(phone, "Hướng dẫn sử dụng ứng dụng");
+            Assert.Contains("- Hướng dẫn sử dụng ứng dụng | 2", Open(phone, "Hướng dẫn sử dụng ứng dụng"));
             phone.WaitFor("page TutorialPage", "- Hướng dẫn đặt lệnh EzStoploss | Mới");
             phone.Tap("Hướng dẫn đặt lệnh EzStoploss");
             phone.WaitFor("page GuidePoup", "guide_ezstoploss_1.png");
@@ -113,6 +113,8 @@ namespace QuateLor.Tests
             phone.WaitFor("guide_ezstoploss_2.png", "ArrowLeft");
             phone.Tap("Đóng");
             phone.WaitFor("- Hướng dẫn đặt lệnh EzStoploss\n", "- Hướng dẫn sử dụng ứng dụng | Mới");
+            phone.Do("menu");
+            phone.WaitFor("- Hướng dẫn sử dụng ứng dụng | 1");
             using var again = new Phone(phone);
             phone.Quit();
             again.LogIn("068C100001", "An@123456");

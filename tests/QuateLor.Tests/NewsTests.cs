@@ -117,6 +117,21 @@ namespace QuateLor.Tests
         }
 
         [Fact]
+        public void APushReceivedOnTheNotificationsPageShowsTheNewNotice()
+        {
+            using var phone = new Phone();
+            phone.LogInPastTheGuide();
+            phone.Tap("notification-bell-icon.json");
+            phone.WaitFor("page NotiPage", "Lệnh khớp |");
+            using (var client = new HttpClient())
+            {
+                client.PostAsync(phone.Server + "/_admin/notification?client=068C100001&type=1&title=Khớp%20FPT&content=FPT", null).Result.EnsureSuccessStatusCode();
+            }
+            phone.Do("push type=1");
+            phone.WaitFor("page NotiPage", "- Khớp FPT |");
+        }
+
+        [Fact]
         public void NotificationSoundStaysOffAfterARestart()
         {
             using var phone = new Phone();

@@ -114,10 +114,10 @@ namespace QuateLor.Portable.ViewModels.Home
         public List<MenuItem> GroupItemMenusList
         {
             get => _groupItemMenus;
-            // GetCount runs as the change callback, so every time a new menu list is assigned, the
-            // notification badge is attached to it again. Assigning the same list instance does
-            // not re-run it.
-            set => SetProperty(ref _groupItemMenus, value, GetCount);
+            // GetCount and GetCountGuide run as the change callback, so every time a new menu list
+            // is assigned, the notification and guide badges are attached to it again. Assigning
+            // the same list instance does not re-run them.
+            set => SetProperty(ref _groupItemMenus, value, () => { GetCount(); GetCountGuide(); });
         }
 
         public ICommand NavigationWebViewCommand { get; set; }
@@ -147,7 +147,8 @@ namespace QuateLor.Portable.ViewModels.Home
 
                     guideTopUp.CountNoti = new CountNotiModel()
                     {
-                        CountNotification = count
+                        CountNotification = count,
+                        IsCheckCount = count != "0"
                     };
                 }
             }
@@ -489,6 +490,7 @@ namespace QuateLor.Portable.ViewModels.Home
                 await SortMenu();
             }
             GetCount();
+            GetCountGuide();
         }
 
         public override void OnNavigatedFrom(INavigationParameters parameters)
@@ -589,9 +591,8 @@ namespace QuateLor.Portable.ViewModels.Home
                 // Passing null detaches this device from push notifications for the account.
                 await _notificationService.UpdateDeviceID(null);
                 NavigationParameters parameterLogout = new NavigationParameters();
-                parameterLogout.Add("IsLogOut", 1);
                 // The leading slash resets the navigation stack, so the user cannot go back to the
-                // home page. "IsLogOut" tells the login page that it was reached through logout.
+                // home page.
                 await _navigationService.NavigateAsync("/LoginPage", parameterLogout);
                 // The token is read from secure storage after the navigation and removed only
                 // after the server logout call, so the call still has a token to send.

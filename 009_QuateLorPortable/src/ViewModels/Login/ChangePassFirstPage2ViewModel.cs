@@ -405,7 +405,6 @@ namespace QuateLor.Portable.ViewModels.Login
 
             await _notificationService.UpdateDeviceID(null);
             NavigationParameters param = new NavigationParameters();
-            param.Add("IsLogOut", 1);
             // Navigation to login happens before the server logout, so the user leaves the page
             // even if the logout call is slow.
             await _navigationService.NavigateAsync("/LoginPage", param);

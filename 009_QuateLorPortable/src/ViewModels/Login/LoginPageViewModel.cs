@@ -123,6 +123,8 @@ namespace QuateLor.Portable.ViewModels.Login
         {
             base.OnNavigatedTo(parameters);
             IsAppearingLogin = true;
+            // The index pages stop polling when they hear that the log-in page is shown.
+            MessagingCenter.Send(this, ParameterConstants.UnSubMessagingCenter);
             Language = (_propertyService.Exists(AccountConstants.Language)
                 ? _propertyService.GetValueAsync<int>(AccountConstants.Language)
                 : AppSettings.LanguageVI.Id).ToString();
@@ -136,6 +138,9 @@ namespace QuateLor.Portable.ViewModels.Login
             await CheckVersionHelper.CheckVersion(_versionService, NavigationService);
             var shovel = await _cacheUpdateSystemService.GetCacheShovel();
             await UpdateSystemHelper.DisplayPopupShovel(NavigationService, shovel);
+            // Sent back by the gateway's end of the session (App.NavigationLogin): the user is told why.
+            if (parameters.ContainsKey(NavigationParameter.IsSessionExpired))
+                await _pageDialogService.DisplayAlertAsync(AppResources.NOTIFICATION, await ErrorCodeHelper.GetErrorMessage(-123456), "OK");
         }
 
         public override void OnNavigatedFrom(INavigationParameters parameters)
