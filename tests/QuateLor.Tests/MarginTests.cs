@@ -64,17 +64,26 @@ namespace QuateLor.Tests
             Open(phone, "Ký quỹ/Cầm cố", "Chứng khoán ký quỹ");
             phone.WaitFor("page MorSecuritiesPage", "| MWX | 48,900 | 50% | 2,000 |");
             phone.Tap("icon_cycle_uncheck in row MWX");
+            phone.Type("MorQuantityEntry", "5000");
+            phone.WaitFor("--- alert ---", "Khối lượng không hợp lệ");
+            phone.Tap("Đóng");
             phone.Type("MorQuantityEntry", "1000");
             phone.Type("PasswordEntry", "445566");
             phone.WaitFor("| MWX | 48,900 | 50% | 2,000 | 1,000 | 24,450,000");
+            phone.Type("morEntry", "90000000");
+            phone.WaitFor("--- alert ---", "Số tiền yêu cầu không hợp lệ");
+            phone.Tap("Đóng");
             phone.Type("morEntry", "30000000");
             phone.Tap("MortgageButton");
             phone.WaitFor("| 30,000,000 | Số tiền vay vượt quá giá trị cho vay của chứng khoán.");
             phone.Type("morEntry", "20000000");
             phone.Tap("MortgageButton");
-            phone.WaitFor("| 20,000,000 | Gửi lệnh thành công");
+            phone.WaitFor("| MWX | 48,900 | 50% | 1,000 | 0 | 0 | Gửi lệnh thành công");
+            phone.Tap("MortgageButton");
+            phone.WaitFor("--- alert ---", "Vui lòng chọn hợp đồng");
+            phone.Tap("Đóng");
             phone.OpenMenuItem("Ký quỹ/Cầm cố", "Danh sách hợp đồng ký quỹ");
-            phone.WaitFor("- MWX | MG068C100002-01 | 20,000,000 |");
+            Assert.DoesNotContain("MG068C100002-02", phone.WaitFor("- MWX | MG068C100002-01 | 20,000,000 |"));
         }
 
         [Fact]

@@ -40,9 +40,9 @@ namespace QuateLor.Portable.ViewModels.Margin
             _propertyService = propertyService;
             SelectCommand = new DelegateCommand<Mor_StockInfoDto>(Select);
             UnfocusedQttyCommand = new DelegateCommand<Mor_StockInfoDto>(QuantityEntered);
-            TextChangedQttyCommand = new DelegateCommand<Mor_StockInfoDto>(e => { });
-            UnfocusedMorChargeCommand = new DelegateCommand<Mor_StockInfoDto>(e => { });
-            TextChangedMorChargeCommand = new DelegateCommand<Mor_StockInfoDto>(e => { });
+            TextChangedQttyCommand = new DelegateCommand<Mor_StockInfoDto>(QuantityChanged);
+            UnfocusedMorChargeCommand = new DelegateCommand<Mor_StockInfoDto>(e => e.MorChargePrev = e.MorCharge);
+            TextChangedMorChargeCommand = new DelegateCommand<Mor_StockInfoDto>(ChargeChanged);
             PlaceMortgageCommand = new DelegateCommand(async () => await PlaceMortgage());
             MenuCommand = new DelegateCommand(() => IsShowMenu = !IsShowMenu);
             MenuMarginCommand = new DelegateCommand<string>(async tab =>
@@ -136,6 +136,24 @@ namespace QuateLor.Portable.ViewModels.Margin
             item.StringMorChange = item.MorChargeAvailable.ToString();
         }
 
+        /// <summary>A quantity above the available balance is refused: the entry goes back to the last one accepted.</summary>
+        private async void QuantityChanged(Mor_StockInfoDto item)
+        {
+            if (item == null || item.InputQtty <= item.AvaiExtend)
+                return;
+            item.StringMorStockQtty = item.MorStockQtty.ToString();
+            await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.INVALIDQUANTITY, AppResources.CLOSE);
+        }
+
+        /// <summary>An amount above what the whole balance lends is refused the same way.</summary>
+        private async void ChargeChanged(Mor_StockInfoDto item)
+        {
+            if (item == null || item.InputCharge <= item.MaxMorCharge)
+                return;
+            item.StringMorChange = item.MorCharge.ToString();
+            await _dialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.NOTIFY2, AppResources.CLOSE);
+        }
+
         private async Task PlaceMortgage()
         {
             var chosen = MorStocks?.Where(e => e.IsChoiceMor && e.MorStockQtty > 0).ToList();
@@ -164,6 +182,16 @@ namespace QuateLor.Portable.ViewModels.Margin
                         item.InputCharge, "", 0, 0, 0, DateTime.Today.ToString("dd/MM/yyyy"), Password, "M", 1);
                     item.Message = code == 0 ? AppResources.ORDERSUCCESS
                         : code == -1 ? AppResources.THEREWEREANERRORDURINGPROCESSING : await ErrorCodeHelper.GetErrorMessage(code);
+                }
+                // A loan taken is not sent again: the list is read anew (no row chosen) and keeps each result.
+                if (chosen.Any(e => e.IsSuccess))
+                {
+                    Password = "";
+                    await LoadStocks();
+                    foreach (var row in MorStocks.Where(e => chosen.Any(c => c.Mor_Stock_Asecabb == e.Mor_Stock_Asecabb)))
+                    {
+                        row.Message = chosen.First(c => c.Mor_Stock_Asecabb == row.Mor_Stock_Asecabb).Message;
+                    }
                 }
             }
             catch (Exception e)

@@ -33,6 +33,8 @@ namespace QuateLor.Portable.Views.Margin.MorSercurities
 			DataGrid.Columns[4].CellTemplate = new DataTemplate(LoadDataTemplate);
 			DataGrid.Columns[5].CellTemplate = new DataTemplate(LoadMorSecuritiesItemTemplate);
 			DataGrid.Columns[7].CellTemplate = new DataTemplate(new MessageItemTemplate().LoadDataTemplate);
+			MessagingCenter.Subscribe<App>(Application.Current, "MorSecuritiesPageViewModelErrorPassword",
+				sender => Device.BeginInvokeOnMainThread(() => PasswordEntry.Focus()));
 		}
 	}
 }

@@ -11,10 +11,13 @@ namespace QuateLor.Portable.Views.Margin.MorSercurities
     {
         private void CustemEntryQuantity_Focused(object sender, FocusEventArgs e)
         {
+            // The quantity is taken when the entry loses focus, so nothing is sent before that.
+            MortgageButton.IsEnabled = false;
         }
 
         private void CustemEntryQuantity_Unfocused(object sender, FocusEventArgs e)
         {
+            MortgageButton.IsEnabled = true;
             if (Device.RuntimePlatform == Device.Android)
             {
                 DependencyService.Get<IKeyboardDismissalService>().DismissKeyboard();
