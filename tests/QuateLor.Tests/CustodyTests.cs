@@ -115,6 +115,8 @@ namespace QuateLor.Tests
             Answer(phone, "Hủy khoản ứng trước", "Xác nhận");
             Answer(phone, "Hủy ứng trước thành công", "Đóng");
             phone.WaitFor("| 992,556 | VSM.CT.01 | Ứng trước cổ tức bằng tiền | Đã hủy");
+            phone.Do("back");
+            phone.WaitFor("page AdvanceBeforeDividendPage", "- VSM.CT.01 | 1,140,000 |");
         }
 
         [Fact]

@@ -97,11 +97,12 @@ namespace QuateLor.Portable.ViewModels.Custody
         public override async void OnNavigatedTo(INavigationParameters parameters)
         {
             base.OnNavigatedTo(parameters);
+            // Also on coming back from the history, where an advance may have been cancelled.
             if (parameters.ContainsKey(ParameterConstants.CashAdvance))
             {
                 Selected = parameters.GetValue<CashAdvanceDividend>(ParameterConstants.CashAdvance);
-                await LoadAsync(null);
             }
+            await LoadAsync(null);
         }
 
         /// <summary>Reads the dividend again (its maximum changes with every advance) and the fee rate.</summary>
