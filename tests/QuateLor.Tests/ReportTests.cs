@@ -84,7 +84,7 @@ namespace QuateLor.Tests
             using var phone = new Phone();
             phone.LogInPastTheGuide();
             OpenReport(phone, "Báo cáo chứng quyền");
-            phone.WaitFor("page CoveredWarrantReportPage", "CVSM2401 |");
+            phone.WaitFor("page CoveredWarrantReportPage", "CVSM2401 |", "| 10,000 | 5:1 | 66,000 |");
             phone.Tap("Hết hiệu lực");
             phone.WaitFor("CFTC2403 |", "Đã thanh toán");
             OpenReport(phone, "Tra cứu lưu ký");

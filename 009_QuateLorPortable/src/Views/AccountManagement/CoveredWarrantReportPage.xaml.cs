@@ -20,6 +20,28 @@ namespace QuateLor.Portable.Views.AccountManagement
         public CoveredWarrantReportPage()
         {
             InitializeComponent();
+            CellsFrom(dataGridUnexpired, CreateCoveredWarrantItemTemplate());
+            CellsFrom(dataGridExpired, new DataTemplate(new bes { parentValues = new object[] { this } }.LoadDataTemplate));
+        }
+
+        /// <summary>
+        /// Each column's cell is the row template's label at the column's place, kept in the row's
+        /// layout so that it has the row's label style and Moneyness colour.
+        /// </summary>
+        private static void CellsFrom(Syncfusion.SfDataGrid.XForms.SfDataGrid grid, DataTemplate row)
+        {
+            for (var i = 0; i < grid.Columns.Count; i++)
+            {
+                var index = i;
+                grid.Columns[i].CellTemplate = new DataTemplate(() =>
+                {
+                    var cell = (StackLayout)row.CreateContent();
+                    var label = cell.Children[index];
+                    cell.Children.Clear();
+                    cell.Children.Add(label);
+                    return cell;
+                });
+            }
         }
 
         private DataTemplate CreateCoveredWarrantItemTemplate()
