@@ -14,7 +14,7 @@ namespace QuateLor.Tests
         private static void Send(Phone phone, string price, string quantity = "100", string password = "112233")
         {
             phone.Tap("Đặt lệnh");
-            phone.WaitFor("page PlaceOrderPage");
+            phone.WaitFor("page PlaceOrderPage", "label #BestBid");
             phone.Type("StockCodeEntry", "VCK");
             phone.Do("enter StockCodeEntry");
             phone.WaitFor("CeilingLabel: 34.30", "FloorLabel: 29.90");

@@ -66,7 +66,7 @@ namespace QuateLor.Portable.ViewModels.Order
         private bool _isHidePassword = true;
         private bool _isSavePassword;
         private bool _isPasswordSaved;
-        private bool _isFullDisplay = true;
+        private bool _isFullDisplay;
         private bool _isPopup;
 
         public event EventHandler IsActiveChanged;
@@ -331,7 +331,7 @@ namespace QuateLor.Portable.ViewModels.Order
 
         private void RefreshDisplay()
         {
-            IsFullDisplay = !_propertyService.Exists(DisplayKey) || _propertyService.GetValueAsync<bool>(DisplayKey);
+            IsFullDisplay = _propertyService.GetValueAsync<bool>(DisplayKey);
         }
 
         /// <summary>Price band, name and exchange from the gateway's cache, the book from the live price.</summary>
