@@ -196,7 +196,7 @@ namespace Gateway
             {
                 "CASH" => true,
                 "MARGINMORTGAGE" => client.MarginContract != null,
-                "MARPRO" => client.Products.Any(p => p.product == "EzMarginPro" && (p.status == "1" || p.status == "5")),
+                "MARPRO" => client.Products.Any(p => p.product == "EzMarginPro" && (p.status == "2" || p.status == "5")),
                 _ => false
             };
         }
