@@ -78,7 +78,6 @@ namespace QuateLor.Tests
             Assert.True(SpinWait.SpinUntil(() => !phone.Screen.Contains("- VSM |"), 10000));
             phone.Tap("BackIcon");
             phone.WaitFor("page OverviewPage");
-            phone.Do("pull");
             var screen = phone.WaitFor("- PVQ | 21.10 |");
             Assert.DoesNotContain("- VSM |", screen);
         }

@@ -270,9 +270,9 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
                     }
                     else if (parameters.ContainsKey(ParameterConstants.ChangeTemplateList) || parameters.ContainsKey(ParameterConstants.ManageStockCode))
                     {
-                        // When ManageStockCode is present without ChangeTemplateList, this
-                        // GetValue yields false, so nothing is refreshed here.
-                        if (parameters.GetValue<bool>(ParameterConstants.ChangeTemplateList))
+                        // Either a changed template (CategoryPopup) or managed codes (ManageStockCodePage)
+                        // refreshes the list.
+                        if (parameters.GetValue<bool>(ParameterConstants.ChangeTemplateList) || parameters.GetValue<bool>(ParameterConstants.ManageStockCode))
                         {
                             var template = await GetSymbolList();
                             // This is a reference comparison. A freshly built template is always a
