@@ -69,7 +69,7 @@ namespace Gateway
                 ["OpenPrice"] = Format.Price(s.OpenPrice),
                 ["HighestPrice"] = Format.Price(s.HighestPrice),
                 ["LowestPrice"] = Format.Price(s.LowestPrice),
-                ["Average"] = Format.Price(s.TotalQtty == 0 ? s.RefPrice : Math.Round(s.TotalValue / s.TotalQtty / 1000, 2)),
+                ["Average"] = (s.TotalQtty == 0 ? s.RefPrice * 1000 : Math.Round(s.TotalValue / s.TotalQtty)).ToString("0"), // in VND, as the app reads it
                 ["Room"] = s.ForeignRoom.ToString(),
                 ["ForeignBuyQtty"] = (s.TotalQtty / 20).ToString(),
                 ["ForeignSellQtty"] = (s.TotalQtty / 25).ToString()

@@ -309,6 +309,7 @@ namespace QuateLor.Portable.Helpers.WatchLists
                 stockPrice.OpenPrice = item.OpenPrice;
                 stockPrice.HighestPrice = item.HighestPrice;
                 stockPrice.LowestPrice = item.LowestPrice;
+                stockPrice.Average = item.Average;
 
                 stockPrice.ForeignBuyQtty = item.ForeignBuyQtty;
                 stockPrice.ForeignSellQtty = item.ForeignSellQtty;
