@@ -118,7 +118,7 @@ namespace Gateway
                     var stock = store.FindStock(query["symbol"]);
                     return Reply.Bare(stock == null ? new object[0] : new object[] { Statistic(stock) });
                 case "hist_stock":
-                    return Reply.Bare(Page(store, query["code"], page).Select(d => new Dictionary<string, string>
+                    return Reply.Bare(Page(store, query["code"], page, d => new Dictionary<string, string>
                     {
                         ["TranDate"] = d.Date.ToString("dd/MM/yyyy"),
                         ["TranDateUS"] = d.Date.ToString("MM/dd/yyyy"),
@@ -140,9 +140,9 @@ namespace Gateway
                         ["TTQ"] = (d.Qty + d.Qty / 50).ToString(),
                         ["TTV"] = ((d.Qty + d.Qty / 50) * d.Close * 1000).ToString("0"),
                         ["Status"] = "1"
-                    }).ToList());
+                    }));
                 case "hist_order":
-                    return Reply.Bare(Page(store, query["code"], page).Select(d => new Dictionary<string, string>
+                    return Reply.Bare(Page(store, query["code"], page, d => new Dictionary<string, string>
                     {
                         ["TradingDate"] = d.Date.ToString("dd/MM/yyyy"),
                         ["BidCount"] = (d.Qty / 700).ToString(),
@@ -157,9 +157,9 @@ namespace Gateway
                         ["CeilingPrice"] = Thousand(d.Ceiling),
                         ["FloorPrice"] = Thousand(d.Floor),
                         ["RefPrice"] = Thousand(d.Ref)
-                    }).ToList());
+                    }));
                 case "hist_fom":
-                    return Reply.Bare(Page(store, query["code"], page).Select(d => new Dictionary<string, string>
+                    return Reply.Bare(Page(store, query["code"], page, d => new Dictionary<string, string>
                     {
                         ["TranDate"] = d.Date.ToString("dd/MM/yyyy"),
                         ["BuyForeignQtty"] = (d.Qty / 20).ToString(),
@@ -167,7 +167,7 @@ namespace Gateway
                         ["SellForeignQtty"] = (d.Qty / 25).ToString(),
                         ["SellForeignValue"] = (d.Qty / 25 * d.Close * 1000).ToString("0"),
                         ["CurrentRoom"] = d.Stock.ForeignRoom.ToString()
-                    }).ToList());
+                    }));
                 case "world_indices":
                     return Reply.Bare(store.WorldIndexes.Select(w => new
                     {
@@ -213,11 +213,16 @@ namespace Gateway
             }
         }
 
-        /// <summary>One page of a stock's past sessions, newest first; empty for an unknown code.</summary>
-        private static IEnumerable<StockHistories.Day> Page(Store store, string code, int page)
+        /// <summary>
+        /// One page of a stock's past sessions, newest first (none for an unknown code), as the app reads it: a header row
+        /// (the page and its size) that the app skips, then the sessions.
+        /// </summary>
+        private static List<Dictionary<string, string>> Page(Store store, string code, int page, Func<StockHistories.Day, Dictionary<string, string>> row)
         {
             var stock = store.FindStock(code);
-            return stock == null ? Enumerable.Empty<StockHistories.Day>() : StockHistories.Days(stock).Skip((page - 1) * PageSize).Take(PageSize);
+            var rows = new List<Dictionary<string, string>> { new Dictionary<string, string> { ["PageIndex"] = page.ToString(), ["PageSize"] = PageSize.ToString() } };
+            rows.AddRange(stock == null ? Enumerable.Empty<Dictionary<string, string>>() : StockHistories.Days(stock).Skip((page - 1) * PageSize).Take(PageSize).Select(row));
+            return rows;
         }
 
         /// <summary>

@@ -133,8 +133,8 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
 
         public async Task InitData()
         {
-            // IsProcess stays true while the three history loads run one after another, and is
-            // cleared only after all three have finished.
+            // IsProcess stays true while the four loads (statistics, then the three histories) run
+            // one after another, and is cleared only after all four have finished.
             if (!IsProcess)
             {
                 IsProcess = true;
