@@ -334,7 +334,7 @@ namespace AndroidDevice
         {
             foreach (var child in element.LogicalChildren)
             {
-                if (child is Page)
+                if (child is Page || child is VisualElement hidden && !hidden.IsVisible)
                 {
                     continue;
                 }

@@ -1,6 +1,6 @@
 // Stand-in for Syncfusion.XForms.TabView.SfTabView (not served): a header row of tappable tab titles (the
-// selected one bold) over the selected tab's content. Tapping a title sets SelectedIndex, which raises
-// SelectionChanging and SelectionChanged.
+// selected one bold) over the tabs' contents, each kept in the tree (so it stays bound) and only the selected
+// one visible. Tapping a title sets SelectedIndex, which raises SelectionChanging and SelectionChanged.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -16,7 +16,7 @@ namespace Syncfusion.XForms.TabView
                 propertyChanged: (b, o, n) => ((SfTabView)b).OnSelected((int)n));
 
         private readonly StackLayout _headers = new StackLayout { Orientation = StackOrientation.Horizontal };
-        private readonly ContentView _body = new ContentView();
+        private readonly Grid _body = new Grid();
 
         public SfTabView()
         {
@@ -102,10 +102,22 @@ namespace Syncfusion.XForms.TabView
                 title.GestureRecognizers.Add(tap);
                 _headers.Children.Add(title);
             }
-            var content = SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex].Content : null;
-            if (_body.Content != content)
+            while (_body.Children.Count > Items.Count)
             {
-                _body.Content = content;
+                _body.Children.RemoveAt(_body.Children.Count - 1);
+            }
+            for (var i = 0; i < Items.Count; i++)
+            {
+                if (i == _body.Children.Count)
+                {
+                    _body.Children.Add(new ContentView());
+                }
+                var holder = (ContentView)_body.Children[i];
+                if (holder.Content != Items[i].Content)
+                {
+                    holder.Content = Items[i].Content;
+                }
+                holder.IsVisible = i == SelectedIndex;
             }
         }
     }
