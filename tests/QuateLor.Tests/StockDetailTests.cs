@@ -1,3 +1,4 @@
+using System;
 using System.Net.Http;
 using Xunit;
 
@@ -17,6 +18,21 @@ namespace QuateLor.Tests
             phone.WaitFor("page OverviewPage", "- VSM |");
         }
 
+        /// <summary>The n-th session back in the gateway's history, newest first: today, then the weekdays before it.</summary>
+        private static string Session(int n)
+        {
+            var day = DateTime.Today;
+            while (n > 0)
+            {
+                day = day.AddDays(-1);
+                if (day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday)
+                {
+                    n--;
+                }
+            }
+            return day.ToString("dd/MM/yyyy");
+        }
+
         [Fact]
         public void StockDetailShowsEachTabAndBuysAtTheAsk()
         {
@@ -29,9 +45,19 @@ namespace QuateLor.Tests
             Assert.True(System.Threading.SpinWait.SpinUntil(() => !phone.Screen.Contains("(HOSE):"), 10000));
             phone.Do("back");
             phone.Tap("VSM");
-            phone.WaitFor("page StockDetailPage", "LabelCompanyCode: VSM (HOSE)", "#LabelChange: 0.60", "#SellPrice1: 69.20", "KL thỏa thuận");
+            phone.WaitFor("page StockDetailPage", "LabelCompanyCode: VSM (HOSE)", "#LabelChange: 0.60", "#SellPrice1: 69.20", "KL thỏa thuận", "Giá TB\nlabel: 69,10");
+            phone.Tap("Biểu đồ");
+            phone.WaitFor("web #_chartBehind: file");
+            phone.Tap("ButtonExpand");
+            phone.WaitFor("(landscape)");
+            phone.Tap("ButtonExpand");
+            phone.WaitFor("#LabelMatchPrice");
             phone.Tap("TabStatistics");
-            phone.WaitFor("list #PriceDataGrid:", "list #ForeignDataGrid:", "Lịch sử giá");
+            phone.WaitFor("list #PriceDataGrid:", "list #ForeignDataGrid:", "Lịch sử giá", "- " + Session(0) + " |");
+            phone.Tap(">");
+            phone.WaitFor("- " + Session(5) + " |");
+            phone.Tap(">");
+            phone.WaitFor("- " + Session(10) + " |");
             phone.Tap("TabForeignOwnership");
             phone.WaitFor("Tỷ lệ sở hữu NN", "34.3");
             phone.Tap("TabCompanyNews");
@@ -72,6 +98,8 @@ namespace QuateLor.Tests
             phone.WaitFor("list #DataGridUp:", "- GSA | 72.10 | 1.55 |");
             phone.Tap("GD nhiều nhất");
             phone.WaitFor("list #DataGridMost:", "- HPS | 25.75 | 1.18 | 24567800");
+            phone.Tap("Biểu đồ");
+            phone.WaitFor("web #Chart: file", "symbol=VN30");
         }
 
         [Fact]
