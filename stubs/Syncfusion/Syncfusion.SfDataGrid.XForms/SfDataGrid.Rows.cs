@@ -163,6 +163,7 @@ namespace Syncfusion.SfDataGrid.XForms
 
         private View CreateCell(GridColumn column, object item)
         {
+            CurrentColumn = column;
             if (column.CellTemplate != null)
             {
                 var view = CreateTemplated(column.CellTemplate, item) ?? new Label();

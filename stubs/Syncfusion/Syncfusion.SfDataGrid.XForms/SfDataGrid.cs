@@ -176,6 +176,9 @@ namespace Syncfusion.SfDataGrid.XForms
 
         public Columns Columns { get; }
 
+        /// <summary>The column whose cell the grid is building, as a cell template selector reads it.</summary>
+        public GridColumn CurrentColumn { get; private set; }
+
         public ObservableCollection<GroupColumnDescription> GroupColumnDescriptions { get; }
 
         public ObservableCollection<StackedHeaderRow> StackedHeaderRows { get; }

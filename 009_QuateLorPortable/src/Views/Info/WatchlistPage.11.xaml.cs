@@ -7,14 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistPage : ContentPage
     {
-        public WatchlistPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// The header stacks two translated captions so that one column carries both the price
         /// change and its percentage.
@@ -109,24 +103,6 @@ namespace QuateLor.Portable.Views.Info
 
                 return layout;
             });
-        }
-
-        /// <summary>
-        /// The page's own resources are searched first, then the application's. A key missing from
-        /// both makes the application dictionary indexer throw.
-        /// </summary>
-        object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
-        }
-
-        static string Translate(string key)
-        {
-            // ProvideValue is called with a null service provider, so translation must depend only
-            // on Text; the cast assumes the result is a string.
-            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

@@ -1,4 +1,3 @@
-using DevExpress.XamarinForms.Grid;
 using QuateLor.Portable.Helpers;
 using Prism.Navigation;
 using Xamarin.Forms;
@@ -100,12 +99,6 @@ namespace QuateLor.Portable.Views.Info
             if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
                 return value;
             return null;
-        }
-
-        private static string Translate(string text)
-        {
-            // Passes no service provider, so the translation can depend only on Text.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = text }).ProvideValue(null);
         }
     }
 }

@@ -10,37 +10,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistPage : ContentPage
     {
-        public WatchlistPage()
-        {
-            // initial Komponents
-            InitializeComponent();
-
-            // set gesture
-            AssignCommandsToLabels();
-        }
-
-        /// <summary>
-        /// Looks in the page's own resources first, then the application's. The application lookup
-        /// uses the indexer, so a key missing from both places throws rather than returning null.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-
-            return Application.Current.Resources[key];
-        }
-
-        private static string Translate(string key)
-        {
-            // ProvideValue is called with a null service provider, so this only works while
-            // TranslateExtension never reads the provider. The result is cast straight to string.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
-        }
-
         private DataTemplate CreateOpenHeaderTemplate()
         {
             // The factory runs once per header instance the grid creates, so the colour lookup and

@@ -13,23 +13,10 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info
 {   
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistPage : ContentPage
     {
         private SfListView ListViewIndexes;
         private SfDataGrid DataGrid;
-
-        public WatchlistPage()
-        {
-            InitializeComponent();
-        }
-
-        private void DataGrid_OnSelectionChanged(object sender, GridSelectionChangedEventArgs e)
-        {
-            // Clearing the selection on every change keeps rows from staying highlighted, so taps
-            // reach GridItemTapCommand without any row staying selected.
-            DataGrid.SelectedItem = null;
-        }
 
         private void InitializeComponent()
         {
@@ -168,7 +155,7 @@ namespace QuateLor.Portable.Views.Info
                 StyleId = "ListViewIndexes"
             };
             Grid.SetRow(ListViewIndexes, 1);
-            ListViewIndexes.SetValue(Layout.PaddingProperty, new Thickness(0, 2, 0, 2));
+            ListViewIndexes.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0, 2, 0, 2));
             ListViewIndexes.SetBinding(SfListView.ItemsSourceProperty, "DataIndexes");
             ListViewIndexes.ItemTemplate = new DataTemplate(new IndexItemTemplate { root = this }.LoadDataTemplate);
             ListViewIndexes.FooterTemplate = new DataTemplate(new IndexFooterTemplate { root = this }.LoadDataTemplate);

@@ -6,14 +6,8 @@ using Color = Xamarin.Forms.Color;
 
 namespace QuateLor.Portable.Views.Info
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class WatchlistPage
 	{
-		public WatchlistPage ()
-		{
-			InitializeComponent ();
-		}
-
         /// <summary>
         /// Color and border overrides for the watchlist grid; the grid uses them only once this
         /// style is assigned as its GridStyle.

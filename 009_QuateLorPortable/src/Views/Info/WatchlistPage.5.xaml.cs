@@ -8,14 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistPage : ContentPage
     {
-        public WatchlistPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateIndexDetailArrowTemplate()
         {
             return new DataTemplate(() =>
@@ -105,18 +99,6 @@ namespace QuateLor.Portable.Views.Info
                 layout.Children.Add(label);
                 return layout;
             });
-        }
-
-        /// <summary>
-        /// Looks up the page's own resources first, then the application's, so a page-level key
-        /// overrides an app-wide one. An app-level miss goes through the dictionary indexer rather
-        /// than TryGetValue, so it can throw instead of returning null.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current?.Resources[key];
         }
     }
 }

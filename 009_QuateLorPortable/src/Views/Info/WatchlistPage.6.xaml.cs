@@ -4,7 +4,6 @@ using QuateLor.Portable.Helpers;
 
 namespace QuateLor.Portable.Views.Info
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WatchlistPage : ContentPage
     {
         private void header_product()

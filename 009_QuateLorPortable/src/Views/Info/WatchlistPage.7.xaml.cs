@@ -68,17 +68,5 @@ namespace QuateLor.Portable.Views.Info
             label.VerticalTextAlignment = TextAlignment.Center;
             return label;
         }
-
-        /// <summary>
-        /// Looks in the page's own resources first, then falls back to the application's, so a
-        /// page-level key overrides an app-wide one. A key found in neither dictionary throws from
-        /// the application indexer.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
-        }
     }
 }

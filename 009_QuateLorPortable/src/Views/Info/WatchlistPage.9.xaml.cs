@@ -5,7 +5,7 @@ using Xamarin.Forms.Xaml;
 
 namespace QuateLor.Portable.Views.Info {
     public partial class WatchlistPage : global::Xamarin.Forms.ContentPage {
-        private sealed partial class awl {
+        private sealed partial class BuyPrice1HeaderTemplate {
             /// <summary>
             /// Builds the best-buy column header: one centred, single-line label on the header
             /// colour and font, with its text translated from "BUY1".
@@ -43,7 +43,7 @@ namespace QuateLor.Portable.Views.Info {
             }
         }
 
-        private sealed /*auto*/ class awm {
+        private sealed /*auto*/ class BuyPrice1CellTemplate {
             internal object[] parentValues;
             internal WatchlistPage root;
 
@@ -75,7 +75,7 @@ namespace QuateLor.Portable.Views.Info {
             }
         }
 
-        private sealed partial class awn {
+        private sealed partial class MatchPriceHeaderTemplate {
             internal object[] parentValues;
             internal WatchlistPage root;
         }

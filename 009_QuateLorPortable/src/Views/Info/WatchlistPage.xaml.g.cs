@@ -11,7 +11,7 @@ namespace QuateLor.Portable.Views.Info {
             return (string)((IMarkupExtension)translateExtension).ProvideValue(null);
         }
 
-        private sealed partial class axh {
+        private sealed partial class ForeignBuyQttyHeaderTemplate {
             internal object LoadDataTemplate() {
                 StackLayout stackLayout = new StackLayout();
                 stackLayout.SetDynamicResource(VisualElement.BackgroundColorProperty, "ColorWatchlistHeader");
@@ -33,11 +33,11 @@ namespace QuateLor.Portable.Views.Info {
             }
         }
 
-        private sealed class ForeignQuantityItemTemplateLoader {
+        private sealed class ForeignBuyQttyCellTemplate {
             internal object[] parentValues;
             internal WatchlistPage root;
 
-            public ForeignQuantityItemTemplateLoader() {
+            public ForeignBuyQttyCellTemplate() {
             }
 
             internal object LoadDataTemplate() {
@@ -60,11 +60,11 @@ namespace QuateLor.Portable.Views.Info {
             }
         }
 
-        private sealed class RoomHeaderTemplateLoader {
+        private sealed class RoomHeaderTemplate {
             internal object[] parentValues;
             internal WatchlistPage root;
 
-            public RoomHeaderTemplateLoader() {
+            public RoomHeaderTemplate() {
             }
 
             internal object LoadDataTemplate() {
@@ -76,11 +76,11 @@ namespace QuateLor.Portable.Views.Info {
             }
         }
 
-        private sealed class RoomItemTemplateLoader {
+        private sealed class RoomCellTemplate {
             internal object[] parentValues;
             internal WatchlistPage root;
 
-            public RoomItemTemplateLoader() {
+            public RoomCellTemplate() {
             }
 
             internal object LoadDataTemplate() {
