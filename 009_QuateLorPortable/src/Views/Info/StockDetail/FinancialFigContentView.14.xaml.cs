@@ -1,7 +1,9 @@
 using System.Drawing;
+using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuateLor.Portable.Models;
+using QuateLor.Portable.Core.Models.Api.Response;
 using Syncfusion.SfDataGrid.XForms.RowsGenerator;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.SfDataGrid.XForms.Renderers;
@@ -10,6 +12,13 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 {
     public partial class FinancialFigContentView : ContentView
     {
+        public void SetData(StockDetailDataEntity stockDetail)
+        {
+            // Replaces the grid's source on every call: the statement lines, then the ratio lines.
+            // stockDetail must be non-null.
+            this.dataGrid.ItemsSource = stockDetail.Fin.Concat(stockDetail.Ratio);
+        }
+
         public void ViewAllCallback()
         {
         }
