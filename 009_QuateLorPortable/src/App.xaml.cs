@@ -63,7 +63,6 @@ namespace QuateLor.Portable
         public bool IsAppInit;
         public bool IsWatchlist;
         public bool IsFirstOpenGuide;
-        public bool IsNotiFailEvberel;
         public bool IsNotiFailEzstoploss;
 
         public App(IPlatformInitializer initializer) : base(initializer)
