@@ -4,6 +4,8 @@
 set -e
 cd "$(dirname "$0")"
 PORT="${PORT:-5080}"
+# The phone and the gateway run on one clock, that of a phone in Vietnam.
+export TZ=Asia/Ho_Chi_Minh
 dotnet build QuateLor.sln -v q -nologo >/dev/null
 dotnet stubs/Gateway/bin/Debug/net10.0/Gateway.dll --urls "http://127.0.0.1:$PORT" >/dev/null &
 GATEWAY=$!

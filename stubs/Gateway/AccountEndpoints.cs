@@ -62,7 +62,7 @@ namespace Gateway
                 var utc = DateTime.UtcNow;
                 return Reply.Ok(new
                 {
-                    TimeNow = utc.AddHours(7).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture),
+                    TimeNow = utc.ToLocalTime().ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture),
                     TimeUTC = utc.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture),
                     TimeStamp = new DateTimeOffset(utc).ToUnixTimeMilliseconds().ToString(CultureInfo.InvariantCulture),
                     TimeZone = "7"

@@ -35,8 +35,8 @@ namespace Gateway
                 {
                     var shovel = store.System.Shovel;
                     shovel.CSStatus = status;
-                    var start = ParseOr(from, "22:00 " + System.DateTime.UtcNow.AddHours(7).ToString("dd/MM/yyyy"));
-                    var end = ParseOr(to, "23:59 " + System.DateTime.UtcNow.AddHours(7).ToString("dd/MM/yyyy"));
+                    var start = ParseOr(from, "22:00 " + System.DateTime.Now.ToString("dd/MM/yyyy"));
+                    var end = ParseOr(to, "23:59 " + System.DateTime.Now.ToString("dd/MM/yyyy"));
                     (shovel.CSFromTime, shovel.CSFromDate) = (status == 0 ? start.time : "", status == 0 ? start.date : "");
                     (shovel.CSToTime, shovel.CSTodate) = (status == 0 ? end.time : "", status == 0 ? end.date : "");
                     return Reply.Bare(shovel);

@@ -38,7 +38,7 @@ namespace Gateway
             var code = query["code"].ToString();
             var size = int.TryParse(query["pageSize"], out var s) && s > 0 ? s : 20;
             var page = int.TryParse(query["selectedPage"], out var p) && p > 0 ? p : 1;
-            var now = DateTime.UtcNow.AddHours(7);
+            var now = DateTime.Now;
             var host = request.Scheme + "://" + request.Host;
             var table = store.News
                 .Where(n => folders.Contains(n.MFolder) && (string.IsNullOrEmpty(code) || code == "--" || string.Equals(n.StockCode, code, StringComparison.OrdinalIgnoreCase)))

@@ -11,10 +11,10 @@ namespace Gateway
         /// <summary>Seeded notifications were sent DaysAgo days before this time (Vietnam time).</summary>
         private readonly DateTime _inboxStart = VietnamNow();
 
-        /// <summary>The time in Vietnam to the second, as the notification server writes it.</summary>
+        /// <summary>The local time (a phone's in Vietnam: run.sh and the tests set TZ) to the second, as the notification server writes it.</summary>
         public static DateTime VietnamNow()
         {
-            var now = DateTime.UtcNow.AddHours(7);
+            var now = DateTime.Now;
             return new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
         }
 
@@ -23,10 +23,10 @@ namespace Gateway
             return notification.SentAt == default ? _inboxStart.AddDays(-notification.DaysAgo) : notification.SentAt;
         }
 
-        /// <summary>Milliseconds since 1970 of a Vietnam time, as the app sends its "schedule".</summary>
-        public static long Epoch(DateTime vietnamTime)
+        /// <summary>Milliseconds since 1970 of a local time, as the app sends its "schedule".</summary>
+        public static long Epoch(DateTime localTime)
         {
-            return new DateTimeOffset(vietnamTime, TimeSpan.FromHours(7)).ToUnixTimeMilliseconds();
+            return new DateTimeOffset(localTime).ToUnixTimeMilliseconds();
         }
 
         /// <summary>The client's notifications sent after the given time, newest first.</summary>

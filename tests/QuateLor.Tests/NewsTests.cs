@@ -110,6 +110,10 @@ namespace QuateLor.Tests
             phone.LogInPastTheGuide();
             phone.Do("intent target=TRADE data={\"type\":\"1\"}");
             phone.WaitFor("page NotiPage", "Lệnh khớp |");
+            phone.Tap("Lệnh khớp");
+            phone.WaitFor("page TodayOrdersPage");
+            phone.Do("back");
+            phone.WaitFor("page NotiPage");
             phone.Do("back");
             phone.WaitFor("page OverviewPage");
             phone.Do("intent target=TRADE data={\"type\":\"9400\",\"url\":\"" + phone.Server + "/investmentadvisoryreport/?id=7\"}");
