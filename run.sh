@@ -11,4 +11,4 @@ dotnet stubs/Gateway/bin/Debug/net10.0/Gateway.dll --urls "http://127.0.0.1:$POR
 GATEWAY=$!
 trap 'kill $GATEWAY 2>/dev/null' EXIT
 sleep 2
-QUATELOR_SERVER="http://127.0.0.1:$PORT" dotnet stubs/AndroidDevice/bin/Debug/net10.0/AndroidDevice.dll
+QUATELOR_SERVER="http://127.0.0.1:$PORT" dotnet stubs/AndroidDevice/bin/Debug/net10.0/AndroidDevice.dll "$@"

@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Android.App;
 using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -210,7 +211,7 @@ namespace AndroidDevice
                 dialogs[dialogs.Count - 1].Dismiss();
                 return;
             }
-            _activity?.OnBackPressed();
+            Activity.Resumed?.OnBackPressed();
         }
 
         private void Menu()
@@ -226,21 +227,21 @@ namespace AndroidDevice
         private void Deliver(string rest)
         {
             var intent = Extras(new Intent(Intent.ActionMain), rest);
-            _activity.PerformPause();
-            _activity.Intent = intent;
-            _activity.PerformResume();
+            Activity.Resumed.PerformPause();
+            Activity.Resumed.Intent = intent;
+            Activity.Resumed.PerformResume();
         }
 
         /// <summary>A broadcast sent inside the app (as a tapped notification's pending intent is).</summary>
         private void Broadcast(string rest)
         {
             var space = rest.IndexOf(' ');
-            _activity.SendBroadcast(Extras(new Intent(space < 0 ? rest : rest.Substring(0, space)), space < 0 ? "" : rest.Substring(space + 1)));
+            Activity.Resumed.SendBroadcast(Extras(new Intent(space < 0 ? rest : rest.Substring(0, space)), space < 0 ? "" : rest.Substring(space + 1)));
         }
 
         private void Query(string uri)
         {
-            var cursor = _activity.ContentResolver.Query(Android.Net.Uri.Parse(uri), null, null, null, null);
+            var cursor = Activity.Resumed.ContentResolver.Query(Android.Net.Uri.Parse(uri), null, null, null, null);
             var columns = cursor.GetColumnNames();
             while (cursor.MoveToNext())
             {

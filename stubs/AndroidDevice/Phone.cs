@@ -27,7 +27,6 @@ namespace AndroidDevice
         private readonly Handler _handler = new Handler(Looper.MainLooper);
         private readonly ItemViews _itemViews = new ItemViews();
         private readonly HashSet<Page> _appeared = new HashSet<Page>(ReferenceEqualityComparer.Instance);
-        private Activity _activity;
         private string _lastPrinted;
         private string _lastSeen;
         private string _lastError;
@@ -44,11 +43,7 @@ namespace AndroidDevice
             PopupManager.Changed += (s, e) => _handler.Post(Check);
             try
             {
-                _activity = (Activity)Activator.CreateInstance(_activityType);
-                _activity.Attach(new Intent(Intent.ActionMain));
-                _activity.PerformCreate(null);
-                _activity.PerformStart();
-                _activity.PerformResume();
+                Activity.Launch(_activityType, new Intent(Intent.ActionMain));
             }
             catch (Exception ex)
             {
@@ -111,7 +106,7 @@ namespace AndroidDevice
 
         private void ClosedCheck()
         {
-            if (_activity != null && _activity.IsFinishing)
+            if (Activity.Resumed != null && Activity.Resumed.IsFinishing)
             {
                 Print("(app closed)\n");
                 Console.Out.Flush();
@@ -192,7 +187,7 @@ namespace AndroidDevice
                 screen.Add("(blank)");
                 return screen;
             }
-            var landscape = _activity?.RequestedOrientation == ScreenOrientation.Landscape;
+            var landscape = Activity.Resumed?.RequestedOrientation == ScreenOrientation.Landscape;
             if (landscape)
             {
                 screen.Add("(landscape)");

@@ -7,7 +7,8 @@ namespace QuateLor.Tests
 {
     /// <summary>
     /// The Android head's parts that reach the app from outside, tried as on a phone: the OneSignal
-    /// broadcast of a tapped notification, and the account provider the futures app queries.
+    /// broadcast of a tapped notification (the app started through its splash screen), and the account provider
+    /// the futures app queries.
     /// </summary>
     public class AndroidTests
     {
@@ -15,7 +16,7 @@ namespace QuateLor.Tests
         [Fact]
         public void OneSignalBroadcastOpensItsLinkOrTheNotificationsPage()
         {
-            using var phone = new Phone();
+            using var phone = new Phone(activity: "QuateLor.Droid.SplashActivity");
             phone.LogInPastTheGuide();
             var link = phone.Server + "/news/7";
             Assert.Equal("OPEN " + link, phone.DoAndWaitForLine("broadcast com.fennevo.OneSignal target=1 linkNoti=" + link, "OPEN"));

@@ -11,7 +11,7 @@ namespace QuateLor.Tests
 {
     /// <summary>
     /// A user with a phone: the gateway stand-in on a free loopback port and the app started from
-    /// MainActivity on the device stand-in (its own process), driven by typed commands.
+    /// MainActivity (or the activity named) on the device stand-in (its own process), driven by typed commands.
     /// </summary>
     public sealed class Phone : IDisposable
     {
@@ -22,7 +22,7 @@ namespace QuateLor.Tests
         private readonly IDisposable _gateway;
         private string _current = "";
 
-        public Phone(Phone previous = null)
+        public Phone(Phone previous = null, string activity = null)
         {
             if (previous == null)
             {
@@ -39,7 +39,7 @@ namespace QuateLor.Tests
                 DataFolder = previous.DataFolder;
                 _gateway = previous.TakeGateway();
             }
-            var start = new ProcessStartInfo("dotnet", "\"" + DeviceDll + "\"")
+            var start = new ProcessStartInfo("dotnet", "\"" + DeviceDll + "\"" + (activity == null ? "" : " --activity " + activity))
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

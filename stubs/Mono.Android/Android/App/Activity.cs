@@ -1,6 +1,8 @@
 // Stand-in for Android.App.Activity (Mono.Android): one screen of the app. The device plays Android's part: Attach
 // gives the activity its context and the intent that started it, and the Perform* calls (Android's own
-// performCreate, performStart...) run the life-cycle callbacks in Android's order.
+// performCreate, performStart...) run the life-cycle callbacks in Android's order. Launch starts one as Android does.
+using System;
+using System.Reflection;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
@@ -14,6 +16,9 @@ namespace Android.App
         private int _theme;
 
         public Intent Intent { get; set; }
+
+        /// <summary>The activity on screen (Android's resumed one): the one started last.</summary>
+        public static Activity Resumed { get; private set; }
 
         public Window Window { get; } = new Window();
 
@@ -66,6 +71,27 @@ namespace Android.App
 
         protected virtual void OnStop()
         {
+        }
+
+        /// <summary>
+        /// Starts an activity as Android does: a singleTop one already on screen pauses and resumes; any other is
+        /// created with the intent and runs OnCreate, OnStart and OnResume while the one it covers pauses, then stops.
+        /// </summary>
+        public static void Launch(Type type, Intent intent)
+        {
+            var previous = Resumed;
+            previous?.PerformPause();
+            if (previous != null && previous.GetType() == type && !previous.IsFinishing && type.GetCustomAttribute<ActivityAttribute>()?.LaunchMode == LaunchMode.SingleTop)
+            {
+                previous.PerformResume();
+                return;
+            }
+            Resumed = (Activity)Activator.CreateInstance(type);
+            Resumed.Attach(intent);
+            Resumed.PerformCreate(null);
+            Resumed.PerformStart();
+            Resumed.PerformResume();
+            previous?.PerformStop();
         }
 
         public void Attach(Intent intent)

@@ -1,6 +1,7 @@
 // Stand-in for Android's own context behind every activity and the application: the screen's resources, the system
-// services, and starting activities. Nothing else runs on this "phone", so a view intent prints "OPEN <uri>" (the
-// device shows it) and any other intent prints "START <action> <data>" ("START <class>" for one naming its activity).
+// services, and starting activities. An intent naming an activity of the app launches it on the main thread
+// (Activity.Launch); nothing else runs on this "phone", so a view intent prints "OPEN <uri>" (the device shows it) and
+// any other intent prints "START <action> <data>" ("START <class>" for one naming another class).
 using System;
 using Android.Content;
 using Android.Content.Res;
@@ -30,6 +31,10 @@ namespace Android.App
             if (intent.Action == Intent.ActionView && intent.Data != null)
             {
                 Console.WriteLine("OPEN " + intent.Data);
+            }
+            else if (intent.Component != null && typeof(Activity).IsAssignableFrom(intent.Component))
+            {
+                new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => Activity.Launch(intent.Component, intent));
             }
             else if (intent.Component != null)
             {
