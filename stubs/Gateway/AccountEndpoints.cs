@@ -82,14 +82,20 @@ namespace Gateway
 
         /// <summary>
         /// A wrong name or password is refused with the account error code and its text, in Code/Message and in Data
-        /// (the app's log-in only sees Data). During maintenance log-in is refused with -888888.
+        /// (the app's log-in only sees Data). During maintenance log-in is refused with -888888 and, as every other call,
+        /// the maintenance notice.
         /// </summary>
         private static IResult LogIn(Store store, Fields f)
         {
-            if (store.System.Shovel.Active)
+            var shovel = store.System.Shovel;
+            if (shovel.Active)
             {
-                var text = store.System.Shovel.CSDescVN;
-                return Reply.Error(Reply.MaintenanceCode, text, new { ErrorCode = Reply.MaintenanceCode, Message = text });
+                return Reply.Error(Reply.MaintenanceCode, shovel.CSDescVN, new
+                {
+                    shovel.CSStatus, shovel.CSDescVN, shovel.CSDescEN, shovel.CSFromDate, shovel.CSFromTime, shovel.CSTodate, shovel.CSToTime,
+                    ErrorCode = Reply.MaintenanceCode,
+                    Message = shovel.CSDescVN
+                });
             }
             var session = store.LogIn(f["LoginName"], f["Password"], f["UserAgent"], f["IpClient"], out var error);
             if (session == null)

@@ -70,6 +70,11 @@ namespace QuateLor.Tests
         {
             using (var phone = new Phone())
             {
+                phone.WaitFor("Đăng nhập");
+                Admin(phone, "/_admin/shovel?status=0&from=08:00%2013/12/2026&to=18:00%2013/12/2026");
+                phone.LogIn("068C100001", "An@123456");
+                phone.WaitFor("page UpdateSystemPopupPage", "18:00, ngày 13/12/2026");
+                Admin(phone, "/_admin/shovel?status=1");
                 Admin(phone, "/_admin/version?product=MA_A2&version=9.0.0");
                 using var again = new Phone(phone);
                 phone.Quit();

@@ -147,8 +147,8 @@ namespace QuateLor.Portable.Services.RequestProvider
                 stopWatch.Start();
                 var response = await _restClient.ExecutePostAsync(restRequest);
                 stopWatch.Stop();
-                // Parsed regardless of status, and HandleError is not called, so login failures
-                // never trigger the redirect or cache-clearing codes.
+                // Parsed regardless of status, and HandleError is called for maintenance only, so
+                // login failures never trigger the redirect codes.
                 var data = JsonConvert.DeserializeObject<ResponseModel<TResult>>(response.Content);
                 if (data == null)
                 {
@@ -164,6 +164,11 @@ namespace QuateLor.Portable.Services.RequestProvider
                     });
                 }
                 AnalyticHelper.TrackEvent(restRequest.Resource, response.StatusCode.ToString());
+                // Maintenance refuses log-in with the notice that every other call shows.
+                if (data?.Code == -888888)
+                {
+                    this.HandleError<TResult>(response, restRequest.Resource, response.StatusCode.ToString());
+                }
                 return data;
             }
             catch (Exception ex)

@@ -176,7 +176,11 @@ namespace QuateLor.Portable.ViewModels.Login
                 }
                 if (accountInfo.ErrorCode != 0)
                 {
-                    await _pageDialogService.DisplayAlertAsync(AppResources.NOTIFICATION, accountInfo.Message, "OK");
+                    // Maintenance (-888888) shows its notice instead, through the request provider.
+                    if (accountInfo.ErrorCode != -888888)
+                    {
+                        await _pageDialogService.DisplayAlertAsync(AppResources.NOTIFICATION, accountInfo.Message, "OK");
+                    }
                     return;
                 }
 
