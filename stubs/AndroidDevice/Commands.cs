@@ -177,6 +177,9 @@ namespace AndroidDevice
                 case TimePicker time:
                     time.Time = TimeSpan.Parse(text, CultureInfo.InvariantCulture);
                     break;
+                case WebView web:
+                    WebPages.FormOf(web).Fields[target.Hint] = text;
+                    break;
             }
         }
 
@@ -292,7 +295,7 @@ namespace AndroidDevice
         private List<Target> Inputs()
         {
             return Read().Targets.Where(t => t.Element is InputView || t.Element is Picker
-                || t.Element is DatePicker || t.Element is TimePicker).ToList();
+                || t.Element is DatePicker || t.Element is TimePicker || t.Element is WebView && t.Hint != null).ToList();
         }
 
         private static Target FindInput(List<Target> inputs, string key)

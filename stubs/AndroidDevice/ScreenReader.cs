@@ -219,6 +219,17 @@ namespace AndroidDevice
                     {
                         Add("  " + line);
                     }
+                    var form = WebPages.FormOf(web);
+                    foreach (var field in form?.Fields ?? new Dictionary<string, string>())
+                    {
+                        _targets.Add(new Target(web, null, null, hint: field.Key));
+                        Add("  input (" + field.Key + ")" + (field.Value.Length == 0 ? "" : ": " + new string('*', field.Value.Length)));
+                    }
+                    if (form?.Button != null)
+                    {
+                        _targets.Add(new Target(web, form.Button, null, () => WebPages.Submit(web)));
+                        Add("  button: " + form.Button);
+                    }
                     return;
                 case ListView list:
                     ListView(list);

@@ -1,5 +1,6 @@
 // The stand-in's own paths (no real server has them), for tests and hand checks: expire sessions, trade a stock at a
-// price, set the market session, switch maintenance on or off, publish an app version, show a client's state.
+// price, set the market session, switch maintenance on or off, publish an app version, make a client change the
+// password on the accounts site before anything else, show a client's state.
 using System.Globalization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -23,6 +24,14 @@ namespace Gateway
                 }
                 var error = store.Trade(code, value, qty ?? 100);
                 return error != null ? Results.BadRequest(error) : Reply.Bare(MarketEndpoints.Quote(store.FindStock(code)));
+            });
+            admin.MapPost("/requirepasswordchange", (string client) =>
+            {
+                var found = store.FindClient(client);
+                lock (store.Lock)
+                {
+                    return found == null ? Results.NotFound("unknown client " + client) : Reply.Bare(new { MustChangePassword = found.MustChangePassword = true });
+                }
             });
             admin.MapPost("/market", (string status) =>
             {

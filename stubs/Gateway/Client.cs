@@ -12,6 +12,9 @@ namespace Gateway
         public string TradingPassword { get; set; }
         /// <summary>True until the client has changed the passwords the broker issued.</summary>
         public bool FirstLogin { get; set; }
+        /// <summary>Set by /_admin/requirepasswordchange: every call answers -1234567 until the client changes the
+        /// password on the accounts site (/account/changePasswordOption).</summary>
+        public bool MustChangePassword { get; set; }
         /// <summary>1: trades with an RSA token instead of a trading password.</summary>
         public int RsaToken { get; set; }
         /// <summary>0: no trading password is registered.</summary>

@@ -17,7 +17,8 @@ namespace Gateway
 
         /// <summary>
         /// Runs the handler for the caller's session. firstLogin: the call is allowed before the first-login
-        /// password change (account calls); others get -1234567 until then.
+        /// password change (account calls); others get -1234567 until then, and every call while the client must
+        /// change the password on the accounts site.
         /// </summary>
         public Func<HttpContext, Task<IResult>> Signed(Func<Session, Fields, IResult> handler, bool firstLogin = false)
         {
@@ -33,7 +34,7 @@ namespace Gateway
                 {
                     return Reply.Envelope(Reply.SessionLostCode, _store.Message(Reply.SessionLostCode), null, StatusCodes.Status401Unauthorized);
                 }
-                if (session.Client.FirstLogin && !firstLogin)
+                if (session.Client.MustChangePassword || session.Client.FirstLogin && !firstLogin)
                 {
                     return Reply.Envelope(Reply.ChangePasswordCode, _store.Message(Reply.ChangePasswordCode), null, StatusCodes.Status403Forbidden);
                 }

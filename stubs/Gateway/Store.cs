@@ -207,6 +207,21 @@ namespace Gateway
             }
         }
 
+        /// <summary>The accounts site's change of the log-in password; returns 0 or the account error code.</summary>
+        public int ChangePasswordOnWeb(Client client, string oldPass, string newPass)
+        {
+            lock (_lock)
+            {
+                var error = oldPass != client.Password ? -1003 : !IsStrongPassword(newPass) ? -1004 : newPass == oldPass ? -1005 : 0;
+                if (error == 0)
+                {
+                    client.Password = newPass;
+                    client.MustChangePassword = false;
+                }
+                return error;
+            }
+        }
+
         public bool CheckTradingPassword(Session session, string clientCode, string tradingPassword)
         {
             lock (_lock)

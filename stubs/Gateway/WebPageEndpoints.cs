@@ -2,6 +2,7 @@
 // password, password options, RSA token, feedback), the advisory site (advisor check CheckDangKyCVTV, my advisor,
 // rating the broker, investment reports) and the help site's user guide. Each page is plain HTML that echoes its
 // path and the cookies it received, and names the client whose session the aspfpt_sessiontoken cookie belongs to.
+// The change a client must make before anything else (changePasswordOption) is a form that posts to itself.
 using System.Linq;
 using System.Text;
 using Microsoft.AspNetCore.Builder;
@@ -16,6 +17,15 @@ namespace Gateway
             app.MapGet("/mobile/api/apiregister/CheckDangKyCVTV", (HttpContext ctx) =>
                 Reply.Ok(store.AdvisorOf(ctx.Request.Query["ACUSTACCOUNT"]) != null));
             Page(app, store, "/home", "Thông tin tài khoản", "Account information");
+            Page(app, store, "/account/changePasswordOption", "Đổi mật khẩu lần đầu", "Change your password", ChangeForm);
+            app.MapPost("/account/changePasswordOption", async (HttpContext ctx) =>
+            {
+                var form = await ctx.Request.ReadFormAsync();
+                var session = store.FindSession(null, ctx.Request.Cookies["aspfpt_sessiontoken"]);
+                var error = session == null ? Reply.SessionLostCode : store.ChangePasswordOnWeb(session.Client, form["OldPass"], form["NewPass"]);
+                var text = "<p>" + Encode(error == 0 ? "Đổi mật khẩu thành công" : store.Message(error)) + "</p>" + (error == 0 ? "" : ChangeForm);
+                return Results.Content(Html(store, ctx.Request, "Đổi mật khẩu lần đầu", "Change your password", text), "text/html; charset=utf-8");
+            });
             Page(app, store, "/account/changePassword", "Đổi mật khẩu", "Change password");
             Page(app, store, "/OptionsPassword", "Tùy chọn mật khẩu", "Password options");
             Page(app, store, "/rsa", "Quản lý RSA token", "RSA token");
@@ -26,12 +36,15 @@ namespace Gateway
             Page(app, store, "/ho-tro-khach-hang/giao-dich-chung-khoan-co-so/huong-dan-su-dung-dich-vu/quatelor/", "Hướng dẫn sử dụng", "User guide");
         }
 
-        private static void Page(WebApplication app, Store store, string path, string titleVi, string titleEn)
+        private const string ChangeForm = "<form method=\"post\" action=\"/account/changePasswordOption\"><input type=\"password\" name=\"OldPass\">"
+            + "<input type=\"password\" name=\"NewPass\"><button>Đổi mật khẩu</button></form>";
+
+        private static void Page(WebApplication app, Store store, string path, string titleVi, string titleEn, string body = "")
         {
-            app.MapGet(path, (HttpContext ctx) => Results.Content(Html(store, ctx.Request, titleVi, titleEn), "text/html; charset=utf-8"));
+            app.MapGet(path, (HttpContext ctx) => Results.Content(Html(store, ctx.Request, titleVi, titleEn, body), "text/html; charset=utf-8"));
         }
 
-        private static string Html(Store store, HttpRequest request, string titleVi, string titleEn)
+        private static string Html(Store store, HttpRequest request, string titleVi, string titleEn, string body = "")
         {
             var english = request.Cookies["aspfpt_language"] == "EN";
             var session = store.FindSession(null, request.Cookies["aspfpt_sessiontoken"]);
@@ -48,7 +61,7 @@ namespace Gateway
             {
                 html.Append("<p>advisor: ").Append(Encode(advisor.AdvisorName)).Append("</p>");
             }
-            return html.Append("</body></html>").ToString();
+            return html.Append(body).Append("</body></html>").ToString();
         }
 
         private static string Encode(string text)

@@ -66,6 +66,24 @@ namespace QuateLor.Tests
         }
 
         [Fact]
+        public void AClientMadeToChangeThePasswordDoesItOnTheAccountsSite()
+        {
+            using var phone = new Phone();
+            Admin(phone, "/_admin/requirepasswordchange?client=068C100001");
+            phone.LogIn("068C100001", "An@123456");
+            phone.WaitFor("page ChangePassWordFirstPage", "page GuidePoup");
+            phone.Tap("Đóng");
+            phone.WaitFor("input (NewPass)");
+            phone.Type("OldPass", "An@123456");
+            phone.Type("NewPass", "An@654321");
+            phone.Tap("Đổi mật khẩu");
+            phone.WaitFor("Đổi mật khẩu thành công");
+            phone.Tap("delete.svg");
+            phone.LogIn("068C100001", "An@654321");
+            phone.WaitFor(MainTabs, "- VSM |");
+        }
+
+        [Fact]
         public void ANewerPublishedVersionAndMaintenanceArePrompted()
         {
             using (var phone = new Phone())
