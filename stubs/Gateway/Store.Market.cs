@@ -29,7 +29,7 @@ namespace Gateway
             return Indexes.Where(i => i.Exchange == exchange && (stock == null || i.Constituents.Contains(stock.StockCode))).ToList();
         }
 
-        /// <summary>A match at the given price: null on success, else why it was refused.</summary>
+        /// <summary>A match at the given price, which fills the waiting orders it reaches: null on success, else why it was refused.</summary>
         public string Trade(string code, decimal price, long qty)
         {
             Stock stock;
@@ -53,6 +53,10 @@ namespace Gateway
                     return "quantity must be positive";
                 }
                 stock.Trade(price, qty);
+                foreach (var order in _orders.Where(o => o.IsOpen && o.StockCode == stock.StockCode).ToList())
+                {
+                    Match(order, stock, price);
+                }
             }
             PriceChanged?.Invoke(stock);
             return null;

@@ -1,8 +1,8 @@
 // Stand-in for the broker's back office, part 4: each client's orders in memory. A new or changed order is checked
 // against the stock's price band and step, the lot, the cash (buy) or the free shares (sell); a limit order at or
 // through the best opposite price, or a market order, matches at once at that price, which moves the client's cash
-// and holdings and becomes the stock's last price (pushed by the quote hubs through Trade). Results are the trading
-// error codes of data/errors.json (table "0"), 0 on success.
+// and holdings and becomes the stock's last price (pushed by the quote hubs through Trade); a trade fills the waiting
+// limit orders its price reaches. Results are the trading error codes of data/errors.json (table "0"), 0 on success.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -235,16 +235,17 @@ namespace Gateway
         }
 
         /// <summary>
-        /// Matches the whole open part at the best opposite price when the order reaches it (market orders always do
-        /// when there is one); ATO/ATC orders wait for their session. Moves cash and holdings; null when no match.
+        /// Matches the whole open part at the best opposite price, or at a trade's price, when the order reaches it
+        /// (market orders always do when there is one); ATO/ATC orders wait for their session. Moves cash and
+        /// holdings; null when no match.
         /// </summary>
-        private Fill Match(Order order, Stock stock)
+        private Fill Match(Order order, Stock stock, decimal tradePrice = 0)
         {
             if (order.PriceType == "ATO" || order.PriceType == "ATC")
             {
                 return null;
             }
-            var best = stock.BookPrice(order.IsBuy ? 1 : -1, 1);
+            var best = tradePrice > 0 ? tradePrice : stock.BookPrice(order.IsBuy ? 1 : -1, 1);
             var reaches = best > 0 && (order.PriceType != "LO" || (order.IsBuy ? order.Price >= best : order.Price <= best));
             if (!reaches)
             {

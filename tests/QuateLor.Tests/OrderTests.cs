@@ -1,3 +1,4 @@
+using System.Net.Http;
 using System.Threading;
 using Xunit;
 
@@ -43,13 +44,21 @@ namespace QuateLor.Tests
         }
 
         [Fact]
-        public void BuyWithTheTradingPasswordWaitsInTheModifyTab()
+        public void BuyWithTheTradingPasswordWaitsInTheModifyTabUntilATradeReachesIt()
         {
             using var phone = new Phone();
             phone.LogInPastTheGuide();
             PlaceBuy(phone, "32.1");
             phone.Tap("Sửa/Hủy lệnh");
             phone.WaitFor("page ModifyOrderPage", "- VCK | 100 | 32.10 | 100 | Chờ khớp");
+            using (var client = new HttpClient())
+            {
+                client.PostAsync(phone.Server + "/_admin/price?code=VCK&price=32.1", null).Result.EnsureSuccessStatusCode();
+            }
+            phone.Tap("Tài sản");
+            phone.WaitFor("page ReportAssetPage");
+            phone.Tap("Sửa/Hủy lệnh");
+            phone.WaitFor("- VCK | 100 | 32.10 | 0 | Đã khớp");
         }
 
         [Fact]
