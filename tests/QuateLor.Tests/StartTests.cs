@@ -66,10 +66,33 @@ namespace QuateLor.Tests
         }
 
         [Fact]
+        public void AClientMadeToChangeThePasswordDoesItOnTheAccountsSite()
+        {
+            using var phone = new Phone();
+            Admin(phone, "/_admin/requirepasswordchange?client=068C100001");
+            phone.LogIn("068C100001", "An@123456");
+            phone.WaitFor("page ChangePassWordFirstPage", "page GuidePoup");
+            phone.Tap("Đóng");
+            phone.WaitFor("input (NewPass)");
+            phone.Type("OldPass", "An@123456");
+            phone.Type("NewPass", "An@654321");
+            phone.Tap("Đổi mật khẩu");
+            phone.WaitFor("Đổi mật khẩu thành công");
+            phone.Tap("delete.svg");
+            phone.LogIn("068C100001", "An@654321");
+            phone.WaitFor(MainTabs, "- VSM |");
+        }
+
+        [Fact]
         public void ANewerPublishedVersionAndMaintenanceArePrompted()
         {
             using (var phone = new Phone())
             {
+                phone.WaitFor("Đăng nhập");
+                Admin(phone, "/_admin/shovel?status=0&from=08:00%2013/12/2026&to=18:00%2013/12/2026");
+                phone.LogIn("068C100001", "An@123456");
+                phone.WaitFor("page UpdateSystemPopupPage", "18:00, ngày 13/12/2026");
+                Admin(phone, "/_admin/shovel?status=1");
                 Admin(phone, "/_admin/version?product=MA_A2&version=9.0.0");
                 using var again = new Phone(phone);
                 phone.Quit();
