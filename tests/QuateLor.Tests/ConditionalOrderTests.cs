@@ -1,4 +1,3 @@
-using System.Net.Http;
 using System.Threading;
 using Xunit;
 
@@ -52,10 +51,7 @@ namespace QuateLor.Tests
             phone.WaitFor("- FTC | 100 | MP | Đã hủy");
 
             PlaceStopLoss(phone, "93.5");
-            using (var client = new HttpClient())
-            {
-                client.PostAsync(phone.Server + "/_admin/price?code=FTC&price=93.5", null).Result.EnsureSuccessStatusCode();
-            }
+            phone.Admin("/_admin/price?code=FTC&price=93.5");
             phone.Tap("btnSearch");
             phone.WaitFor("- FTC | 100 | MP | Đã kích hoạt", "- FTC | 100 | MP | Đã hủy");
             phone.Tap("_picker");

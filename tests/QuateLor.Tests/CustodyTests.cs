@@ -1,4 +1,3 @@
-using System.Net.Http;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -13,8 +12,7 @@ namespace QuateLor.Tests
         /// <summary>Moves the stand-in's advance window (its clock's hours).</summary>
         private static void AdvanceHours(Phone phone, string begin, string end)
         {
-            using var client = new HttpClient();
-            client.PostAsync(phone.Server + "/_admin/advance_hours?begin=" + begin + "&end=" + end, null).Result.EnsureSuccessStatusCode();
+            phone.Admin("/_admin/advance_hours?begin=" + begin + "&end=" + end);
         }
 
         /// <summary>Logs the cash client in, closes the first-run guide and opens right exercise from the menu.</summary>

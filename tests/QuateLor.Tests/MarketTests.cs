@@ -1,4 +1,3 @@
-using System.Net.Http;
 using System.Threading;
 using Xunit;
 
@@ -18,10 +17,7 @@ namespace QuateLor.Tests
             using var phone = new Phone();
             phone.LogInPastTheGuide();
             phone.WaitFor("- VNI |", "- VSM | D | 69.10 | 0.60 |", "- VCK | 32.10 | 0.00 |", "- BSA | 90.00 |");
-            using (var client = new HttpClient())
-            {
-                client.PostAsync(phone.Server + "/_admin/price?code=VCK&price=33.5", null).Result.EnsureSuccessStatusCode();
-            }
+            phone.Admin("/_admin/price?code=VCK&price=33.5");
             phone.WaitFor("- VCK | 33.50 | 1.40 |");
             phone.Tap("Xóa in row BSA");
             phone.WaitFor("Bạn có muốn xóa mã BSA khỏi danh mục?");

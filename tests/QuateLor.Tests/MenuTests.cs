@@ -1,4 +1,3 @@
-using System.Net.Http;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -9,12 +8,6 @@ namespace QuateLor.Tests
     /// </summary>
     public class MenuTests
     {
-        private static void Admin(Phone phone, string path)
-        {
-            using var client = new HttpClient();
-            client.PostAsync(phone.Server + path, null).Result.EnsureSuccessStatusCode();
-        }
-
         /// <summary>Opens the side menu once its items are built and taps one.</summary>
         private static string Open(Phone phone, string item)
         {
@@ -54,10 +47,10 @@ namespace QuateLor.Tests
         {
             using var phone = new Phone();
             phone.LogInPastTheGuide();
-            Admin(phone, "/_admin/version?product=MA_A2&version=9.0.0");
+            phone.Admin("/_admin/version?product=MA_A2&version=9.0.0");
             Open(phone, "Cài đặt");
             phone.WaitFor("page SettingPage: Cài đặt", "Cập nhật ngay");
-            Admin(phone, "/_admin/version?product=MA_A2&version=3.11.0");
+            phone.Admin("/_admin/version?product=MA_A2&version=3.11.0");
             phone.Tap("English");
             phone.WaitFor("page SettingPage: Settings", "Clear cache");
             phone.Do("menu");
@@ -84,7 +77,7 @@ namespace QuateLor.Tests
             phone.WaitFor("Tùy chọn mật khẩu", "Quản lý RSA token");
             phone.Tap("Đổi mật khẩu đăng nhập");
             phone.WaitFor("page ChangePasswordPage", "path: /account/changePassword", "session: 068C100001");
-            Admin(phone, "/_admin/expire?client=068C100001");
+            phone.Admin("/_admin/expire?client=068C100001");
             Open(phone, "Góp ý");
             phone.WaitFor("page LoginPage", "Phiên đăng nhập đã hết hạn. Vui lòng đăng nhập lại.");
         }

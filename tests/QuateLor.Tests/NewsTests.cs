@@ -1,5 +1,4 @@
 using System.IO;
-using System.Net.Http;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -78,12 +77,9 @@ namespace QuateLor.Tests
         public void NotificationsPageClearTheUnreadBadgeAndOpenTheirTarget()
         {
             using var phone = new Phone();
-            using (var client = new HttpClient())
+            for (var i = 1; i <= 20; i++)
             {
-                for (var i = 1; i <= 20; i++)
-                {
-                    client.PostAsync(phone.Server + "/_admin/notification?client=068C100001&type=3&title=Tin%20" + i + "&content=Tin", null).Result.EnsureSuccessStatusCode();
-                }
+                phone.Admin("/_admin/notification?client=068C100001&type=3&title=Tin%20" + i + "&content=Tin");
             }
             phone.LogInPastTheGuide();
             phone.WaitFor("label: 9+");
@@ -127,10 +123,7 @@ namespace QuateLor.Tests
             phone.LogInPastTheGuide();
             phone.Tap("notification-bell-icon.json");
             phone.WaitFor("page NotiPage", "Lệnh khớp |");
-            using (var client = new HttpClient())
-            {
-                client.PostAsync(phone.Server + "/_admin/notification?client=068C100001&type=1&title=Khớp%20FPT&content=FPT", null).Result.EnsureSuccessStatusCode();
-            }
+            phone.Admin("/_admin/notification?client=068C100001&type=1&title=Khớp%20FPT&content=FPT");
             phone.Do("push type=1");
             phone.WaitFor("page NotiPage", "- Khớp FPT |");
         }

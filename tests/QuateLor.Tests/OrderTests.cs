@@ -1,4 +1,3 @@
-using System.Net.Http;
 using System.Threading;
 using Xunit;
 
@@ -51,10 +50,7 @@ namespace QuateLor.Tests
             PlaceBuy(phone, "32.1");
             phone.Tap("Sửa/Hủy lệnh");
             phone.WaitFor("page ModifyOrderPage", "- VCK | 100 | 32.10 | 100 | Chờ khớp");
-            using (var client = new HttpClient())
-            {
-                client.PostAsync(phone.Server + "/_admin/price?code=VCK&price=32.1", null).Result.EnsureSuccessStatusCode();
-            }
+            phone.Admin("/_admin/price?code=VCK&price=32.1");
             phone.Tap("Tài sản");
             phone.WaitFor("page ReportAssetPage");
             phone.Tap("Sửa/Hủy lệnh");

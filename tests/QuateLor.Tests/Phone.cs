@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading;
 using Xunit;
@@ -108,6 +109,13 @@ namespace QuateLor.Tests
         }
 
         public void Tap(string text) => Do("tap " + text);
+
+        /// <summary>Posts to one of the gateway stand-in's own /_admin/ paths (the tests' hand on the servers).</summary>
+        public void Admin(string path)
+        {
+            using var client = new HttpClient();
+            client.PostAsync(Server + path, null).Result.EnsureSuccessStatusCode();
+        }
 
         public void Type(string field, string text) => Do("type \"" + field + "\" " + text);
 

@@ -1,4 +1,3 @@
-using System.Net.Http;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -10,12 +9,6 @@ namespace QuateLor.Tests
     public class StartTests
     {
         private const string MainTabs = "Thị trường";
-
-        private static void Admin(Phone phone, string path)
-        {
-            using var client = new HttpClient();
-            client.PostAsync(phone.Server + path, null).Result.EnsureSuccessStatusCode();
-        }
 
         [Fact]
         public void AppStartsOnTheLogInPage()
@@ -69,7 +62,7 @@ namespace QuateLor.Tests
         public void AClientMadeToChangeThePasswordDoesItOnTheAccountsSite()
         {
             using var phone = new Phone();
-            Admin(phone, "/_admin/requirepasswordchange?client=068C100001");
+            phone.Admin("/_admin/requirepasswordchange?client=068C100001");
             phone.LogIn("068C100001", "An@123456");
             phone.WaitFor("page ChangePassWordFirstPage", "page GuidePoup");
             phone.Tap("Đóng");
@@ -89,16 +82,16 @@ namespace QuateLor.Tests
             using (var phone = new Phone())
             {
                 phone.WaitFor("Đăng nhập");
-                Admin(phone, "/_admin/shovel?status=0&from=08:00%2013/12/2026&to=18:00%2013/12/2026");
+                phone.Admin("/_admin/shovel?status=0&from=08:00%2013/12/2026&to=18:00%2013/12/2026");
                 phone.LogIn("068C100001", "An@123456");
                 phone.WaitFor("page UpdateSystemPopupPage", "18:00, ngày 13/12/2026");
-                Admin(phone, "/_admin/shovel?status=1");
-                Admin(phone, "/_admin/version?product=MA_A2&version=9.0.0");
+                phone.Admin("/_admin/shovel?status=1");
+                phone.Admin("/_admin/version?product=MA_A2&version=9.0.0");
                 using var again = new Phone(phone);
                 phone.Quit();
                 again.WaitFor("page UpdateAppPage");
-                Admin(again, "/_admin/version?product=MA_A2&version=3.11.0");
-                Admin(again, "/_admin/shovel?status=0&from=08:00%2013/12/2026&to=18:00%2013/12/2026");
+                again.Admin("/_admin/version?product=MA_A2&version=3.11.0");
+                again.Admin("/_admin/shovel?status=0&from=08:00%2013/12/2026&to=18:00%2013/12/2026");
                 using var third = new Phone(again);
                 again.Quit();
                 third.WaitFor("page UpdateSystemPopupPage");

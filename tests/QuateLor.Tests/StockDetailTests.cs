@@ -1,5 +1,4 @@
 using System;
-using System.Net.Http;
 using Xunit;
 
 namespace QuateLor.Tests
@@ -89,10 +88,7 @@ namespace QuateLor.Tests
             phone.WaitFor("page IndexesPage", "- VN30 |");
             phone.Tap("VN30");
             phone.WaitFor("page IndexDetailPage", "#LabelIndexValue: 1326.17", "web #Chart:", "symbol=VN30");
-            using (var client = new HttpClient())
-            {
-                client.PostAsync(phone.Server + "/_admin/price?code=VSM&price=72&qty=1000", null).Result.EnsureSuccessStatusCode();
-            }
+            phone.Admin("/_admin/price?code=VSM&price=72&qty=1000");
             phone.WaitFor("#LabelIndexValue: 1335.45");
             phone.Tap("Tăng giá");
             phone.WaitFor("list #DataGridUp:", "- GSA | 72.10 | 1.55 |");
