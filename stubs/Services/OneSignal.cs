@@ -11,8 +11,9 @@ namespace Com.OneSignal
     public static class OneSignal
     {
         private static Action<OSNotification> s_received;
+        private static string s_playerId;
 
-        public static string PlayerId => Microsoft.AppCenter.AppCenter.KeptId("onesignal-player-id").ToString();
+        public static string PlayerId => s_playerId ??= Microsoft.AppCenter.AppCenter.KeptId("onesignal-player-id").ToString();
 
         public static void Start(Action<OSNotification> received, Action<OSNotificationOpenedResult> opened)
         {

@@ -188,9 +188,11 @@ namespace QuateLor.Portable.ViewModels.Margin
                 {
                     Password = "";
                     await LoadStocks();
-                    foreach (var row in MorStocks.Where(e => chosen.Any(c => c.Mor_Stock_Asecabb == e.Mor_Stock_Asecabb)))
+                    foreach (var row in MorStocks)
                     {
-                        row.Message = chosen.First(c => c.Mor_Stock_Asecabb == row.Mor_Stock_Asecabb).Message;
+                        var sent = chosen.FirstOrDefault(c => c.Mor_Stock_Asecabb == row.Mor_Stock_Asecabb);
+                        if (sent != null)
+                            row.Message = sent.Message;
                     }
                 }
             }
