@@ -1,5 +1,6 @@
 // Stand-in for Prism (not served here): shows alerts with Page.DisplayAlert on the topmost page (popups first),
-// on the main thread, so the platform answers them through Xamarin.Forms' alert message.
+// on the main thread, so the platform answers them through Xamarin.Forms' alert message; an answered alert
+// resumes its caller on the main thread at once (no thread-pool hop).
 using System;
 using System.Threading.Tasks;
 using Prism.Common;
@@ -11,7 +12,7 @@ namespace Prism.Services
     {
         public Task DisplayAlertAsync(string title, string message, string cancelButton)
         {
-            return OnMainThread(page => page.DisplayAlert(title, message, cancelButton).ContinueWith(t => true));
+            return OnMainThread(page => page.DisplayAlert(title, message, cancelButton).ContinueWith(t => true, TaskContinuationOptions.ExecuteSynchronously));
         }
 
         public Task<bool> DisplayAlertAsync(string title, string message, string acceptButton, string cancelButton)
