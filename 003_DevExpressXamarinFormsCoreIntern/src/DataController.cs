@@ -701,6 +701,8 @@ namespace DevExpress.XamarinForms.Core.Internal {
                     SelectedRow = newSelectedRow;
                 else
                     RaiseSelectionChanged();
+            } else if(rowHandle >= 0 && SelectedRow > rowHandle) {
+                SelectedRow--;
             }
         }
         void CorrectSelectionAfterAdding(int rowHandle) {
