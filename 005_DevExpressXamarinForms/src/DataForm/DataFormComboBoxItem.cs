@@ -132,7 +132,7 @@ namespace DevExpress.XamarinForms.DataForm {
                 return -1;
             for(int i = 0; i < ActualItemsSource.Count; i++)
             {
-                if (GetActualSourceValue(ActualItemsSource[i]).Equals(value))
+                if (object.Equals(GetActualSourceValue(ActualItemsSource[i]), value))
                     return i;
             }
             return -1;
