@@ -16,11 +16,11 @@ namespace DevExpress.XamarinForms.DataForm {
 
 		public string MinDate {
 			get => minDate.ToString(CultureInfo.InvariantCulture);
-			// Parsing uses the current culture, but the getter formats with the invariant culture,
-			// so a round trip can be read differently on some cultures.
+			// Parsing and the getter both use the invariant culture,
+			// so a round trip reads the same on every culture.
 			set {
 				DateTime result;
-				if(DateTime.TryParse(value, out result))
+				if(DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out result))
 					minDate = result;
 			}
 		}
@@ -28,7 +28,7 @@ namespace DevExpress.XamarinForms.DataForm {
 			get => maxDate.ToString(CultureInfo.InvariantCulture);
 			set {
 				DateTime result;
-				if(DateTime.TryParse(value, out result))
+				if(DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out result))
 					maxDate = result;
 			}
 		}
