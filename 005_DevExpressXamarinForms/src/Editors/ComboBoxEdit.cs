@@ -225,9 +225,19 @@ namespace DevExpress.XamarinForms.Editors {
         protected virtual void OnSelectedIndexChanged() {
             PropertyLocker.DoLockedActionIfNotLocked(() => {
                 object item = SelectedIndex >= 0 && SelectedIndex < CollectionWrapper.Count ? CollectionWrapper[SelectedIndex] : null;
-                // Unlike the SelectedItem path, an exception from this member lookup is not caught
-                // here.
-                object value = string.IsNullOrEmpty(ValueMember) || item == null ? item : ReflectionUtils.GetPropertyValue(item, ValueMember);
+                // As in the SelectedItem path, an exception from this member lookup gives a null
+                // value.
+                object value = null;
+                if (string.IsNullOrEmpty(ValueMember) || item == null) {
+                    value = item;
+                }
+                else {
+                    try {
+                        value = ReflectionUtils.GetPropertyValue(item, ValueMember);
+                    }
+                    catch {
+                    }
+                }
                 SetValueFromRenderer(SelectedItemProperty, item);
                 SetValueFromRenderer(SelectedValueProperty, value);
             });
