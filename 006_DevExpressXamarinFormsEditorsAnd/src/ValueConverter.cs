@@ -70,7 +70,7 @@ namespace DevExpress.XamarinForms.Editors.Android.DataForm {
 			// When conversion fails the raw string is returned, so callers can get a string for
 			// any column type.
 			try {
-				return Convert.ChangeType(stringValue, columnType);
+				return Convert.ChangeType(stringValue, Nullable.GetUnderlyingType(columnType) ?? columnType);
 			} catch {
 				return stringValue;
 			}
