@@ -361,6 +361,7 @@ namespace DevExpress.XamarinForms.DataGrid {
         internal void Drop(int fromVisibleIndex, int visibleIndex) {
             int fromRowHandle = GetRowHandleByVisibleIndex(fromVisibleIndex);
             int toRowHandle = GetRowHandleByVisibleIndex(visibleIndex);
+            object fromItem = GetItem(fromRowHandle);
             if(fromVisibleIndex != visibleIndex) {
                 var args = CreateDropRowEventArgs(fromVisibleIndex, visibleIndex);
                 DropRow?.Invoke(this, args);
@@ -369,8 +370,8 @@ namespace DevExpress.XamarinForms.DataGrid {
                 }
             }
             // Raised even when nothing moved or DropRow refused, so listeners can always clear
-            // their drag state. The item is read after the move, by the source handle.
-            CompleteRowDragDrop?.Invoke(this, new CompleteRowDragDropEventArgs(toRowHandle, GetItem(fromRowHandle)));
+            // their drag state. The item is read before the move, by the source handle.
+            CompleteRowDragDrop?.Invoke(this, new CompleteRowDragDropEventArgs(toRowHandle, fromItem));
         }
 
         internal void MoveRowCore(int sourceRowHandle, int targetRowHandle) {
@@ -393,14 +394,15 @@ namespace DevExpress.XamarinForms.DataGrid {
         }
 
         public void MoveItem(int fromRowHandle, int toRowHandle, Action completion) {
-            if(fromRowHandle == toRowHandle || areRowsMoving || IsGroupRow(fromRowHandle) || IsGroupRow(toRowHandle)
-                || !CanDropRowCore(fromRowHandle, toRowHandle))
+            if(fromRowHandle == toRowHandle || areRowsMoving || IsGroupRow(fromRowHandle) || IsGroupRow(toRowHandle))
                 return;
             int fromVisibleIndex = GetVisibleIndexByRowHandle(fromRowHandle);
             int toVisibleIndex = GetVisibleIndexByRowHandle(toRowHandle);
             // A handle that is not currently visible, for example one inside a collapsed group,
             // cannot be animated, so the move is skipped.
             if(fromVisibleIndex == -1 || toVisibleIndex == -1)
+                return;
+            if(!CanDropRowCore(fromVisibleIndex, toVisibleIndex))
                 return;
             // Blocks re-entrant MoveItem calls until the native animation completes. The data move
             // and the completion callback run only after GridView.MoveRow finishes.
