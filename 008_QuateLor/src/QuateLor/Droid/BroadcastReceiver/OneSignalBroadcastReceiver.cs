@@ -31,7 +31,16 @@ namespace QuateLor.Droid.BroadcastReceiver
                 if (!string.IsNullOrEmpty(link))
                 {
                     var intents = new Intent(Intent.ActionView, Android.Net.Uri.Parse(link));
-                    Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.StartActivity(intents);
+                    var currentActivity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+                    if (currentActivity != null)
+                    {
+                        currentActivity.StartActivity(intents);
+                    }
+                    else
+                    {
+                        intents.AddFlags(ActivityFlags.NewTask);
+                        context.StartActivity(intents);
+                    }
                     return;
                 }
                 var data = intent.GetStringExtra("data");
