@@ -35,6 +35,7 @@ namespace QuateLor.Droid.DependencyServices
         /// </summary>
         bool channelInitialized = false;
         NotificationManager manager;
+        string activeChannelId = channelId;
         /// <summary>
         /// Starts at -1 so the first notification posted by the string overload gets id 0.
         /// </summary>
@@ -78,8 +79,8 @@ namespace QuateLor.Droid.DependencyServices
             // Every notification shares request code 0 with UpdateCurrent, so the extras of the
             // latest notification replace those of earlier ones.
             var pendingIntent = PendingIntent.GetBroadcast(Application.Context, pendingIntentId, intent, PendingIntentFlags.UpdateCurrent);
-            // Always posts to the sound channel id, even when only the silent channel was created.
-            var buildergroup = new NotificationCompat.Builder(Application.Context, channelId)
+            // Posts to whichever channel id was created.
+            var buildergroup = new NotificationCompat.Builder(Application.Context, activeChannelId)
                     .SetContentIntent(pendingIntent)
                 .SetContentTitle(title)
                 .SetContentText(message)
@@ -131,6 +132,7 @@ namespace QuateLor.Droid.DependencyServices
                     channel.SetSound(null, null);
                     channel.EnableVibration(false);
                     manager.CreateNotificationChannel(channel);
+                    activeChannelId = channelIdNotSound;
                 }
             }
 
