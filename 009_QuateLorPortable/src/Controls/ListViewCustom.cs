@@ -19,8 +19,8 @@ namespace QuateLor.Portable.Controls
         }
 
         /// <summary>
-        /// Each call appends and nothing is ever removed. A recycled row is added again on each
-        /// setup.
+        /// Each call appends rows not already held, so a recycled row is held once; nothing is
+        /// ever removed.
         /// </summary>
         protected override void SetupContent(Cell content, int index)
         {
@@ -32,12 +32,12 @@ namespace QuateLor.Portable.Controls
                 // Only cells whose view is an AbsoluteLayout are collected. That layout needs at
                 // least two children, or this indexing throws.
                 var stackLayout = absoluteLayout?.Children[1] as StackLayout;
-                if (stackLayout != null)
+                if (stackLayout != null && !HeaderRowItems.Contains(stackLayout))
                     HeaderRowItems.Add(stackLayout);
 
 
                 var grid = absoluteLayout?.Children[0] as Grid;
-                if (grid != null)
+                if (grid != null && !ItemRows.Contains(grid))
                     ItemRows.Add(grid);
             }
 
