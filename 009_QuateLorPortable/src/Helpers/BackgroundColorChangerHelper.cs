@@ -79,7 +79,7 @@ namespace QuateLor.Portable.Helpers
                     parent.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBgChange : AppConstants.ColorConstants.ColorFENNEVOLightGray;
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
-                        parent.BackgroundColor = AppConstants.ColorConstants.ColorWatchlistBg;
+                        parent.BackgroundColor = isDarkScreen ? AppConstants.ColorConstants.ColorWatchlistBg : Color.Transparent;
                         parent = null;
                         return false;
                     });
