@@ -188,7 +188,7 @@ namespace QuateLor.Portable.Helpers
                         {
                             // A zero unit of a group whose hundreds and tens are also zero adds no
                             // group name.
-                            if (i + 2 <= len - 1 && decValue[i + 2] == 0 && decValue[i + 1] == 0) continue;
+                            if (i != 9 && i + 2 <= len - 1 && decValue[i + 2] == 0 && decValue[i + 1] == 0) continue;
                             word += " " + (i % 3 == 0 ? partNames[i] : partNames[i % 3]);
                             continue;
                         }
@@ -407,7 +407,7 @@ namespace QuateLor.Portable.Helpers
                     {
                         // When either side is "0" the group word is dropped so "1000" does not
                         // read "One thousand" plus an empty tail.
-                        if ((Number.Substring(0, nPosition) != "0") && (Number.Substring(nPosition) != "0"))
+                        if ((Convert.ToDouble(Number.Substring(0, nPosition)) != 0) && (Number.Substring(nPosition) != "0"))
                         {
                             try
                             {
