@@ -43,7 +43,7 @@ namespace QuateLor.Portable.Helpers
         public static bool Get(string key, bool defaultValue) => Xamarin.Essentials.Preferences.Get(key, defaultValue);
 
         /// <summary>
-        /// A missing key yields T converted from an empty string, not default(T).
+        /// A missing key yields T converted from an empty string, or default(T) when T can't be converted from one.
         /// </summary>
         public static T GetSet<T>(string key)
         {
@@ -65,7 +65,19 @@ namespace QuateLor.Portable.Helpers
             catch (Exception ex)
             {
                 CrashesHelper.TrackError(ex);
+                return EmptyValue<T>();
+            }
+        }
+
+        private static T EmptyValue<T>()
+        {
+            try
+            {
                 return (T)Convert.ChangeType("", typeof(T));
+            }
+            catch (Exception)
+            {
+                return default;
             }
         }
     }
