@@ -77,6 +77,9 @@ namespace QuateLor.Tests
             phone.WaitFor("page IndexesPage", "- VN100 | 1273.84 | 5.12 |", "icon_star_gray.svg");
             phone.Tap("QuateLor.Portable.Resources.Svg.icon_star_gray.svg in row VN100");
             phone.WaitFor("- VN100 | 1273.84 | 5.12 | 356476600 | QuateLor.Portable.Resources.Svg.icon_star_blue.svg");
+            // The rows follow the live index feed.
+            phone.Admin("/_admin/price?code=VSM&price=72&qty=1000");
+            phone.WaitFor("- VN30 | 1335.45 |");
         }
 
         [Fact]

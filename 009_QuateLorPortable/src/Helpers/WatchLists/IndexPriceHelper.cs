@@ -189,8 +189,8 @@ namespace QuateLor.Portable.Helpers.WatchLists
         {
             try
             {
-                // Guards against overlapping calls; a thrown exception leaves this flag set, so
-                // later calls do nothing.
+                // Guards against overlapping calls; a thrown exception clears the loading flags so
+                // later calls can load again.
                 if (!_isGetDataIndex)
                 {
                     _isGetDataIndex = true;
@@ -218,6 +218,11 @@ namespace QuateLor.Portable.Helpers.WatchLists
             catch (System.Exception e)
             {
                 CrashesHelper.TrackError(e);
+                _isLoadingHnx = false;
+                _isLoadingHose = false;
+                _isLoadingData = false;
+                IsLossDataIndex = true;
+                _isGetDataIndex = false;
             }
         }
 
@@ -236,10 +241,11 @@ namespace QuateLor.Portable.Helpers.WatchLists
                     if (indexModelList != null && indexModelList.Any())
                     {
                         _numReloadDataHnx = 0;
-                        _listIndexHnx = indexModelList;
-                        // Stores the fetched list before merging, so InstanceIndexObjectHnx hands
-                        // out the same instances that were merged.
-                        return await UpdateIndePrice(indexModelList);
+                        var isUpdated = await UpdateIndePrice(indexModelList);
+                        // Stores the shared instances after merging, so InstanceIndexObjectHnx hands
+                        // out the same instances that receive updates.
+                        _listIndexHnx = indexModelList.Select(i => _listIndexAll[_indexDictionary[i.IndexCode]]).ToList();
+                        return isUpdated;
                     }
                     else
                     {
@@ -271,8 +277,9 @@ namespace QuateLor.Portable.Helpers.WatchLists
                     if (indexModel != null && indexModel.Any())
                     {
                         _numReloadDataHsx = 0;
-                        _listIndexHsx = indexModel;
-                        return await UpdateIndePrice(indexModel);
+                        var isUpdated = await UpdateIndePrice(indexModel);
+                        _listIndexHsx = indexModel.Select(i => _listIndexAll[_indexDictionary[i.IndexCode]]).ToList();
+                        return isUpdated;
                     }
                     else
                     {
