@@ -388,9 +388,17 @@ namespace QuateLor.Portable.Helpers.WatchLists
                 {
                     ListStockPriceSuspendMW.Add(stockMW);
                     StockSuspendDictionary.Add(item, length++);
-                    // RemoveAt shifts later rows down, but StockDictionary keeps their old indexes
-                    // and the removed code's own entry.
+                    // RemoveAt shifts later rows down, so the removed code's entry is dropped and
+                    // later indexes move down by one.
                     ListStockPriceMW.RemoveAt(index);
+                    StockDictionary.Remove(item);
+                    foreach (var key in StockDictionary.Keys.ToList())
+                    {
+                        if (StockDictionary[key] > index)
+                        {
+                            StockDictionary[key] = StockDictionary[key] - 1;
+                        }
+                    }
                 }
                 stockPriceMWs.Remove(stockMW);
             }
@@ -604,8 +612,7 @@ namespace QuateLor.Portable.Helpers.WatchLists
                             
                         }
                         _numReloadData = _numReloadData + 1;
-                        await UpdateStockPrice(stockCodes, infoService, fullDisplay);
-                        IsLossDataStock = false;
+                        IsLossDataStock = await UpdateStockPrice(stockCodes, infoService, fullDisplay);
                         return IsLossDataStock;
                     }
                     // Only non-empty results reach here, and the guard entry stays until
