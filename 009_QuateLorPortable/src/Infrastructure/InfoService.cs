@@ -464,10 +464,10 @@ namespace QuateLor.Portable.Infrastructure
                     new RequestParameter("s", "marketstatus2"),
                     new RequestParameter("c", exchange),
                 };
-                // With T = string the gateway body must be a JSON array of strings; ToString on
-                // the list returns its type name, not its contents, and a null result throws and
+                // With T = string the gateway body must be a JSON array of strings; the elements
+                // are concatenated into the returned status, and a null result throws and
                 // yields "".
-                return (await RequestServiceAsync<string>(parameters)).ToString();
+                return string.Concat(await RequestServiceAsync<string>(parameters));
             }
             catch
             {
