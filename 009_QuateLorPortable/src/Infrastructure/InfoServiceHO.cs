@@ -68,9 +68,9 @@ namespace QuateLor.Portable.Infrastructure
                 };
 
                 // Strips all double and single quotes from the body. A null body from the catch
-                // path throws NullReferenceException here, and only NetworkErrorException is
+                // path is treated as an empty body, and only NetworkErrorException is
                 // caught below.
-                return (await RequestServiceAsync<string>(parameters)).Replace("\"","").Replace("'","");
+                return ((await RequestServiceAsync<string>(parameters)) ?? "").Replace("\"","").Replace("'","");
             }
             catch (NetworkErrorException)
             {
