@@ -12,6 +12,7 @@ namespace QuateLor.Portable.Infrastructure
         private readonly TimeSpan _timeSpan;
         private readonly Action _callback;
         public bool Started;
+        private int _generation;
 
         /// <summary>
         /// Static, so every Timer instance shares one token source and each constructor or Start
@@ -30,6 +31,7 @@ namespace QuateLor.Portable.Infrastructure
         public void Start()
         {
             Started = true;
+            var generation = ++_generation;
 
             _cancellationTokenSource = new CancellationTokenSource();
             Device.StartTimer(_timeSpan,
@@ -37,7 +39,7 @@ namespace QuateLor.Portable.Infrastructure
                 {
                     // Returning false ends the Device timer loop, so stopping takes effect at the
                     // next tick, not immediately.
-                    if (!Started)
+                    if (!Started || generation != _generation)
                         return false;
 
                     _callback.Invoke();
@@ -46,7 +48,7 @@ namespace QuateLor.Portable.Infrastructure
         }
 
         /// <summary>
-        /// Only the Started flag ends the loop; the Device timer never reads the token.
+        /// The Started flag and the generation taken by Start end the loop; the Device timer never reads the token.
         /// </summary>
         public void Stop()
         {
