@@ -163,7 +163,16 @@ namespace QuateLor.Portable.Models.Dto
         }
         public string BuyPrice1Str => GetPrice1(BuyPrice1, BuyPrice1Value, BuyQty1Value);
 
-        public string BuyQtty1 { get => _buyQtty1; set => SetProperty(ref _buyQtty1, value); }
+        public string BuyQtty1
+        {
+            get => _buyQtty1;
+            set
+            {
+                SetProperty(ref _buyQtty1, value);
+                RaisePropertyChanged(nameof(BuyPrice1Str));
+                RaisePropertyChanged(nameof(ColorBuy1));
+            }
+        }
 
         public string SellPrice1
         {
@@ -181,7 +190,16 @@ namespace QuateLor.Portable.Models.Dto
         public string SellPrice1Str => GetPrice1(SellPrice1, SellPrice1Value, SellQty1Value);
 
 
-        public string SellQtty1 { get => _sellQtty1; set => SetProperty(ref _sellQtty1, value); }
+        public string SellQtty1
+        {
+            get => _sellQtty1;
+            set
+            {
+                SetProperty(ref _sellQtty1, value);
+                RaisePropertyChanged(nameof(SellPrice1Str));
+                RaisePropertyChanged(nameof(ColorSell1));
+            }
+        }
 
         public string SellPrice2
         {
