@@ -350,9 +350,9 @@ namespace QuateLor.Portable.Models.Dto
         }
 
         /// <summary>
-        /// The reference price feeds ChangePricePct and every price colour. Only the percentage and
-        /// the reference strings are re-raised here. Colour and column strings that depend on the
-        /// reference are refreshed only when their own inputs change.
+        /// The reference price feeds ChangePricePct and every price colour. The percentage, the
+        /// reference strings and the colour and column strings that depend on the reference are
+        /// re-raised here.
         /// </summary>
         public string RefPrice
         {
@@ -364,10 +364,30 @@ namespace QuateLor.Portable.Models.Dto
                     RaisePropertyChanged(nameof(RefPriceValue));
                     RaisePropertyChanged(nameof(RefPriceValueStr));
                     RaisePropertyChanged(nameof(ChangePricePct));
+                    RaisePropertyChanged(nameof(ChangePriceColumnStr));
+                    RaisePropertyChanged(nameof(ColorBuy1));
+                    RaisePropertyChanged(nameof(ColorBuy2));
+                    RaisePropertyChanged(nameof(ColorBuy3));
+                    RaisePropertyChanged(nameof(ColorBuy4));
+                    RaisePropertyChanged(nameof(ColorSell1));
+                    RaisePropertyChanged(nameof(ColorSell2));
+                    RaisePropertyChanged(nameof(ColorSell3));
+                    RaisePropertyChanged(nameof(ColorSell4));
+                    RaisePropertyChanged(nameof(ColorOpen));
+                    RaisePropertyChanged(nameof(ColorHighest));
+                    RaisePropertyChanged(nameof(ColorLowest));
+                    RaisePropertyChanged(nameof(BuyPrice1ColumnStr));
+                    RaisePropertyChanged(nameof(BuyPrice2ColumnStr));
+                    RaisePropertyChanged(nameof(BuyPrice3ColumnStr));
+                    RaisePropertyChanged(nameof(SellPrice1ColumnStr));
+                    RaisePropertyChanged(nameof(SellPrice2ColumnStr));
+                    RaisePropertyChanged(nameof(SellPrice3ColumnStr));
+                    RaisePropertyChanged(nameof(OpenPriceColumnStr));
+                    RaisePropertyChanged(nameof(HighestPriceColumnStr));
 
                     // The IsChange1 flag is toggled here, but ChangePriceColumnStr is not
-                    // re-raised, so a bound cell sees the flag only if something else refreshes it
-                    // within the 500 ms.
+                    // re-raised when the flag toggles, so a bound cell sees the flag only if
+                    // something else refreshes it within the 500 ms.
                     Task.Run(() =>
                     {
                         IsChange1 = true;
@@ -1733,13 +1753,57 @@ namespace QuateLor.Portable.Models.Dto
         public double ForeignSellQttyValue => NumberHelpers.ConvertToDouble(ForeignSellQtty);
 
         /// <summary>
-        /// Toggling this does not re-raise any of the …Str members that read it. The formatted
-        /// strings change only when each field is next set.
+        /// Toggling this re-raises the …Str members that read it.
         /// </summary>
         public bool IsDisplayFull
         {
             get => _isDisplayFull;
-            set => SetProperty(ref _isDisplayFull, value);
+            set
+            {
+                if (SetProperty(ref _isDisplayFull, value))
+                {
+                    RaisePropertyChanged(nameof(CeilingValueStr));
+                    RaisePropertyChanged(nameof(FloorPriceValueStr));
+                    RaisePropertyChanged(nameof(MatchPriceValueStr));
+                    RaisePropertyChanged(nameof(MatchQtyValueStr));
+                    RaisePropertyChanged(nameof(TotalQttyValueStr));
+                    RaisePropertyChanged(nameof(RefPriceValueStr));
+                    RaisePropertyChanged(nameof(BuyPrice1ValueStr));
+                    RaisePropertyChanged(nameof(BuyPrice2ValueStr));
+                    RaisePropertyChanged(nameof(BuyPrice3ValueStr));
+                    RaisePropertyChanged(nameof(BuyPrice4ValueStr));
+                    RaisePropertyChanged(nameof(SellPrice1ValueStr));
+                    RaisePropertyChanged(nameof(SellPrice2ValueStr));
+                    RaisePropertyChanged(nameof(SellPrice3ValueStr));
+                    RaisePropertyChanged(nameof(SellPrice4ValueStr));
+                    RaisePropertyChanged(nameof(LowestPriceValueStr));
+                    RaisePropertyChanged(nameof(HighestPriceValueStr));
+                    RaisePropertyChanged(nameof(OpenPriceValueStr));
+                    RaisePropertyChanged(nameof(AverageValueStr));
+                    RaisePropertyChanged(nameof(BuyQty1ValueStr));
+                    RaisePropertyChanged(nameof(BuyQty2ValueStr));
+                    RaisePropertyChanged(nameof(BuyQty3ValueStr));
+                    RaisePropertyChanged(nameof(BuyQty4ValueStr));
+                    RaisePropertyChanged(nameof(SellQty1ValueStr));
+                    RaisePropertyChanged(nameof(SellQty2ValueStr));
+                    RaisePropertyChanged(nameof(SellQty3ValueStr));
+                    RaisePropertyChanged(nameof(SellQty4ValueStr));
+                    RaisePropertyChanged(nameof(ForeignBuyQttyStr));
+                    RaisePropertyChanged(nameof(ForeignSellQttyStr));
+                    RaisePropertyChanged(nameof(PriceCeilingFloorColumnStr));
+                    RaisePropertyChanged(nameof(BuyPrice1ColumnStr));
+                    RaisePropertyChanged(nameof(BuyPrice2ColumnStr));
+                    RaisePropertyChanged(nameof(BuyPrice3ColumnStr));
+                    RaisePropertyChanged(nameof(MatchPriceColumnStr));
+                    RaisePropertyChanged(nameof(SellPrice1ColumnStr));
+                    RaisePropertyChanged(nameof(SellPrice2ColumnStr));
+                    RaisePropertyChanged(nameof(SellPrice3ColumnStr));
+                    RaisePropertyChanged(nameof(TotalQttyColumnStr));
+                    RaisePropertyChanged(nameof(OpenPriceColumnStr));
+                    RaisePropertyChanged(nameof(HighestPriceColumnStr));
+                    RaisePropertyChanged(nameof(ForeignBuyColumnStr));
+                }
+            }
         }
 
         /// <summary>
