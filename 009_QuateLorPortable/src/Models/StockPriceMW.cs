@@ -490,6 +490,10 @@ namespace QuateLor.Portable.Models
                     RaisePropertyChanged("ChangeColor");
                     RaisePropertyChanged("ChangeColor1");
                     RaisePropertyChanged("StockColumnStr");
+                    RaisePropertyChanged("StockIcon");
+                    RaisePropertyChanged("ChangeColorDetail");
+                    RaisePropertyChanged("MatchPriceColumnStr");
+                    RaisePropertyChanged("ChangePriceColumnStr");
                 }
             }
         }
@@ -1230,9 +1234,12 @@ namespace QuateLor.Portable.Models
                     // A reference change flashes the change field, because ChangePricePct divides
                     // by this price.
                     IsChange1 = true;
+                    RaisePropertyChanged("ChangePriceColumnStr");
+                    RaisePropertyChanged("StockChange");
                     Device.StartTimer(TimeSpan.FromMilliseconds(time), () =>
                     {
                         IsChange1 = false;
+                        RaisePropertyChanged("ChangePriceColumnStr");
                         return false;
                     });
                 }
@@ -1407,6 +1414,11 @@ namespace QuateLor.Portable.Models
                     RaisePropertyChanged("BuyQty1Value");
                     RaisePropertyChanged("BuyQty1ValueStr");
                     RaisePropertyChanged("BuyQty1ValueStrD");
+                    RaisePropertyChanged("BuyPrice1Str");
+                    RaisePropertyChanged("BuyPrice1ValueStr");
+                    RaisePropertyChanged("BuyPrice1Order");
+                    RaisePropertyChanged("BuyPrice1Detail");
+                    RaisePropertyChanged("ColorBuy1Detail");
                     IsBuy1 = true;
                     RaisePropertyChanged("BuyPrice1ColumnStr");
                     RaisePropertyChanged("ProgressValue");
