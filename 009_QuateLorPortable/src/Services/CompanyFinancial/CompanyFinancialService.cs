@@ -31,7 +31,7 @@ namespace QuateLor.Portable.Services.CompanyFinancial
                 // or year boundary reflects the device clock at that moment.
                 List<RequestParameterQuademex> _requestParameters = new List<RequestParameterQuademex>
                 {
-                    new RequestParameterQuademex ("year", DateTime.Now.Year-1),
+                    new RequestParameterQuademex ("year", GetYear(dateType)),
                     new RequestParameterQuademex ("dateType", dateType),
                     new RequestParameterQuademex ("period",GetPeriod(dateType)),
                     new RequestParameterQuademex ("stockCode",stockCode),
@@ -63,7 +63,7 @@ namespace QuateLor.Portable.Services.CompanyFinancial
             {
                 List<RequestParameterQuademex> _requestParameters = new List<RequestParameterQuademex>
                 {
-                    new RequestParameterQuademex ("year", DateTime.Now.Year-1),
+                    new RequestParameterQuademex ("year", GetYear(dateType)),
                     new RequestParameterQuademex ("dateType", dateType),
                     new RequestParameterQuademex ("period",GetPeriod(dateType)),
                     new RequestParameterQuademex ("stockCode",stockCode),
@@ -92,7 +92,7 @@ namespace QuateLor.Portable.Services.CompanyFinancial
             {
                 List<RequestParameterQuademex> _requestParameters = new List<RequestParameterQuademex>
                 {
-                    new RequestParameterQuademex ("year", DateTime.Now.Year-1),
+                    new RequestParameterQuademex ("year", GetYear(dateType)),
                     new RequestParameterQuademex ("dateType", dateType),
                     new RequestParameterQuademex ("period",GetPeriod(dateType)),
                     new RequestParameterQuademex ("stockCode",stockCode),
@@ -121,7 +121,7 @@ namespace QuateLor.Portable.Services.CompanyFinancial
             {
                 List<RequestParameterQuademex> _requestParameters = new List<RequestParameterQuademex>
                 {
-                    new RequestParameterQuademex ("year", DateTime.Now.Year-1),
+                    new RequestParameterQuademex ("year", GetYear(dateType)),
                     new RequestParameterQuademex ("dateType", dateType),
                     new RequestParameterQuademex ("period",GetPeriod(dateType)),
                     new RequestParameterQuademex ("stockCode",stockCode),
@@ -151,7 +151,7 @@ namespace QuateLor.Portable.Services.CompanyFinancial
             {
                 List<RequestParameterQuademex> _requestParameters = new List<RequestParameterQuademex>
                 {
-                    new RequestParameterQuademex ("year", DateTime.Now.Year-1),
+                    new RequestParameterQuademex ("year", GetYear(dateType)),
                     new RequestParameterQuademex ("dateType", dateType),
                     new RequestParameterQuademex ("period",GetPeriod(dateType)),
                     new RequestParameterQuademex ("stockCode",stockCode),
@@ -201,8 +201,16 @@ namespace QuateLor.Portable.Services.CompanyFinancial
                 return new RatiosResource();
             }
         }
+        private int GetYear(string dateType)
+        {
+            if (!dateType.Equals(AppSettings.DateTypeYear) && DateTime.Now.Month > 3)
+            {
+                return DateTime.Now.Year;
+            }
+            return DateTime.Now.Year - 1;
+        }
         /// <summary>
-        /// Maps the date type to the period sent with year = last calendar year. Yearly requests
+        /// Maps the date type to the period sent with the year from GetYear. Yearly requests
         /// always get 12; otherwise the period is the last quarter-end month before the current
         /// quarter, e.g. in May (month 5) it returns 3, and in February it returns 12 for the full
         /// prior year.
@@ -219,7 +227,7 @@ namespace QuateLor.Portable.Services.CompanyFinancial
             {
                 int month = DateTime.Now.Month;
                 // January to March wrap around to month 12, which pairs with the year sent as
-                // DateTime.Now.Year - 1; for later quarters the year is still the previous
+                // DateTime.Now.Year - 1; for later quarters the year is the current
                 // calendar year.
                 if (month <= 3)
                 {
