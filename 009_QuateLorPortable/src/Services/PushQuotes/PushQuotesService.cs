@@ -64,11 +64,10 @@ namespace QuateLor.Portable.Services.PushQuotes
 
         private async Task<bool> ReceiveQuoteHo(string quote)
         {
-            // This sits outside the try, so malformed JSON throws back to the caller instead of
-            // being swallowed.
-            var objSource = JsonConvert.DeserializeObject<StockPriceHo>(quote);
+            // Malformed JSON is swallowed by the catch below, like any other failure.
             try
             {
+                var objSource = JsonConvert.DeserializeObject<StockPriceHo>(quote);
                 // The lookup table is reloaded while it is empty as well as while it is null.
                 if (StockIndexDic == null || StockIndexDic.Count == 0)
                 {
@@ -124,6 +123,10 @@ namespace QuateLor.Portable.Services.PushQuotes
             catch (Exception)
             {
             }
+            finally
+            {
+                _isProcessUpdate = false;
+            }
 
             return true;
         }
@@ -158,9 +161,14 @@ namespace QuateLor.Portable.Services.PushQuotes
                 return null;
             }
             _isLoading = true;
-            var result = await RealmHelper.Instance().GetRowIDHose();
-            _isLoading = false;
-            return result;
+            try
+            {
+                return await RealmHelper.Instance().GetRowIDHose();
+            }
+            finally
+            {
+                _isLoading = false;
+            }
         }
     }
 }
