@@ -72,17 +72,17 @@ namespace QuateLor.Portable.Services.RequestProvider
                 }
             }
             var response = await _restClient.ExecuteGetAsync(restRequest);
-            // Unlike the other verbs the body is parsed whatever the status; a null content makes
-            // DeserializeObject throw, which this method does not catch.
+            // Unlike the other verbs the body is parsed whatever the status; a null content yields
+            // no parsed object.
             string content = response?.Content;
-            var data = JsonConvert.DeserializeObject<ResponseModel<UpdateSystemDto>>(content);
+            var data = content == null ? null : JsonConvert.DeserializeObject<ResponseModel<UpdateSystemDto>>(content);
             // response is dereferenced here despite the null-conditional above.
             this.HandleError<UpdateSystemDto>(response, restRequest.Resource, response.StatusCode.ToString());
             if (data != null)
             {
-                // Keeps the raw reply text alongside the parsed object; data.Data being null here
-                // throws.
-                data.Data.Content = content;
+                // Keeps the raw reply text alongside the parsed object when it has a data part.
+                if (data.Data != null)
+                    data.Data.Content = content;
                 return data;
             }
             return null;
@@ -187,9 +187,16 @@ namespace QuateLor.Portable.Services.RequestProvider
             {
                 foreach (var p in parameters)
                 {
-                    // Values are added unformatted, so doubles and decimals use the current
-                    // culture's separator, unlike POST.
-                    restRequest.AddParameter(p.Name, p.Value);
+                    // Doubles and decimals are sent with a dot, as in POST.
+                    if (p.Value is double || p.Value is decimal)
+                    {
+                        var valueWithDot = Convert.ToDouble(p.Value).ToString(AppSettings.EnglishCultureInfo);
+                        restRequest.AddParameter(p.Name, valueWithDot);
+                    }
+                    else
+                    {
+                        restRequest.AddParameter(p.Name, p.Value);
+                    }
                 }
             }
 
