@@ -68,8 +68,8 @@ namespace QuateLor.Portable.Services.Transfer
         public async Task<IEnumerable<TransferTemplateInfo>> GetReceiverListAsync()
         {
             var response = await _request.GetAsync<TransferTemplateResponse>($"{_controller}/list/receiver", null);
-            // Only a null response is checked here, so a response with null data throws.
-            if (response == null) return null;
+            // A missing response or missing data both give null.
+            if (response == null || response.Data == null) return null;
             return response.Data.Table;
         }
 
@@ -165,12 +165,12 @@ namespace QuateLor.Portable.Services.Transfer
         }
 
         /// <summary>
-        /// There is no null check here, so a missing response or missing data throws instead of
-        /// returning null.
+        /// Returns null when there is no response or no data.
         /// </summary>
         public async Task<IEnumerable<TransferTemplateInfo>> GetTransferTemplateAsync()
         {
             var response = await _request.GetAsync<TransferTemplateResponse>($"{_controller}/template", null);
+            if (response == null || response.Data == null) return null;
             return response.Data.Table;
         }
 
