@@ -208,6 +208,7 @@ namespace Prism.Common
                 return;
             }
             var parameters = new NavigationParameters();
+            parameters.Add(NavigationParametersExtensions.NavigationModeKey, NavigationMode.Back);
             Invoke<INavigatedAware>(new[] { GetLeaf(page) }, a => a.OnNavigatedFrom(parameters));
             Invoke<INavigatedAware>(new[] { GetTopPage() }, a => a.OnNavigatedTo(parameters));
             Destroy(GetTree(page));

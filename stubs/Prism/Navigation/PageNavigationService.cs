@@ -76,6 +76,7 @@ namespace Prism.Navigation
             try
             {
                 parameters = parameters ?? new NavigationParameters();
+                parameters.Add(NavigationParametersExtensions.NavigationModeKey, NavigationMode.Back);
                 var page = Page ?? PageUtilities.GetTopPage();
                 var removed = await RemoveAsync(page);
                 if (removed == null)

@@ -92,6 +92,7 @@ namespace QuateLor.Portable.ViewModels.ConditionalOrder
             else
             {
                 await this._pageDialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources._1111203, AppResources.CLOSE);
+                _isGoBack = true;
                 await _navigationService.GoBackAsync();
             }
 
@@ -101,7 +102,10 @@ namespace QuateLor.Portable.ViewModels.ConditionalOrder
         public override void OnNavigatedFrom(INavigationParameters parameters)
         {
             base.OnNavigatedFrom(parameters);
-            GoBack();
+            if (parameters.GetNavigationMode() != NavigationMode.Back)
+            {
+                GoBack();
+            }
         }
         private void BackConditionnalPage()
         {
