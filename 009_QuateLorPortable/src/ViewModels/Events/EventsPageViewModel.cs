@@ -193,11 +193,11 @@ namespace QuateLor.Portable.ViewModels.Events
             }
             // The first page of corporate actions loads on a worker thread without a stock filter,
             // so the constructor returns before the list is filled and the bound property is set
-            // whenever the request finishes.
+            // on the main thread whenever the request finishes.
             Task.Run(async () =>
             {
                 var result = await GetDataCorporateActions("1", "--");
-                return ListCorporateActions = result;
+                Device.BeginInvokeOnMainThread(() => ListCorporateActions = result);
             });
 
             if (IsProcess)
