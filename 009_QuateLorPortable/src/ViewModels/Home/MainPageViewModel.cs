@@ -618,7 +618,7 @@ namespace QuateLor.Portable.ViewModels.Home
         /// </summary>
         public async void SelectedSubExe(SubMenuItem item)
         {
-            if (item != null && (!item.NavigationPath.Equals("") && !string.IsNullOrEmpty(item.NavigationPath)))
+            if (item != null && (!string.IsNullOrEmpty(item.NavigationPath) && !item.NavigationPath.Equals("")))
             {
                 if (!string.IsNullOrEmpty(item.Rule))
                 {
