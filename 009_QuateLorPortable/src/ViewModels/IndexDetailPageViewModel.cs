@@ -306,6 +306,7 @@ namespace QuateLor.Portable.ViewModels
                 };
             }
             SetTitlePage();
+            _isOnNavigatedTo = true;
             // Same trick as in OnNavigatedFrom: it guarantees IsActiveChange runs and subscribes
             // again on every arrival.
             _isActive = false;
@@ -407,6 +408,7 @@ namespace QuateLor.Portable.ViewModels
                 var listData = await _infoService.GetIndexDetail(IndexModel.IndexCode);
                 if (listData == null)
                 {
+                    _isGetData = false;
                     return;
                 }
                 var indexModels = listData as IndexModel[] ?? listData.ToArray();
