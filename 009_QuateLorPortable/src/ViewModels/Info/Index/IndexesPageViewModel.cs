@@ -218,19 +218,23 @@ namespace QuateLor.Portable.ViewModels.Info.Index
 
             _isSuccessLoadIndex = true;
             
-            // The shared helper must finish fetching before the two lists are built from it.
-            await IndexPriceHelper.Instance().GetDataIndex();
+            try
+            {
+                // The shared helper must finish fetching before the two lists are built from it.
+                await IndexPriceHelper.Instance().GetDataIndex();
 
-            GetDataHSX();
-            GetDataHNX();
+                GetDataHSX();
+                GetDataHNX();
 
-            // The loss-of-data flag is read from the helper, so it is raised again after every
-            // fetch.
-            RaisePropertyChanged(nameof(IsLossDataStock));
-
-            // The guard is not reset if the fetch throws, so later reloads would then return
-            // immediately.
-            _isSuccessLoadIndex = false;
+                // The loss-of-data flag is read from the helper, so it is raised again after every
+                // fetch.
+                RaisePropertyChanged(nameof(IsLossDataStock));
+            }
+            finally
+            {
+                // The guard is reset even if the fetch throws, so later reloads can run again.
+                _isSuccessLoadIndex = false;
+            }
         }
 
         private void GetDataHNX()
@@ -290,9 +294,9 @@ namespace QuateLor.Portable.ViewModels.Info.Index
 
         private void ChangeHNXTabClick()
         {
-            // Throws if the toggle is tapped before the first load, because the list is still
+            // Does nothing if the toggle is tapped before the first load, while the list is still
             // null.
-            if (!HnxData.Any())
+            if (HnxData == null || !HnxData.Any())
             {
                 return;
             }
@@ -309,7 +313,7 @@ namespace QuateLor.Portable.ViewModels.Info.Index
 
         private void ChangeHSXTabClick()
         {
-            if (!HsxData.Any())
+            if (HsxData == null || !HsxData.Any())
             {
                 return;
             }
@@ -327,7 +331,7 @@ namespace QuateLor.Portable.ViewModels.Info.Index
 
         private void QuantityHNXTabClick()
         {
-            if (!HnxData.Any())
+            if (HnxData == null || !HnxData.Any())
             {
                 return;
             }
@@ -342,7 +346,7 @@ namespace QuateLor.Portable.ViewModels.Info.Index
 
         private void QuantityHSXTabClick()
         {
-            if (!HsxData.Any())
+            if (HsxData == null || !HsxData.Any())
             {
                 return;
             }
