@@ -407,7 +407,7 @@ namespace QuateLor.Portable.ViewModels.Info
                 IsDownLoading = false;
                 var prop = new Dictionary<string, string>
                     {
-                        { news.StockCode, news.URL },
+                        { news.StockCode ?? string.Empty, news.URL },
                         { "Column1", news.Column1 },
                         { "MFolder", news.MFolder },
                     };
