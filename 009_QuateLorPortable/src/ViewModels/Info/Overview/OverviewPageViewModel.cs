@@ -603,7 +603,11 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
                 }
                 else if (listTemplates == null)
                 {
-                    await LoopGetSynbol();
+                    _countNumberGetSynbol += 1;
+                    if (_countNumberGetSynbol < _numberLoopGetSynbol)
+                    {
+                        return await GetSymbolList();
+                    }
                     return template;
                 }
 
@@ -875,15 +879,22 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
                     // For example, with ",AAA,BBB," and BBB removed, the result is ",AAA,". This
                     // avoids hitting a longer code that only contains BBB. Any ",," left behind
                     // collapses to a single comma.
+                    var oldCodeList = _marketWatchTableTemplates.CodeList;
+                    var oldTemplateCodeList = _templateCodeList;
                     _marketWatchTableTemplates.CodeList = ("," + _marketWatchTableTemplates.CodeList + ",").Replace("," + stock.StockCode + ",", ",").Replace(",,", ",");
                     _templateCodeList = (_templateCodeList + ",").Replace("," + stock.StockCode + ",", ",").Replace(",,", ",");
                     // The local list and the helper's code list change only after the server
-                    // accepted the new code list. The template's CodeList string has already been
-                    // changed in memory before the call, though.
+                    // accepted the new code list. The template's CodeList string is changed in
+                    // memory before the call and restored if the server does not accept it.
                     if (await UpdateStockListChanged())
                     {
                         var t = StockPriceHelper2.GetInstance().StockCodeList.Remove(stock.StockCode);
                         StockWatchList.Remove(stock);
+                    }
+                    else
+                    {
+                        _marketWatchTableTemplates.CodeList = oldCodeList;
+                        _templateCodeList = oldTemplateCodeList;
                     }
                 }
                 catch (Exception e)
