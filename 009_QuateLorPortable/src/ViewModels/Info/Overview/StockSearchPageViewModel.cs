@@ -222,6 +222,10 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
             {
                 _allDataLoadMore = _allStockCode;
             }
+            if (_allDataLoadMore == null)
+            {
+                return null;
+            }
             int count = _allDataLoadMore.Count();
             // The counter is the number of items already skipped. Once it equals the source count,
             // there is nothing more to add.
@@ -262,6 +266,7 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
             {
                 // Blank text clears the filter and shows the first page of the full list again.
                 _isSearchByText = false;
+                _numberSelectStock = 0;
                 ListDataStockSearch = new ObservableCollection<StockInfo>(_allStockCode.Take(_numberItemPage));
                 return;
             }
@@ -285,6 +290,7 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
             }
             // Replaces the list with a new collection, so appended load-more items from earlier
             // are dropped.
+            _numberSelectStock = 0;
             ListDataStockSearch = new ObservableCollection<StockInfo>(_allStockSearch.Take(_numberSearchByText));
         }
 
