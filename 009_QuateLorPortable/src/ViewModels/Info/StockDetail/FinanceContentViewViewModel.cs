@@ -369,16 +369,16 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
                         Col10 = listHeader[0].col10;
                     }
 
-                    // The cache is chosen by the DateType property. Every shown caller passes
-                    // DateType, so this matches dateType.
-                    if (DateType == AppSettings.DateTypeQuarter && IncomeStatementListData != null && IncomeStatementListData.Any())
+                    // The cache is chosen by the requested dateType, which can differ from the
+                    // DateType property if the period changed during the load.
+                    if (dateType == AppSettings.DateTypeQuarter && IncomeStatementListData != null && IncomeStatementListData.Any())
                     {
                         ListData = IncomeStatementListData;
                         IsProcess = false;
                         return;
                     }
 
-                    if (DateType == AppSettings.DateTypeYear && IncomeStatementListDataY != null && IncomeStatementListDataY.Any())
+                    if (dateType == AppSettings.DateTypeYear && IncomeStatementListDataY != null && IncomeStatementListDataY.Any())
                     {
                         ListData = IncomeStatementListDataY;
                         IsProcess = false;
@@ -389,7 +389,7 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
 
                     // The list is shown before it is cached. The cached copy is the same instance.
                     ListData = listData;
-                    if (DateType == AppSettings.DateTypeYear)
+                    if (dateType == AppSettings.DateTypeYear)
                     {
                         IncomeStatementListDataY = listData;
                     }
@@ -444,14 +444,14 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
                     // The fresh rows are read here but used only when no non-empty cache exists
                     // for the period.
                     var listData = res.FinancialBalanceTable1;
-                    if (DateType == AppSettings.DateTypeQuarter && CashFlowListData != null && CashFlowListData.Any())
+                    if (dateType == AppSettings.DateTypeQuarter && CashFlowListData != null && CashFlowListData.Any())
                     {
                         ListData = CashFlowListData;
                         IsProcess = false;
                         return;
                     }
 
-                    if (DateType == AppSettings.DateTypeYear && CashFlowListDataY != null && CashFlowListDataY.Any())
+                    if (dateType == AppSettings.DateTypeYear && CashFlowListDataY != null && CashFlowListDataY.Any())
                     {
                         ListData = CashFlowListDataY;
                         IsProcess = false;
@@ -459,7 +459,7 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
                     }
 
                     ListData = listData;
-                    if (DateType == AppSettings.DateTypeYear)
+                    if (dateType == AppSettings.DateTypeYear)
                     {
                         CashFlowListDataY = listData;
                     }
@@ -512,14 +512,14 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
                         Col10 = listHeader[0].col10;
                     }
                     var listData = res.FinancialBalanceTable1;
-                    if (DateType == AppSettings.DateTypeQuarter && CashFlowListDataICF != null && CashFlowListDataICF.Any())
+                    if (dateType == AppSettings.DateTypeQuarter && CashFlowListDataICF != null && CashFlowListDataICF.Any())
                     {
                         ListData = CashFlowListDataICF;
                         IsProcess = false;
                         return;
                     }
 
-                    if (DateType == AppSettings.DateTypeYear && CashFlowListDataICFY != null && CashFlowListDataICFY.Any())
+                    if (dateType == AppSettings.DateTypeYear && CashFlowListDataICFY != null && CashFlowListDataICFY.Any())
                     {
                         ListData = CashFlowListDataICFY;
                         IsProcess = false;
@@ -530,7 +530,7 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
                     // and back shows the first yearly rows again, even if the service now returns
                     // different ones.
                     ListData = listData;
-                    if (DateType == AppSettings.DateTypeYear)
+                    if (dateType == AppSettings.DateTypeYear)
                     {
                         CashFlowListDataICFY = listData;
                     }
