@@ -137,7 +137,11 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
         {
             // Only the first rights-exercise entry and its first Info item are shown, in the
             // screen's language.
+            if (Stock?.RightExerciseData == null || !Stock.RightExerciseData.Any())
+                return;
             var avc = Stock.RightExerciseData.FirstOrDefault();
+            if (avc.Value?.Info == null || !avc.Value.Info.Any())
+                return;
             var info = _language == AppSettings.LanguageVI.Id ? avc.Value.RightVn + "\n" + avc.Value.Info[0].VnInfo : avc.Value.RightEn + "\n" + avc.Value.Info[0].EnInfo;
             await _pageDialogService.DisplayAlertAsync(AppResources.SYMBOL + " " + avc.Key, info, "OK");
         }
@@ -164,17 +168,24 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
         public async Task InitData()
         {
             IsRunningActivity = true;
-            // Quote first, then ratios, then put-through volume; only HNX and HOSE have
-            // put-through data, so PutThrough stays unset for other exchanges.
-            await GetData().ConfigureAwait(false);
-            await GetDataBasic().ConfigureAwait(false);
-            if (Exchange == "HNX")
-                await GetPutThroughHNX().ConfigureAwait(false);
-            else if (Exchange == "HOSE")
-                await GetPutThroughHSX().ConfigureAwait(false);
-            // InitData also clears IsTrading, so a Buy or Sell blocked before loading can run
-            // again.
-            IsTrading = false;
+            try
+            {
+                // Quote first, then ratios, then put-through volume; only HNX and HOSE have
+                // put-through data, so PutThrough stays unset for other exchanges.
+                await GetData().ConfigureAwait(false);
+                await GetDataBasic().ConfigureAwait(false);
+                if (Exchange == "HNX")
+                    await GetPutThroughHNX().ConfigureAwait(false);
+                else if (Exchange == "HOSE")
+                    await GetPutThroughHSX().ConfigureAwait(false);
+                // InitData also clears IsTrading, so a Buy or Sell blocked before loading can run
+                // again.
+                IsTrading = false;
+            }
+            finally
+            {
+                IsRunningActivity = false;
+            }
 
         }
 
