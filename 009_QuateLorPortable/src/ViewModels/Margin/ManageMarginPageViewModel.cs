@@ -96,9 +96,17 @@ namespace QuateLor.Portable.ViewModels.Margin
                 if (_selectedSCripPayItem != value)
                 {
                     _selectedSCripPayItem = value;
-                    // The search runs on a thread-pool thread. SearchMarginPayCrip marshals its
+                    // The search runs on the calling thread. SearchMarginPayCrip queues its
                     // list updates to the main thread itself.
-                    Task.Run(()=>SearchMarginPayCrip(value));
+                    try
+                    {
+                        SearchMarginPayCrip(value);
+                    }
+                    catch (Exception e)
+                    {
+                        CrashesHelper.TrackError(e);
+                        IsLoading = false;
+                    }
                     _selectedSCripPayItem = null;
                     // Raised after the field is reset to null so the picker shows no selection.
                     this.RaisePropertyChanged(nameof(SelectedSCripPayItem));
@@ -673,9 +681,9 @@ namespace QuateLor.Portable.ViewModels.Margin
                 var resultRenew = await _marginService.GetMarginContractListForRenewAsync(-1);
                 _listSell = await _marginService.GetMarginContractListForSellAsync();
 
-                // When the call returns null or nothing, the previous ContractItems are kept. It
-                // is only set to an empty list when it was never loaded.
-                if (result != null && result.Any())
+                // When the call returns null, the previous ContractItems are kept. An empty
+                // result clears the list.
+                if (result != null)
                 {
                     var list = new List<ListAllStockBalanceDto>();
                     foreach (var item in result)
