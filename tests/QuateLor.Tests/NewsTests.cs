@@ -126,6 +126,16 @@ namespace QuateLor.Tests
             phone.Admin("/_admin/notification?client=068C100001&type=1&title=Khớp%20FPT&content=FPT");
             phone.Do("push type=1");
             phone.WaitFor("page NotiPage", "- Khớp FPT |");
+            // Back from the notification settings, the page still takes live notices.
+            phone.Tap("icon_menu_setting.svg");
+            phone.WaitFor("page SettingNotiPage");
+            phone.Do("back");
+            phone.WaitFor("page NotiPage", "- Khớp FPT |");
+            // The gateway stamps notices to the second; the page asks for those after its newest.
+            System.Threading.Thread.Sleep(1000);
+            phone.Admin("/_admin/notification?client=068C100001&type=1&title=Khớp%20VNM&content=VNM");
+            phone.Do("push type=1");
+            phone.WaitFor("page NotiPage", "- Khớp VNM |");
         }
 
         [Fact]

@@ -281,6 +281,7 @@ namespace QuateLor.Portable.ViewModels.Notification
                             ObservableCollection<NotiModelExtension> notifications =
                                 new ObservableCollection<NotiModelExtension>(_allNoti.Take(_numberLoadMore));
                             ListNoti = notifications;
+                            _maxScheduleDate = DateHelper.ConvertStringToEpochTime(ListNoti[0].ScheduleDate);
                         }
                     }
 
@@ -311,6 +312,8 @@ namespace QuateLor.Portable.ViewModels.Notification
             // Loading must finish first so that _maxScheduleDate is set before live arrivals are
             // requested.
             await GetListNoti();
+            MessagingCenter.Unsubscribe<App>(this, AppConstants.ParameterConstants.ReceivedNotification);
+            MessagingCenter.Subscribe<App>(this, AppConstants.ParameterConstants.ReceivedNotification, async sender => await UpDateNoti());
             await UpdateStatusNotiDBServer();
             // Clears the unread badge count once the page is shown.
             CountNotificationHelper.GetInstance().ResetCountNoti();
@@ -341,10 +344,10 @@ namespace QuateLor.Portable.ViewModels.Notification
         public override async void OnNavigatedFrom(INavigationParameters parameters)
         {
             base.OnNavigatedFrom(parameters);
+            MessagingCenter.Unsubscribe<App>(this, AppConstants.ParameterConstants.ReceivedNotification);
             // Marks all unread items from the snapshot as read in the local database when leaving
             // the page.
             await UpdateStatusNotiDBRealm();
-            MessagingCenter.Unsubscribe<App>(this, AppConstants.ParameterConstants.ReceivedNotification);
             App.IsNotiPage = false;
         }
 
