@@ -165,7 +165,7 @@ namespace QuateLor.Portable.ViewModels.OddLot
 
         /// <summary>
         /// Ignores a null order. Only one cancel dialog runs at a time, and the guard is released
-        /// on every path except an exception.
+        /// on every path, including after an exception.
         /// </summary>
         private async void DeleteOddLotOrder(OddLotOrderInfoDto odd)
         {
@@ -174,12 +174,14 @@ namespace QuateLor.Portable.ViewModels.OddLot
                 if (_isFirst)
                     return;
                 _isFirst = true;
+                try
+                {
                 var result = await _pageDialogService.DisplayAlertAsync(AppResources.NOTIFICATION, AppResources.DELETEODDLOT, "OK", "Cancel");
                 if (result == true)
                 {
                     var clientCode = _propertyService.GetValueAsync<string>("ClientCode");
-                    // TranID must parse as a long; a non-numeric value throws here, which leaves
-                    // _isFirst set.
+                    // TranID must parse as a long; a non-numeric value throws here and is logged
+                    // below.
                     var errorCode = await _oddLotService.CancelOddlotOrder(clientCode, "", long.Parse(odd.TranID));
                     if (errorCode == 0)
                     {
@@ -199,7 +201,15 @@ namespace QuateLor.Portable.ViewModels.OddLot
                         }
                     }
                 }
-                _isFirst = false;
+                }
+                catch (Exception ex)
+                {
+                    CrashesHelper.TrackError(ex);
+                }
+                finally
+                {
+                    _isFirst = false;
+                }
             }
         }
 
