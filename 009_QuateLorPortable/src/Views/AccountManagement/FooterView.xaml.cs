@@ -66,6 +66,8 @@ namespace QuateLor.Portable.Views.AccountManagement
                 }
             };
 
+            FrameImg2.GestureRecognizers.Add(source2TapGestureRecognizer);
+
             var excelGestureRec = new TapGestureRecognizer();
             // With no subscribers the event is null, and the null-conditional call skips raising
             // it. The tap's sender and arguments are passed on to handlers unchanged.
