@@ -38,7 +38,7 @@ namespace QuateLor.Portable.Views.AdviserReport
 
 			var textLayout = new StackLayout
 			{
-				Orientation = StackOrientation.Horizontal,
+				Orientation = StackOrientation.Vertical,
 				Margin = new Thickness(8, 0, 8, 0),
 				Children = {
 					titleLabel,
