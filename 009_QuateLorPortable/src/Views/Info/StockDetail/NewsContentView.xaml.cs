@@ -33,13 +33,24 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 
         private async Task GetData()
         {
-            NewsContentViewViewModel viewModel = (NewsContentViewViewModel)BindingContext;
-            // GetData runs on a thread-pool thread. NewsList is assigned after the await, back on
-            // the calling context, where the bound list picks it up.
-            viewModel.NewsList = await Task.Run(() =>
-               {
-                   return viewModel.GetData("1");
-               });
+            NewsContentViewViewModel viewModel = DataSource;
+            if (viewModel == null)
+            {
+                return;
+            }
+            try
+            {
+                // GetData runs on a thread-pool thread. NewsList is assigned after the await, back on
+                // the calling context, where the bound list picks it up.
+                viewModel.NewsList = await Task.Run(() =>
+                   {
+                       return viewModel.GetData("1");
+                   });
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
         }
     }
 }
