@@ -36,8 +36,9 @@ namespace QuateLor.Portable.Views.Info.Watchlist
                 views.Margin = new Thickness(0);
                 views.Padding = new Thickness(0);
                 // Proportional width 1 with an absolute height of 43 is interpreted under the
-                // layout's default flags, so changing those flags changes the meaning of these
-                // numbers.
+                // WidthProportional flag set here, so changing those flags changes the meaning of
+                // these numbers.
+                AbsoluteLayout.SetLayoutFlags(views, AbsoluteLayoutFlags.WidthProportional);
                 AbsoluteLayout.SetLayoutBounds(views, new Rectangle(0, 0, 1, 43));
                 views.BackgroundColor = (Color)GetStaticResource("ColorFENNEVODarkGray");
                 views.ColumnSpacing = 0.5;
