@@ -32,9 +32,10 @@ namespace QuateLor.Portable.Views.Info.Watchlist {
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
 			// The width of 1 is proportional (full row), but the height of 43 is absolute, so the
-			// default flags here treat only width as proportional; 43 is the 40 unit row plus room
+			// flags set here mark only width as proportional; 43 is the 40 unit row plus room
 			// for the thin separator row.
 			AbsoluteLayout.SetLayoutBounds(grid, new Rectangle(0, 0, 1, 43));
+			AbsoluteLayout.SetLayoutFlags(grid, AbsoluteLayoutFlags.WidthProportional);
 
 			grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
 			// A 0.1 unit row under the values; the separator added at row 1 fills it so rows
