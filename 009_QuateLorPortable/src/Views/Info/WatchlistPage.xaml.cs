@@ -62,6 +62,8 @@ namespace QuateLor.Portable.Views.Info
             }
 
             DependencyService.Get<IOrientationHandler>().ForcePortrait();
+
+            IsWathList = false;
         }
 
         private void DataGrid_OnSelectionChanged(object sender, GridSelectionChangedEventArgs e)
