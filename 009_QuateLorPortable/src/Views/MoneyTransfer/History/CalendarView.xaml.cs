@@ -133,10 +133,10 @@ namespace QuateLor.Portable.Views.MoneyTransfer.History
                 calendar.ViewMode = ViewMode.MonthView;
                 // Rebuilds the date from the year just picked and the month the grid last showed,
                 // with the day clamped to that month's length. For example, if today is the 31st
-                // and the target is February 2023, the day becomes 28. This relies on _month
-                // having been set by MonthChanged; while it is still -1, the DaysInMonth call
-                // throws.
-                calendar.MoveToDate = new DateTime(e.DateTime.Year, _month, Math.Min(DateTime.Now.Day, DateTime.DaysInMonth(e.DateTime.Year, _month)));
+                // and the target is February 2023, the day becomes 28. While _month is still -1
+                // because MonthChanged has not run yet, the current month is used instead.
+                int month = _month == -1 ? DateTime.Now.Month : _month;
+                calendar.MoveToDate = new DateTime(e.DateTime.Year, month, Math.Min(DateTime.Now.Day, DateTime.DaysInMonth(e.DateTime.Year, month)));
             }
         }
     }
