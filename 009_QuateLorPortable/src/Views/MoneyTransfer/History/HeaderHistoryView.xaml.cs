@@ -66,7 +66,7 @@ namespace QuateLor.Portable.Views.MoneyTransfer.History
             var c = (HeaderHistoryView)control;
             if (c != null)
             {
-                c.FromDate.Text = newValue.ToString();
+                c.FromDate.Text = newValue?.ToString();
             }
         }
 
@@ -85,7 +85,7 @@ namespace QuateLor.Portable.Views.MoneyTransfer.History
             var c = (HeaderHistoryView)control;
             if (c != null)
             {
-                c.ToDate.Text = newValue.ToString();
+                c.ToDate.Text = newValue?.ToString();
             }
         }
 
