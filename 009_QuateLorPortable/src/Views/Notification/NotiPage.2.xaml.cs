@@ -122,11 +122,11 @@ namespace QuateLor.Portable.Views.Notification
             };
             if (Device.RuntimePlatform == Device.Android)
             {
-                backIcon.Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_back_android.svg");
+                backIcon.Source = (ImageSource)new FFImageLoading.Forms.ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_back_android.svg");
             }
             else if (Device.RuntimePlatform == Device.iOS)
             {
-                backIcon.Source = (ImageSource)new ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_back_ios.svg");
+                backIcon.Source = (ImageSource)new FFImageLoading.Forms.ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_back_ios.svg");
             }
             backButton.Children.Add(backIcon);
             headerGrid.Children.Add(backButton);
