@@ -34,7 +34,7 @@ namespace QuateLor.Portable.Views.Order
             {
                 // Any source string, including the empty default, is passed straight to the
                 // SvgCachedImage.
-                V.Svg.Source = newValue.ToString();
+                V.Svg.Source = newValue?.ToString();
             }
         }
         public ICommand ViewPassCommand
