@@ -1231,6 +1231,34 @@ namespace QuateLor.Portable.Models
                     RaisePropertyChanged("RefPriceValue");
                     RaisePropertyChanged("RefPriceValueStr");
                     RaisePropertyChanged("ChangePricePct");
+                    RaisePropertyChanged("ColorBuy1");
+                    RaisePropertyChanged("ColorBuy2");
+                    RaisePropertyChanged("ColorBuy3");
+                    RaisePropertyChanged("ColorBuy4");
+                    RaisePropertyChanged("ColorSell1");
+                    RaisePropertyChanged("ColorSell2");
+                    RaisePropertyChanged("ColorSell3");
+                    RaisePropertyChanged("ColorSell4");
+                    RaisePropertyChanged("ColorOpen");
+                    RaisePropertyChanged("ColorHighest");
+                    RaisePropertyChanged("ColorLowest");
+                    RaisePropertyChanged("ColorBuy1Detail");
+                    RaisePropertyChanged("ColorBuy2Detail");
+                    RaisePropertyChanged("ColorBuy3Detail");
+                    RaisePropertyChanged("ColorSell1Detail");
+                    RaisePropertyChanged("ColorSell2Detail");
+                    RaisePropertyChanged("ColorSell3Detail");
+                    RaisePropertyChanged("ColorOpenDetail");
+                    RaisePropertyChanged("ColorHighestDetail");
+                    RaisePropertyChanged("ColorLowestDetail");
+                    RaisePropertyChanged("BuyPrice1ColumnStr");
+                    RaisePropertyChanged("BuyPrice2ColumnStr");
+                    RaisePropertyChanged("BuyPrice3ColumnStr");
+                    RaisePropertyChanged("SellPrice1ColumnStr");
+                    RaisePropertyChanged("SellPrice2ColumnStr");
+                    RaisePropertyChanged("SellPrice3ColumnStr");
+                    RaisePropertyChanged("OpenPriceColumnStr");
+                    RaisePropertyChanged("HighestPriceColumnStr");
                     // A reference change flashes the change field, because ChangePricePct divides
                     // by this price.
                     IsChange1 = true;
@@ -1471,6 +1499,11 @@ namespace QuateLor.Portable.Models
                     RaisePropertyChanged("SellQty1Value");
                     RaisePropertyChanged("SellQty1ValueStr");
                     RaisePropertyChanged("SellQty1ValueStrD");
+                    RaisePropertyChanged("SellPrice1Str");
+                    RaisePropertyChanged("SellPrice1ValueStr");
+                    RaisePropertyChanged("SellPrice1Order");
+                    RaisePropertyChanged("SellPrice1Detail");
+                    RaisePropertyChanged("ColorSell1Detail");
                     IsSell1 = true;
                     RaisePropertyChanged("SellPrice1ColumnStr");
                     RaisePropertyChanged("ProgressValue");
