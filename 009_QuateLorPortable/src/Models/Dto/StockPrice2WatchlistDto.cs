@@ -617,6 +617,7 @@ namespace QuateLor.Portable.Models.Dto
                 {
                     RaisePropertyChanged(nameof(BuyQty1Value));
                     RaisePropertyChanged(nameof(BuyQty1ValueStr));
+                    RaisePropertyChanged(nameof(BuyPrice1ValueStr));
                     Task.Run(() =>
                     {
                         IsBuy1 = true;
@@ -683,6 +684,7 @@ namespace QuateLor.Portable.Models.Dto
                 {
                     RaisePropertyChanged(nameof(SellQty1Value));
                     RaisePropertyChanged(nameof(SellQty1ValueStr));
+                    RaisePropertyChanged(nameof(SellPrice1ValueStr));
                     Task.Run(() =>
                     {
                         IsSell1 = true;
