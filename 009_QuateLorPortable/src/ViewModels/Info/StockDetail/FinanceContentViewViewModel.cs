@@ -302,7 +302,7 @@ namespace QuateLor.Portable.ViewModels.Info.StockDetail
                         return;
                     }
 
-                    if (DateType == AppSettings.DateTypeQuarter && BalanceSheetListData != null && BalanceSheetListData.Any())
+                    if (dateType == AppSettings.DateTypeQuarter && BalanceSheetListData != null && BalanceSheetListData.Any())
                     {
                         ListData = BalanceSheetListData;
                         IsProcess = false;
