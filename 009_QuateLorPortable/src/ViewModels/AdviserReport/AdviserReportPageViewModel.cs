@@ -158,10 +158,11 @@ namespace QuateLor.Portable.ViewModels.AdviserReport
             }
             // Only the market-comment list gets its first page here. The task is not awaited, so
             // the constructor returns before the data arrives, and the property setter raises the
-            // change when it does.
+            // change on the main thread when it does.
             Task.Run(async () =>
             {
-                return ListMarketComment = await GetDataMarketComment("1");
+                var result = await GetDataMarketComment("1");
+                Device.BeginInvokeOnMainThread(() => ListMarketComment = result);
             });
             if (IsProcess)
             {
@@ -228,7 +229,7 @@ namespace QuateLor.Portable.ViewModels.AdviserReport
                 // report failed. The alert then tells the user the download did not succeed.
                 Dictionary<string, string> attributes = new Dictionary<string, string>
                 {
-                    { news.StockCode, news.URL },
+                    { news.StockCode ?? string.Empty, news.URL },
                     { "Column1", news.Column1 },
                     { "MFolder", news.MFolder }
                 };

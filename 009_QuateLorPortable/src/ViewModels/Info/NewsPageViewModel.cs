@@ -146,7 +146,8 @@ namespace QuateLor.Portable.ViewModels.Info
             Task.Run(async () =>
             {
                 await Task.Delay(500);
-                ListFENNEVONews = await GetFENNEVONews("1");
+                var result = await GetFENNEVONews("1");
+                Device.BeginInvokeOnMainThread(() => ListFENNEVONews = result);
             });
         }
 
