@@ -355,6 +355,7 @@ namespace QuateLor.Portable.ViewModels.Info.Watchlist
             }
             var codes = MarketWatchTableTemplates.CodeListExtent;
             codes.Remove(stockCode);
+            var oldCodeList = MarketWatchTableTemplates.CodeList;
             MarketWatchTableTemplates.CodeList = string.Join(",", codes);
             if (await SaveTemplate())
             {
@@ -364,6 +365,10 @@ namespace QuateLor.Portable.ViewModels.Info.Watchlist
                 {
                     StockWatchList.Remove(row);
                 }
+            }
+            else
+            {
+                MarketWatchTableTemplates.CodeList = oldCodeList;
             }
         }
     }
