@@ -108,7 +108,7 @@ namespace QuateLor.Portable.Views.MoneyTransfer.History
             var c = (HeaderHistoryView)control;
             if (c != null)
             {
-                c.btnSearch.Text = newValue.ToString();
+                c.btnSearch.Text = newValue?.ToString();
             }
         }
 
