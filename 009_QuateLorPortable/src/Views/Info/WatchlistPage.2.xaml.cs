@@ -69,8 +69,8 @@ namespace QuateLor.Portable.Views.Info
                 Aspect = Aspect.AspectFit,
                 HorizontalOptions = LayoutOptions.End,
                 Source = Device.RuntimePlatform == Device.iOS
-                    ? (ImageSource)new ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_back_ios.svg")
-                    : (ImageSource)new ImageSourceConverter().ConvertFromInvariantString("resource://QuateLor.Portable.Resources.Svg.icon_back_android.svg")
+                    ? GetSvgSource("resource://QuateLor.Portable.Resources.Svg.icon_back_ios.svg")
+                    : GetSvgSource("resource://QuateLor.Portable.Resources.Svg.icon_back_android.svg")
             };
             header.Children.Add(backFrame);
 
