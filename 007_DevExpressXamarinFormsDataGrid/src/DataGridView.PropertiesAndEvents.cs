@@ -11,7 +11,7 @@ using Xamarin.Forms;
 namespace DevExpress.XamarinForms.DataGrid {
     /// <summary>
     /// The rest of the grid: the fields the other parts share, the CLR wrappers of the bindable
-    /// properties declared in DataGridView.4, their change callbacks, and the events with the
+    /// properties declared in DataGridView.BindableProperties, their change callbacks, and the events with the
     /// Raise methods that feed them.
     /// </summary>
     public partial class DataGridView : View, ICustomCellTextProvider, IGridDataProvider, ICellDataProvider, IXtraSerializableLayoutEx, IXtraSupportDeserializeCollection, IStyledElement {
