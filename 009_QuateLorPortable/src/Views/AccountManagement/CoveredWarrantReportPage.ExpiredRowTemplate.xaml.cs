@@ -5,7 +5,7 @@ namespace QuateLor.Portable.Views.AccountManagement
 {
     public partial class CoveredWarrantReportPage : ContentPage
     {
-        private sealed partial class bes
+        private sealed partial class ExpiredRowTemplate
         {
             internal object[] parentValues;
 

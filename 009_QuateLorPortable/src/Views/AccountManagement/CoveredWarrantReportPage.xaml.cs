@@ -21,7 +21,7 @@ namespace QuateLor.Portable.Views.AccountManagement
         {
             InitializeComponent();
             CellsFrom(dataGridUnexpired, CreateCoveredWarrantItemTemplate());
-            CellsFrom(dataGridExpired, new DataTemplate(new bes { parentValues = new object[] { this } }.LoadDataTemplate));
+            CellsFrom(dataGridExpired, new DataTemplate(new ExpiredRowTemplate { parentValues = new object[] { this } }.LoadDataTemplate));
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace QuateLor.Portable.Views.ConditionalOrder
 	public partial class ConditionalOrderBookView : global::Xamarin.Forms.ContentView
 	{
 		
-		private sealed partial class bde
+		private sealed partial class QuantityCellTemplate
 		{
 			internal object LoadDataTemplate()
 			{

@@ -24,7 +24,7 @@ namespace QuateLor.Portable.Views.ConditionalOrder
 			var parents = new object[] { DataGrid, this };
 			DataGrid.Columns.Add(Column("IconSelection", "", CreateCancelIconTemplate()));
 			DataGrid.Columns.Add(Column("Symbol", "SYMBOL", CreateSymbolTemplate()));
-			DataGrid.Columns.Add(Column("Quantity", "VOLUME", new DataTemplate(new bde { parentValues = parents }.LoadDataTemplate)));
+			DataGrid.Columns.Add(Column("Quantity", "VOLUME", new DataTemplate(new QuantityCellTemplate { parentValues = parents }.LoadDataTemplate)));
 			DataGrid.Columns.Add(Column("PriceConvert", "PRICE", CreatePriceCellTemplate()));
 			DataGrid.Columns.Add(Column("StatusConvert", "STATUS", CreateStatusCellTemplate()));
 			DataGrid.Columns.Add(Column("Reason", "1111243", CreateReasonTemplate()));
@@ -40,7 +40,7 @@ namespace QuateLor.Portable.Views.ConditionalOrder
 			return new GridTemplateColumn { MappingName = mappingName, HeaderText = header, CellTemplate = cellTemplate };
 		}
 
-		private sealed partial class bde
+		private sealed partial class QuantityCellTemplate
 		{
 			internal object[] parentValues;
 		}

@@ -8,7 +8,7 @@ namespace QuateLor.Portable.Views.Indexes
 
 	public partial class IndexesPage : ContentPage
 	{
-		private sealed partial class bbv
+		private sealed partial class HnxHeaderTemplate
 		{
 			/// <summary>
 			/// Builds the header row of the index list: five columns, with several headers placed

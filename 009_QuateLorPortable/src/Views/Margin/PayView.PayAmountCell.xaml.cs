@@ -6,7 +6,7 @@ using Xamarin.Forms.Internals;
 
 namespace QuateLor.Portable.Views.Margin {
 public partial class PayView: global::Xamarin.Forms.ContentView {
- private sealed partial class auv {
+ private sealed partial class PayAmountCellTemplate {
  internal object LoadDataTemplate ()
  {
   var frame = new Frame ();

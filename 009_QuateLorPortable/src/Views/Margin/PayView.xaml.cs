@@ -24,7 +24,7 @@ namespace QuateLor.Portable.Views.Margin
             DataGrid.Columns[0].CellTemplate = CreatePayItemTemplate();
             DataGrid.Columns[1].HeaderTemplate = CreateContractNumberTitleTemplate();
             DataGrid.Columns[1].CellTemplate = new DataTemplate(() => WithDetailTap((View)LoadContractNoCell(), "BindingContext.Pay.DetailCommand"));
-            DataGrid.Columns[4].CellTemplate = new DataTemplate(() => new auv { parentValues = new object[] { this } }.LoadDataTemplate());
+            DataGrid.Columns[4].CellTemplate = new DataTemplate(() => new PayAmountCellTemplate { parentValues = new object[] { this } }.LoadDataTemplate());
             ScripList.ItemTemplate = new DataTemplate(new ItemTemplateLoader { root = this }.LoadDataTemplate);
             // Column positions are fixed by the XAML; reordering columns there breaks these money
             // bindings.
@@ -165,7 +165,7 @@ namespace QuateLor.Portable.Views.Margin
         }
 
         /// <summary>The amount column's row template; its views look up resources and "Page" from these parents.</summary>
-        private sealed partial class auv
+        private sealed partial class PayAmountCellTemplate
         {
             internal object[] parentValues;
         }

@@ -6,7 +6,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
 {
     public partial class FinancialFigContentView : ContentView
     {
-        private sealed partial class bal
+        private sealed partial class Col10CellTemplate
         {
             internal object[] parentValues;
 

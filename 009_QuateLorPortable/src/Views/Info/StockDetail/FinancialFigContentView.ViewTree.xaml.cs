@@ -180,7 +180,7 @@ namespace QuateLor.Portable.Views.Info.StockDetail
                 MinimumWidth = 120,
                 Padding = new Thickness(5, 0, 5, 0),
                 HeaderTemplate = CreateCol10HeaderTemplate(),
-                CellTemplate = new DataTemplate(new bal { parentValues = new object[] { dataGrid, ViewAll, PopupDateType, this } }.LoadDataTemplate)
+                CellTemplate = new DataTemplate(new Col10CellTemplate { parentValues = new object[] { dataGrid, ViewAll, PopupDateType, this } }.LoadDataTemplate)
             });
 
             contentLayout.Children.Add(dataGrid);

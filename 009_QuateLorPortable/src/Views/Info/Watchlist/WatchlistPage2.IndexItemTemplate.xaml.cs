@@ -7,7 +7,7 @@ namespace QuateLor.Portable.Views.Info.Watchlist
 {
     public partial class WatchlistPage2 : ContentPage
     {
-        private sealed partial class axn
+        private sealed partial class IndexItemTemplate
         {
             internal object LoadDataTemplate()
             {

@@ -33,7 +33,7 @@ namespace QuateLor.Portable.Views.Info.Watchlist
                 ItemSize = 230,
                 HeightRequest = 50,
                 SelectionMode = Syncfusion.ListView.XForms.SelectionMode.None,
-                ItemTemplate = new DataTemplate(new axn { root = this }.LoadDataTemplate),
+                ItemTemplate = new DataTemplate(new IndexItemTemplate { root = this }.LoadDataTemplate),
                 FooterTemplate = CreateIndexDetailTemplate()
             };
             ListViewIndexes.SetBinding(SfListView.ItemsSourceProperty, new Binding("IndexWatchList"));
@@ -114,7 +114,7 @@ namespace QuateLor.Portable.Views.Info.Watchlist
             return label;
         }
 
-        private sealed partial class axn
+        private sealed partial class IndexItemTemplate
         {
             internal WatchlistPage2 root;
         }
