@@ -96,16 +96,7 @@ namespace QuateLor.Portable.Services.RequestProvider
             {
                 foreach (var p in parameters)
                 {
-                    // Hot fix UNIX
-                    if (p.Value is double || p.Value is decimal)
-                    {
-                        var valueWithDot = Convert.ToDouble(p.Value).ToString(AppSettings.EnglishCultureInfo);
-                        restRequest.AddParameter(p.Name, valueWithDot);
-                    }
-                    else
-                    {
-                        restRequest.AddParameter(p.Name, p.Value);
-                    }
+                    AddBodyParameter(restRequest, p);
                 }
             }
 
@@ -131,16 +122,7 @@ namespace QuateLor.Portable.Services.RequestProvider
                 {
                     foreach (var p in parameters)
                     {
-                        // Hot fix UNIX
-                        if (p.Value is double || p.Value is decimal)
-                        {
-                            var valueWithDot = Convert.ToDouble(p.Value).ToString(AppSettings.EnglishCultureInfo);
-                            restRequest.AddParameter(p.Name, valueWithDot);
-                        }
-                        else
-                        {
-                            restRequest.AddParameter(p.Name, p.Value);
-                        }
+                        AddBodyParameter(restRequest, p);
                     }
                 }
 
@@ -187,16 +169,7 @@ namespace QuateLor.Portable.Services.RequestProvider
             {
                 foreach (var p in parameters)
                 {
-                    // Doubles and decimals are sent with a dot, as in POST.
-                    if (p.Value is double || p.Value is decimal)
-                    {
-                        var valueWithDot = Convert.ToDouble(p.Value).ToString(AppSettings.EnglishCultureInfo);
-                        restRequest.AddParameter(p.Name, valueWithDot);
-                    }
-                    else
-                    {
-                        restRequest.AddParameter(p.Name, p.Value);
-                    }
+                    AddBodyParameter(restRequest, p);
                 }
             }
 
@@ -238,6 +211,24 @@ namespace QuateLor.Portable.Services.RequestProvider
             var restClient = new RestClient(_gatewayBaseUrl)
                 .UseSerializer(new JsonNetSerializer());
             return restClient;
+        }
+
+        /// <summary>
+        /// Adds a POST or PUT parameter; doubles and decimals are sent with a dot whatever the
+        /// device's culture.
+        /// </summary>
+        private static void AddBodyParameter(RestRequest restRequest, RequestParameter p)
+        {
+            // Hot fix UNIX
+            if (p.Value is double || p.Value is decimal)
+            {
+                var valueWithDot = Convert.ToDouble(p.Value).ToString(AppSettings.EnglishCultureInfo);
+                restRequest.AddParameter(p.Name, valueWithDot);
+            }
+            else
+            {
+                restRequest.AddParameter(p.Name, p.Value);
+            }
         }
 
         private RestRequest CreateRestRequest(string uri, Method method = Method.GET, string token = "")
