@@ -603,12 +603,7 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
                 }
                 else if (listTemplates == null)
                 {
-                    _countNumberGetSynbol += 1;
-                    if (_countNumberGetSynbol < _numberLoopGetSynbol)
-                    {
-                        return await GetSymbolList();
-                    }
-                    return template;
+                    return await LoopGetSynbol() ?? template;
                 }
 
             }
@@ -622,15 +617,17 @@ namespace QuateLor.Portable.ViewModels.Info.Overview
         /// <summary>
         /// Retries GetSymbolList while the counter stays below _numberLoopGetSynbol. With a limit
         /// of 5, at most four retries follow the first attempt. The counter is never reset, so the
-        /// budget is shared across the whole lifetime of this view model.
+        /// budget is shared across the whole lifetime of this view model. Returns the retry's
+        /// template, or null once the budget is spent.
         /// </summary>
-        private async Task LoopGetSynbol()
+        private async Task<MarketWatchTableTemplate> LoopGetSynbol()
         {
             _countNumberGetSynbol += 1;
             if (_countNumberGetSynbol < _numberLoopGetSynbol)
             {
-                await GetSymbolList();
+                return await GetSymbolList();
             }
+            return null;
         }
 
         private async Task SaveMarketWatchTableTemplate(MarketWatchTableTemplate template)
