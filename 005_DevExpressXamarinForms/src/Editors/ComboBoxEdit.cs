@@ -227,17 +227,7 @@ namespace DevExpress.XamarinForms.Editors {
                 object item = SelectedIndex >= 0 && SelectedIndex < CollectionWrapper.Count ? CollectionWrapper[SelectedIndex] : null;
                 // As in the SelectedItem path, an exception from this member lookup gives a null
                 // value.
-                object value = null;
-                if (string.IsNullOrEmpty(ValueMember) || item == null) {
-                    value = item;
-                }
-                else {
-                    try {
-                        value = ReflectionUtils.GetPropertyValue(item, ValueMember);
-                    }
-                    catch {
-                    }
-                }
+                object value = GetItemValue(item);
                 SetValueFromRenderer(SelectedItemProperty, item);
                 SetValueFromRenderer(SelectedValueProperty, value);
             });
@@ -250,21 +240,29 @@ namespace DevExpress.XamarinForms.Editors {
         protected virtual void OnSelectedItemChanged() {
             PropertyLocker.DoLockedActionIfNotLocked(() => {
                 int index = CollectionWrapper.IndexOf(SelectedItem);
-                object value = null;
-                if (string.IsNullOrEmpty(ValueMember) || SelectedItem == null) {
-                    value = SelectedItem;
-                }
-                else {
-                    try {
-                        value = ReflectionUtils.GetPropertyValue(SelectedItem, ValueMember);
-                    }
-                    catch {
-                    }
-                }
+                object value = GetItemValue(SelectedItem);
                 SetValueFromRenderer(SelectedIndexProperty, index);
                 SetValueFromRenderer(SelectedValueProperty, value);
             });
             RaiseSelectionChanged();
+        }
+        /// <summary>
+        /// The item's ValueMember value, or the item itself without ValueMember; null if the
+        /// lookup throws.
+        /// </summary>
+        object GetItemValue(object item) {
+            object value = null;
+            if (string.IsNullOrEmpty(ValueMember) || item == null) {
+                value = item;
+            }
+            else {
+                try {
+                    value = ReflectionUtils.GetPropertyValue(item, ValueMember);
+                }
+                catch {
+                }
+            }
+            return value;
         }
         /// <summary>
         /// Setting null clears the item and sets index -1. Without ValueMember, the value is taken
