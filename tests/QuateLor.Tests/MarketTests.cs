@@ -76,6 +76,13 @@ namespace QuateLor.Tests
             phone.WaitFor("page OverviewPage");
             var screen = phone.WaitFor("- PVQ | 21.10 |");
             Assert.DoesNotContain("- VSM |", screen);
+            // Switching the watchlist saves the codes and stays on the page.
+            phone.Tap("ManageIcon");
+            phone.WaitFor("page ManageStockCodePage", "- PVQ |");
+            phone.Tap("Danh mục 1");
+            phone.WaitFor("- Ngân hàng");
+            phone.Tap("Ngân hàng");
+            phone.WaitFor("page ManageStockCodePage", "label #TemplateNameLabel: Ngân hàng");
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using Prism.Navigation;
 using Prism.Services;
 using QuateLor.Portable.Configurations;
 using QuateLor.Portable.Core;
+using QuateLor.Portable.Helpers;
 using QuateLor.Portable.Helpers.Appcenter;
 using QuateLor.Portable.Models;
 using QuateLor.Portable.Models.Dto;
@@ -108,8 +109,11 @@ namespace QuateLor.Portable.ViewModels.Info.Manage
                 return;
             }
             // Saves the current template's edits before switching, so the codes being shown are
-            // not lost. UpdateMarketWatch can itself navigate back when it succeeds.
-            await UpdateMarketWatch();
+            // not lost. A refused save keeps this template and its edits.
+            if (!await UpdateMarketWatch())
+            {
+                return;
+            }
             var result = await _marketWatchService.SetDefaultMarketWatch(marketWatchTableTemplate.ID, _propertyService.GetValueAsync<string>("ClientCode"), "");
             // A result of 0 counts as success. Only then does the selection change and the local
             // copies get overwritten.
@@ -191,13 +195,17 @@ namespace QuateLor.Portable.ViewModels.Info.Manage
                         if (templateList.Count > 0)
                         {
                             // With no default on the server, the first template is made the
-                            // default. If that call fails, TemplateSelected stays unchanged, and
-                            // InitStockList then gets null or an older value.
+                            // default. If that call fails, an empty template is selected, as when
+                            // there are none.
                             var fistForDefault = templateList[0];
                             var result = await _marketWatchService.SetDefaultMarketWatch(fistForDefault.ID, _clientCode, "");
                             if (result == 0)
                             {
                                 TemplateSelected = fistForDefault;
+                            }
+                            else
+                            {
+                                TemplateSelected = new MarketWatchTableTemplate();
                             }
                         }
                     }
@@ -205,9 +213,10 @@ namespace QuateLor.Portable.ViewModels.Info.Manage
                 }
                 else
                 {
-                    // An empty template keeps TemplateSelected from being null when there are no
-                    // templates. StockCodeList is left as it was.
+                    // An empty template and an empty code list keep TemplateSelected and
+                    // StockCodeList from being null when there are no templates.
                     TemplateSelected = new MarketWatchTableTemplate();
+                    StockCodeList = new ObservableCollection<StockManageDto>();
                 }
             }
             catch(Exception e)
@@ -276,13 +285,21 @@ namespace QuateLor.Portable.ViewModels.Info.Manage
         }
         private async Task SaveChanged()
         {
-            await UpdateMarketWatch();
+            // A refused save keeps the page open with its edits.
+            if (!await UpdateMarketWatch())
+            {
+                return;
+            }
             var parameters = new NavigationParameters();
             parameters.Add(AppConstants.ParameterConstants.ManageStockCode, true);
             await NavigationService.GoBackAsync(parameters);
         }
 
-        private async Task UpdateMarketWatch()
+        /// <summary>
+        /// Returns false only when the server refused a non-empty code list; the user is then
+        /// shown the gateway's message. An empty list is never sent, so it is not refused.
+        /// </summary>
+        private async Task<bool> UpdateMarketWatch()
         {
             // Each code is followed by a comma, so "A,B," is a trailing-comma list. InitStockList
             // drops the empty last entry when it reads the list back.
@@ -299,18 +316,18 @@ namespace QuateLor.Portable.ViewModels.Info.Manage
                     _propertyService.SetValue("TemplateInfoID", TemplateSelected.ID);
                     _propertyService.SetValue("TemplateGetInfoName", TemplateSelected.TemplateName);
                     await _propertyService.SavePropertiesAsync();
-
-                    var parameters = new NavigationParameters();
-                    parameters.Add(AppConstants.ParameterConstants.ManageStockCode, true);
-                    // Goes back as soon as the update succeeds. SaveChanged then calls GoBackAsync
-                    // a second time.
-                    await NavigationService.GoBackAsync(parameters);
+                }
+                else if (StockCodeList.Any())
+                {
+                    await _pageDialogService.DisplayAlertAsync(_translateService.Translate("Notification"), await ErrorCodeHelper.GetErrorMessage(result), "OK");
+                    return false;
                 }
             }
             catch (Exception e)
             {
                 CrashesHelper.TrackError(e);
             }
+            return true;
         }
 
         public override void OnNavigatedFrom(INavigationParameters parameters)
