@@ -199,8 +199,8 @@ namespace QuateLor.Portable.Services.MarketWatch
                 {
                     if (response.Code == 0)
                     {
-                        // Unlike the other write calls, a parse failure here is rethrown by the
-                        // catch below rather than returned as -1.
+                        // Same parsing rule as in AddMarketWatch: anything but plain digits falls
+                        // into the catch and returns -1.
                         return int.Parse(response.Data.ErrorCode, NumberStyles.None);
                     }
 
@@ -209,22 +209,21 @@ namespace QuateLor.Portable.Services.MarketWatch
                 else
                     return -1;
             }
-            catch
+            catch (Exception ex)
             {
-                // Rethrows without tracking, so this is the only template call whose exceptions
-                // reach the caller.
-                throw;
+                CrashesHelper.TrackError(ex);
+                return -1;
             }
 
         }
 
         /// <summary>
         /// Builds "(Platform; Model) deviceid: installId" only when no agent is given. A non-empty
-        /// agent passed in is not returned: the result is then the empty string.
+        /// agent passed in is returned as it is.
         /// </summary>
         private async Task<string> GetUserAgent(string userAgent)
         {
-            var result = "";
+            var result = userAgent;
             if (string.IsNullOrEmpty(userAgent))
             {
                 var deviceID = DeviceInfo.Platform.ToString();
