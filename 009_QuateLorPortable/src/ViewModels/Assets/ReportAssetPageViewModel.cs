@@ -139,12 +139,12 @@ namespace QuateLor.Portable.ViewModels.Assets
             set
             {
                 SetProperty(ref _stockBoundTableHeight, value);
-                // Each value set here runs this branch, so IsvisibleBoxview always matches whether
-                // the last requested height went over 300.
+                // The clamp sets 300 again, which hides the box view, so it is shown after the
+                // clamp: IsvisibleBoxview tells whether the requested height went over 300.
                 if (StockBoundTableHeight > 300)
                 {
-                    IsvisibleBoxview = true;
                     StockBoundTableHeight = 300;
+                    IsvisibleBoxview = true;
 
                 }
                 else
