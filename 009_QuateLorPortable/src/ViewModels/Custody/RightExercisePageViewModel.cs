@@ -260,6 +260,7 @@ namespace QuateLor.Portable.ViewModels.Custody
                     AdvanceDividendData = await _exerciseAdvanceServices.GetAdvanceDividend();
                     if (AdvanceDividendData == null)
                         return;
+                    _feePercent = NumberHelpers.ConvertToDouble(AdvanceDividendData.Table?.FirstOrDefault()?.FeePercent);
                     if(string.IsNullOrEmpty(AdvanceDividendData.MessageChecktime))
                         await NavigationService.NavigateAsync("CashDividendAdvancePage");
                     else
@@ -368,8 +369,7 @@ namespace QuateLor.Portable.ViewModels.Custody
 
                 // Credited = requested / (1 + fee rate × days). For example, with 1,000,000
                 // requested, _feePercent 0.0005 and 10 days: 1,000,000 / 1.005 ≈ 995,025 credited
-                // and a fee of 4,975. _feePercent is never assigned here, so it stays 0 and
-                // credited equals requested.
+                // and a fee of 4,975. _feePercent is the rate read with the advance data.
                 var soTienDuTinhGD = (long)Math.Round(soTienYeuCauUng / (1 + _feePercent * soNgayUT), 0);
 
                 var phiUT = soTienYeuCauUng - soTienDuTinhGD;
