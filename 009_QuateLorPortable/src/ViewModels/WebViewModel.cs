@@ -170,35 +170,46 @@ namespace QuateLor.Portable.ViewModels
                             {
                                 IsLoading = true;
 
-                                using (var client = new HttpClient())
+                                // A failed download is reported here: the lambda is async void, so
+                                // the catch around it never sees its exceptions.
+                                try
                                 {
-                                    var uri = new Uri(url);
-                                    var fileName = System.IO.Path.GetFileName(uri.LocalPath);
-                                    // When the last path segment lacks the extension, the name
-                                    // comes from the query. For example, "...&filename=report.pdf"
-                                    // yields "report", and then the extension is appended.
-                                    if (!fileName.EndsWith(format))
+                                    using (var client = new HttpClient())
                                     {
-                                        fileName = Regex.Match(url, "&filename=(.*?).pdf")?.Groups[1]?.Value;
-                                        if (string.IsNullOrWhiteSpace(fileName))
+                                        var uri = new Uri(url);
+                                        var fileName = System.IO.Path.GetFileName(uri.LocalPath);
+                                        // When the last path segment lacks the extension, the name
+                                        // comes from the query. For example, "...&filename=report.pdf"
+                                        // yields "report", and then the extension is appended.
+                                        if (!fileName.EndsWith(format))
                                         {
-                                            return;
+                                            fileName = Regex.Match(url, "&filename=(.*?).pdf")?.Groups[1]?.Value;
+                                            if (string.IsNullOrWhiteSpace(fileName))
+                                            {
+                                                IsLoading = false;
+                                                _isDownLoadFile = false;
+                                                return;
+                                            }
+
+                                            fileName += format;
                                         }
 
-                                        fileName += format;
-                                    }
+                                        var service = DependencyService.Get<IHandleFile>();
+                                        var bytes = await client.GetByteArrayAsync(url);
+                                        // A stored file with the same name is removed before the new
+                                        // bytes are opened.
+                                        var filePathDeie = service.CheckExist(fileName);
+                                        if (!string.IsNullOrWhiteSpace(filePathDeie))
+                                        {
+                                            service.Delete(filePathDeie);
+                                        }
 
-                                    var service = DependencyService.Get<IHandleFile>();
-                                    var bytes = await client.GetByteArrayAsync(url);
-                                    // A stored file with the same name is removed before the new
-                                    // bytes are opened.
-                                    var filePathDeie = service.CheckExist(fileName);
-                                    if (!string.IsNullOrWhiteSpace(filePathDeie))
-                                    {
-                                        service.Delete(filePathDeie);
+                                        service.Open(fileName, bytes);
                                     }
-
-                                    service.Open(fileName, bytes);
+                                }
+                                catch (Exception e)
+                                {
+                                    CrashesHelper.TrackError(e);
                                 }
 
                                 IsLoading = false;
