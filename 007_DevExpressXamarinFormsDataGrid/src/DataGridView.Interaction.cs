@@ -418,9 +418,9 @@ namespace DevExpress.XamarinForms.DataGrid {
             if(!IsGroupRow(targetRowHandle))
                 return targetRowHandle;
             // When the drop target is a group row, the sort values are taken from the group's
-            // first child. That handle is shifted down by one when the source row comes at or
-            // before it, because removing the source moves later rows up. For example, with source
-            // handle 2 and first child 5, handle 4 is used.
+            // first child. As in DataController.MoveRow, a source row coming from below (at or
+            // after that child) takes the row just above it instead. For example, with source
+            // handle 7 and first child 5, handle 4 is used; with source handle 2, handle 5.
             int rowHandle = GetChildRowHandle(targetRowHandle, 0);
             if(sourceRowHandle >= rowHandle) 
                 rowHandle--;
