@@ -61,12 +61,13 @@ namespace QuateLor.Tests
         [Fact]
         public void AClientMadeToChangeThePasswordDoesItOnTheAccountsSite()
         {
-            using var phone = new Phone();
-            phone.Admin("/_admin/requirepasswordchange?client=068C100001");
+            using var first = new Phone();
+            first.LogInPastTheGuide();
+            first.Admin("/_admin/requirepasswordchange?client=068C100001");
+            using var phone = new Phone(first);
+            first.Quit();
             phone.LogIn("068C100001", "An@123456");
-            phone.WaitFor("page ChangePassWordFirstPage", "page GuidePoup");
-            phone.Tap("Đóng");
-            phone.WaitFor("input (NewPass)");
+            phone.WaitFor("page ChangePassWordFirstPage", "input (NewPass)");
             phone.Type("OldPass", "An@123456");
             phone.Type("NewPass", "An@654321");
             phone.Tap("Đổi mật khẩu");
